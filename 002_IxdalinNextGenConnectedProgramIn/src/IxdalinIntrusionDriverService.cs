@@ -217,6 +217,15 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
                     {
                         Trace.WriteLine(string.Format(CultureInfo.InvariantCulture, $@"{nameof(IxdalinIntrusionDriverService)}.{nameof(ClientServerConnection_LostServerCommunication)}() - Attempting ReConnect"));
 
+                        // The driver instance is stopped, so ConnectToServer starts a new one once
+                        // the connection is back.
+                        if (this.m_oDriverInstance != null)
+                        {
+                            this.m_oDriverInstance.Shutdown();
+                            this.m_oDriverInstance = null;
+                        }
+                        this.m_bLoaded = false;
+
                         // This replaces the field without disposing a timer that may already be
                         // there.
                         this.m_oCommTimer = new Timer(ConnectToServer, null, 0, 1000);

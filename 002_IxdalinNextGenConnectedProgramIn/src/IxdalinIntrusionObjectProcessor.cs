@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Reactive;
 using System.Reactive.Linq;
+using System.Reactive.Subjects;
 using System.Reflection;
 using System.Threading;
 
@@ -50,15 +51,34 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 		/// The dictionary of the Panel object keys and related EasyConnect session IDs.
 		/// </summary>
 		private Dictionary<ObjectKey, int> m_dicSessions;
+
+		/// <summary>
+		/// Per session ID, the signal that ends its message-bus subscriptions.
+		/// </summary>
+		private Dictionary<int, Subject<Unit>> m_dicSubscriptions = new Dictionary<int, Subject<Unit>>();
 		#endregion 
 
 		#region Private Methods
+		private void UnsubscribeFromMessageBusEvents(int nSessionID)
+		{
+			if (m_dicSubscriptions.TryGetValue(nSessionID, out var oUnsubscribe))
+			{
+				m_dicSubscriptions.Remove(nSessionID);
+				oUnsubscribe.OnNext(Unit.Default);
+			};
+		}
+
 		private void SubscribeForMessageBusEvents(int nSessionID, ObjectKey oKey)
 		{
 			try
 			{
+				// The subscriptions of a session last until it is disconnected or subscribed anew.
+				UnsubscribeFromMessageBusEvents(nSessionID);
+				var oUnsubscribe = new Subject<Unit>();
+				m_dicSubscriptions.Add(nSessionID, oUnsubscribe);
+
 				// SessionConnectedEvent
-				m_oSessionManager.MessageBus.GetEvent<SessionConnectedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
+				m_oSessionManager.MessageBus.GetEvent<SessionConnectedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
 				{
 					// The panel is looked up fresh on every event rather than captured. This picks
 					// up current values such as MaintenanceMode and Enabled.
@@ -88,7 +108,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				});
 
 				// SessionConnectFailedEvent
-				m_oSessionManager.MessageBus.GetEvent<SessionConnectFailedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
+				m_oSessionManager.MessageBus.GetEvent<SessionConnectFailedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
 				{
 					IxdalinIntrusionLogger.Logger.InfoFormat("SessionConnectFailedEvent: session [{0}] with result [{1}] and message [{2}]",
 						nSessionID, y.ActionResult, y.Message);
@@ -117,7 +137,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				});
 
 				// SessionClosedEvent
-				m_oSessionManager.MessageBus.GetEvent<SessionClosedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
+				m_oSessionManager.MessageBus.GetEvent<SessionClosedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
 				{
 					IxdalinIntrusionLogger.Logger.InfoFormat("SessionClosedEvent: session [{0}] closed with a reason [{1}]",
 						nSessionID, y.SessionClosedReason);
@@ -125,12 +145,12 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null)
 					{
-						oPanel.ConnectionState = PanelConnectionState.Error.ToString();
+						oPanel.ConnectionState = PanelConnectionState.ConnectionLost.ToString();
 						// Only RegularShutdown counts as an orderly close and maps to
-						// NotConnected. Every other reason leaves the state as Error.
+						// Disconnected. Every other reason leaves the state as ConnectionLost.
 						if (y.SessionClosedReason == SessionClosedReasons.RegularShutdown)
 						{
-							oPanel.ConnectionState = PanelConnectionState.NotConnected.ToString();
+							oPanel.ConnectionState = PanelConnectionState.Disconnected.ToString();
 						};
 						oPanel.OnlineStatus = OnlineStatus.Offline;
 						PersistAnObject(oPanel);
@@ -147,7 +167,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				});
 
 				// BatteryStateChangedEvent
-				m_oSessionManager.MessageBus.GetEvent<BatteryStateChangedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
+				m_oSessionManager.MessageBus.GetEvent<BatteryStateChangedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null)
@@ -182,7 +202,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				});
 
 				// EventLogStateChangedEvent
-				m_oSessionManager.MessageBus.GetEvent<EventLogStateChangedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
+				m_oSessionManager.MessageBus.GetEvent<EventLogStateChangedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null)
@@ -214,7 +234,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				});
 
 				// PowerStateChangedEvent
-				m_oSessionManager.MessageBus.GetEvent<PowerStateChangedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
+				m_oSessionManager.MessageBus.GetEvent<PowerStateChangedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null)
@@ -246,7 +266,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				});
 
 				// ReconnectingEvent
-				m_oSessionManager.MessageBus.GetEvent<ReconnectingEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
+				m_oSessionManager.MessageBus.GetEvent<ReconnectingEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null)
@@ -266,7 +286,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				});
 
 				// AreaAddedEvent
-				m_oSessionManager.MessageBus.GetEvent<AreaAddedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
+				m_oSessionManager.MessageBus.GetEvent<AreaAddedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					// Area, point, output and door events are ignored for a disabled panel. The
@@ -289,9 +309,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 
 							var oCollection = ClientServerConnection.Instance.FindCollection(typeof(IxdalinIntrusionPoint), strCondition, arrValues) as IDataServiceCollection;
 
-							// A null panel is passed so the initial alarm snapshot updates points
-							// without the closing AlarmType journal entry.
-							ProcessAreaAlarmList(oCollection, y.NewAlarmList, null);
+							ProcessAreaAlarmList(oCollection, y.NewAlarmList, oPanel);
 							PersistAnObject(oArea);
 						}
 						else
@@ -306,7 +324,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				});
 
 				// AreaAlarmStateEvent
-				m_oSessionManager.MessageBus.GetEvent<AreaAlarmStateEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
+				m_oSessionManager.MessageBus.GetEvent<AreaAlarmStateEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null && oPanel.Enabled)
@@ -336,9 +354,6 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 							bool bGasT = false;
 							bool bPE = false;
 
-							// The flag comparisons run inside this loop, after each alarm is
-							// classified. So the area flags are re-evaluated once per alarm in the
-							// list.
 							foreach (Alarm oAlarm in y.NewAlarmList)
 							{
 								if (oAlarm != null)
@@ -406,222 +421,233 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 												break;
 											};
 									};
-									
-									// Burglary Alarm
-									if (!oArea.BurglaryAlarm && bBurglaryA)
-									{
-										oArea.BurglaryAlarm = true;
-										if (!oArea.MaintenanceMode)
-										{
-											IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Burglary Alarm status ON",
-												oPanel.Name, (int)oArea.MonitorState);
-										};
-									}
-									else
-										if (oArea.BurglaryAlarm && !bBurglaryA)
-									{
-										oArea.BurglaryAlarm = false;
-										if (!oArea.MaintenanceMode)
-										{
-											IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Burglary Alarm status OFF",
-												oPanel.Name, (int)oArea.MonitorState);
-										};
-									};
-
-									// Burglary Supervisory
-									if (!oArea.BurglarySupervisory && bBurglaryS)
-									{
-										oArea.BurglarySupervisory = true;
-										if (!oArea.MaintenanceMode)
-										{
-											IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Burglary Supervisory status ON",
-												oPanel.Name, (int)oArea.MonitorState);
-										};
-									}
-									else
-										if (oArea.BurglarySupervisory && !bBurglaryS)
-									{
-										oArea.BurglarySupervisory = false;
-										if (!oArea.MaintenanceMode)
-										{
-											IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Burglary Supervisory status OFF",
-												oPanel.Name, (int)oArea.MonitorState);
-										};
-									};
-
-									// Burglary Trouble
-									if (!oArea.BurglaryTrouble && bBurglaryT)
-									{
-										oArea.BurglaryTrouble = true;
-										if (!oArea.MaintenanceMode)
-										{
-											IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Burglary Trouble status ON",
-												oPanel.Name, (int)oArea.MonitorState);
-										};
-									}
-									else
-										if (oArea.BurglaryTrouble && !bBurglaryT)
-									{
-										oArea.BurglaryTrouble = false;
-										if (!oArea.MaintenanceMode)
-										{
-											IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Burglary Trouble status OFF",
-												oPanel.Name, (int)oArea.MonitorState);
-										};
-									};
-
-									// Fire Alarm
-									if (!oArea.FireAlarm && bFireA)
-									{
-										oArea.FireAlarm = true;
-										if (!oArea.MaintenanceMode)
-										{
-											IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Fire Alarm status ON",
-												oPanel.Name, (int)oArea.MonitorState);
-										};
-									}
-									else
-										if (oArea.FireAlarm && !bFireA)
-									{
-										oArea.FireAlarm = false;
-										if (!oArea.MaintenanceMode)
-										{
-											IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Fire Alarm status OFF",
-												oPanel.Name, (int)oArea.MonitorState);
-										};
-									};
-
-									// Fire Supervisory
-									if (!oArea.FireSupervisory && bFireS)
-									{
-										oArea.FireSupervisory = true;
-										if (!oArea.MaintenanceMode)
-										{
-											IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Fire Supervisory status ON",
-												oPanel.Name, (int)oArea.MonitorState);
-										};
-									}
-									else
-										if (oArea.FireSupervisory && !bFireS)
-									{
-										oArea.FireSupervisory = false;
-										if (!oArea.MaintenanceMode)
-										{
-											IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Fire Supervisory status OFF",
-												oPanel.Name, (int)oArea.MonitorState);
-										};
-									};
-
-									// Fire Trouble
-									if (!oArea.FireTrouble && bFireT)
-									{
-										oArea.FireTrouble = true;
-										if (!oArea.MaintenanceMode)
-										{
-											IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Fire Trouble status ON",
-												oPanel.Name, (int)oArea.MonitorState);
-										};
-									}
-									else
-										if (oArea.FireTrouble && !bFireT)
-									{
-										oArea.FireTrouble = false;
-										if (!oArea.MaintenanceMode)
-										{
-											IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Fire Trouble status OFF",
-												oPanel.Name, (int)oArea.MonitorState);
-										};
-									};
-
-									// Gas Alarm
-									if (!oArea.GasAlarm && bGasA)
-									{
-										oArea.GasAlarm = true;
-										if (!oArea.MaintenanceMode)
-										{
-											IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Gas Alarm status ON", 
-												oPanel.Name, (int)oArea.MonitorState);
-										};
-									}
-									else
-										if (oArea.GasAlarm && !bGasA)
-									{
-										oArea.GasAlarm = false;
-										if (!oArea.MaintenanceMode)
-										{
-											IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Gas Alarm status OFF", 
-												oPanel.Name, (int)oArea.MonitorState);
-										};
-									};
-
-									// Gas Supervisory
-									if (!oArea.GasSupervisory && bGasS)
-									{
-										oArea.GasSupervisory = true;
-										if (!oArea.MaintenanceMode)
-										{
-											IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Gas Supervisory status ON", 
-												oPanel.Name, (int)oArea.MonitorState);
-										};
-									}
-									else
-										if (oArea.GasSupervisory && !bGasS)
-									{
-										oArea.GasSupervisory = false;
-										if (!oArea.MaintenanceMode)
-										{
-											IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Gas Supervisory status OFF", 
-												oPanel.Name, (int)oArea.MonitorState);
-										};
-									};
-
-									// Gas Trouble
-									if (!oArea.GasTrouble && bGasT)
-									{
-										oArea.GasTrouble = true;
-										if (!oArea.MaintenanceMode)
-										{
-											IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Gas Trouble status ON", 
-												oPanel.Name, (int)oArea.MonitorState);
-										};
-									}
-									else
-										if (oArea.GasTrouble && !bGasT)
-									{
-										oArea.GasTrouble = false;
-										if (!oArea.MaintenanceMode)
-										{
-											IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Gas Trouble status OFF", 
-												oPanel.Name, (int)oArea.MonitorState);
-										};
-									};
-
-									// Personal Emergency
-									if (!oArea.PersonalEmergency && bPE)
-									{
-										oArea.PersonalEmergency = true;
-										if (!oArea.MaintenanceMode)
-										{
-											IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Personal Emergency is ON", 
-												oPanel.Name, (int)oArea.MonitorState);
-										};
-									}
-									else
-										if (oArea.PersonalEmergency && !bPE)
-									{
-										oArea.PersonalEmergency = false;
-										if (!oArea.MaintenanceMode)
-										{
-											IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Personal Emergency is OFF", 
-												oPanel.Name, (int)oArea.MonitorState);
-										};
-									};
 								}
 								else
 								{
 									IxdalinIntrusionLogger.Logger.Error("An Alarm object is NULL");
 								}
 							}
+
+							// The flags are compared once, after the whole list is classified, and the area
+							// is persisted when one of them changed.
+							string strFlagsBefore = string.Join(",", oArea.BurglaryAlarm, oArea.BurglarySupervisory, oArea.BurglaryTrouble, oArea.FireAlarm,
+								oArea.FireSupervisory, oArea.FireTrouble, oArea.GasAlarm, oArea.GasSupervisory, oArea.GasTrouble, oArea.PersonalEmergency);
+
+							// Burglary Alarm
+							if (!oArea.BurglaryAlarm && bBurglaryA)
+							{
+								oArea.BurglaryAlarm = true;
+								if (!oArea.MaintenanceMode)
+								{
+									IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Burglary Alarm status ON",
+										oPanel.Name, (int)oArea.MonitorState);
+								};
+							}
+							else
+								if (oArea.BurglaryAlarm && !bBurglaryA)
+							{
+								oArea.BurglaryAlarm = false;
+								if (!oArea.MaintenanceMode)
+								{
+									IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Burglary Alarm status OFF",
+										oPanel.Name, (int)oArea.MonitorState);
+								};
+							};
+
+							// Burglary Supervisory
+							if (!oArea.BurglarySupervisory && bBurglaryS)
+							{
+								oArea.BurglarySupervisory = true;
+								if (!oArea.MaintenanceMode)
+								{
+									IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Burglary Supervisory status ON",
+										oPanel.Name, (int)oArea.MonitorState);
+								};
+							}
+							else
+								if (oArea.BurglarySupervisory && !bBurglaryS)
+							{
+								oArea.BurglarySupervisory = false;
+								if (!oArea.MaintenanceMode)
+								{
+									IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Burglary Supervisory status OFF",
+										oPanel.Name, (int)oArea.MonitorState);
+								};
+							};
+
+							// Burglary Trouble
+							if (!oArea.BurglaryTrouble && bBurglaryT)
+							{
+								oArea.BurglaryTrouble = true;
+								if (!oArea.MaintenanceMode)
+								{
+									IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Burglary Trouble status ON",
+										oPanel.Name, (int)oArea.MonitorState);
+								};
+							}
+							else
+								if (oArea.BurglaryTrouble && !bBurglaryT)
+							{
+								oArea.BurglaryTrouble = false;
+								if (!oArea.MaintenanceMode)
+								{
+									IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Burglary Trouble status OFF",
+										oPanel.Name, (int)oArea.MonitorState);
+								};
+							};
+
+							// Fire Alarm
+							if (!oArea.FireAlarm && bFireA)
+							{
+								oArea.FireAlarm = true;
+								if (!oArea.MaintenanceMode)
+								{
+									IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Fire Alarm status ON",
+										oPanel.Name, (int)oArea.MonitorState);
+								};
+							}
+							else
+								if (oArea.FireAlarm && !bFireA)
+							{
+								oArea.FireAlarm = false;
+								if (!oArea.MaintenanceMode)
+								{
+									IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Fire Alarm status OFF",
+										oPanel.Name, (int)oArea.MonitorState);
+								};
+							};
+
+							// Fire Supervisory
+							if (!oArea.FireSupervisory && bFireS)
+							{
+								oArea.FireSupervisory = true;
+								if (!oArea.MaintenanceMode)
+								{
+									IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Fire Supervisory status ON",
+										oPanel.Name, (int)oArea.MonitorState);
+								};
+							}
+							else
+								if (oArea.FireSupervisory && !bFireS)
+							{
+								oArea.FireSupervisory = false;
+								if (!oArea.MaintenanceMode)
+								{
+									IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Fire Supervisory status OFF",
+										oPanel.Name, (int)oArea.MonitorState);
+								};
+							};
+
+							// Fire Trouble
+							if (!oArea.FireTrouble && bFireT)
+							{
+								oArea.FireTrouble = true;
+								if (!oArea.MaintenanceMode)
+								{
+									IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Fire Trouble status ON",
+										oPanel.Name, (int)oArea.MonitorState);
+								};
+							}
+							else
+								if (oArea.FireTrouble && !bFireT)
+							{
+								oArea.FireTrouble = false;
+								if (!oArea.MaintenanceMode)
+								{
+									IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Fire Trouble status OFF",
+										oPanel.Name, (int)oArea.MonitorState);
+								};
+							};
+
+							// Gas Alarm
+							if (!oArea.GasAlarm && bGasA)
+							{
+								oArea.GasAlarm = true;
+								if (!oArea.MaintenanceMode)
+								{
+									IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Gas Alarm status ON", 
+										oPanel.Name, (int)oArea.MonitorState);
+								};
+							}
+							else
+								if (oArea.GasAlarm && !bGasA)
+							{
+								oArea.GasAlarm = false;
+								if (!oArea.MaintenanceMode)
+								{
+									IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Gas Alarm status OFF", 
+										oPanel.Name, (int)oArea.MonitorState);
+								};
+							};
+
+							// Gas Supervisory
+							if (!oArea.GasSupervisory && bGasS)
+							{
+								oArea.GasSupervisory = true;
+								if (!oArea.MaintenanceMode)
+								{
+									IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Gas Supervisory status ON", 
+										oPanel.Name, (int)oArea.MonitorState);
+								};
+							}
+							else
+								if (oArea.GasSupervisory && !bGasS)
+							{
+								oArea.GasSupervisory = false;
+								if (!oArea.MaintenanceMode)
+								{
+									IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Gas Supervisory status OFF", 
+										oPanel.Name, (int)oArea.MonitorState);
+								};
+							};
+
+							// Gas Trouble
+							if (!oArea.GasTrouble && bGasT)
+							{
+								oArea.GasTrouble = true;
+								if (!oArea.MaintenanceMode)
+								{
+									IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Gas Trouble status ON", 
+										oPanel.Name, (int)oArea.MonitorState);
+								};
+							}
+							else
+								if (oArea.GasTrouble && !bGasT)
+							{
+								oArea.GasTrouble = false;
+								if (!oArea.MaintenanceMode)
+								{
+									IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Gas Trouble status OFF", 
+										oPanel.Name, (int)oArea.MonitorState);
+								};
+							};
+
+							// Personal Emergency
+							if (!oArea.PersonalEmergency && bPE)
+							{
+								oArea.PersonalEmergency = true;
+								if (!oArea.MaintenanceMode)
+								{
+									IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Personal Emergency is ON", 
+										oPanel.Name, (int)oArea.MonitorState);
+								};
+							}
+							else
+								if (oArea.PersonalEmergency && !bPE)
+							{
+								oArea.PersonalEmergency = false;
+								if (!oArea.MaintenanceMode)
+								{
+									IxdalinIntrusionAlarmJournalLog(oArea, ObjectProperties.Resources.STR_AREA, oArea.Name, "Personal Emergency is OFF", 
+										oPanel.Name, (int)oArea.MonitorState);
+								};
+							};
+
+							if (strFlagsBefore != string.Join(",", oArea.BurglaryAlarm, oArea.BurglarySupervisory, oArea.BurglaryTrouble, oArea.FireAlarm,
+								oArea.FireSupervisory, oArea.FireTrouble, oArea.GasAlarm, oArea.GasSupervisory, oArea.GasTrouble, oArea.PersonalEmergency))
+							{
+								PersistAnObject(oArea);
+							};
 
 							// After the area flags, the same alarm list is applied to the area's
 							// points. The panel is passed so their AlarmType changes are journaled
@@ -642,7 +668,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				});
 
 				// AreaArmStateEvent
-				m_oSessionManager.MessageBus.GetEvent<AreaArmStateEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
+				m_oSessionManager.MessageBus.GetEvent<AreaArmStateEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null && oPanel.Enabled)
@@ -684,7 +710,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				});
 
 				// AreaRemovedEvent
-				m_oSessionManager.MessageBus.GetEvent<AreaRemovedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
+				m_oSessionManager.MessageBus.GetEvent<AreaRemovedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null && oPanel.Enabled)
@@ -726,7 +752,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				});
 
 				// PointAddedEvent
-				m_oSessionManager.MessageBus.GetEvent<PointAddedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
+				m_oSessionManager.MessageBus.GetEvent<PointAddedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null && oPanel.Enabled)
@@ -759,7 +785,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				});
 
 				// PointStateChangedEvent
-				m_oSessionManager.MessageBus.GetEvent<PointStateChangedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
+				m_oSessionManager.MessageBus.GetEvent<PointStateChangedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null && oPanel.Enabled)
@@ -815,7 +841,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				});
 
 				// PointRemovedEvent
-				m_oSessionManager.MessageBus.GetEvent<PointRemovedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
+				m_oSessionManager.MessageBus.GetEvent<PointRemovedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null && oPanel.Enabled)
@@ -860,7 +886,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 
 				// OutputAddedEvent
 
-				m_oSessionManager.MessageBus.GetEvent<OutputAddedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
+				m_oSessionManager.MessageBus.GetEvent<OutputAddedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null && oPanel.Enabled)
@@ -888,7 +914,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				});
 
 				// OutputStateChangedEvent
-				m_oSessionManager.MessageBus.GetEvent<OutputStateChangedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
+				m_oSessionManager.MessageBus.GetEvent<OutputStateChangedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null && oPanel.Enabled)
@@ -931,7 +957,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				});
 
 				// OutputRemovedEvent
-				m_oSessionManager.MessageBus.GetEvent<OutputRemovedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
+				m_oSessionManager.MessageBus.GetEvent<OutputRemovedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null && oPanel.Enabled)
@@ -966,7 +992,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				});
 
 				// DoorAddedEvent
-				m_oSessionManager.MessageBus.GetEvent<DoorAddedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
+				m_oSessionManager.MessageBus.GetEvent<DoorAddedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null && oPanel.Enabled)
@@ -994,7 +1020,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				});
 
 				// DoorStateChangedEvent
-				m_oSessionManager.MessageBus.GetEvent<DoorStateChangedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
+				m_oSessionManager.MessageBus.GetEvent<DoorStateChangedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null && oPanel.Enabled)
@@ -1037,7 +1063,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				});
 
 				// DoorRemovedEvent
-				m_oSessionManager.MessageBus.GetEvent<DoorRemovedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
+				m_oSessionManager.MessageBus.GetEvent<DoorRemovedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null && oPanel.Enabled)
@@ -1112,19 +1138,6 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 		{
 			try
 			{
-				// These flags are declared outside the point loop. Once one point sets a flag, it
-				// stays set for every later point in the same call.
-				bool bPAM = false;
-				bool bPAF = false;
-				bool bPAC = false;
-				bool bPAMR = false;
-				bool bPALA = false;
-				bool bPALB = false;
-				bool bPALT = false;
-				bool bPASM = false;
-				bool bPASF = false;
-				bool bPASWT = false;
-
 				// A null collection or null alarm list throws here. The catch at the end of the
 				// method logs it as Fatal, and no point is updated.
 				if (oCollection == null || lstAlarms == null)
@@ -1141,6 +1154,18 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 					{
 						// Set Point Alarm Type to NORMAL
 						var strAlarmType = PointStatuses.Normal.ToString();
+
+						// The flags start false for every point.
+						bool bPAM = false;
+						bool bPAF = false;
+						bool bPAC = false;
+						bool bPAMR = false;
+						bool bPALA = false;
+						bool bPALB = false;
+						bool bPALT = false;
+						bool bPASM = false;
+						bool bPASF = false;
+						bool bPASWT = false;
 
 						foreach (var oAlarm in lstAlarms)
 						{
@@ -1450,8 +1475,6 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 							// The point is persisted once after all flag updates. The flags are
 							// not saved one by one.
 							PersistAnObject(oPoint);
-							// A null panel (as passed from AreaAddedEvent) suppresses only this
-							// closing AlarmType journal entry.
 							if ((oPanel != null) && (!oPoint.MaintenanceMode))
 							{
 								IxdalinIntrusionAlarmJournalLog(oPoint, ObjectProperties.Resources.STR_POINT, oPoint.Name, oPoint.AlarmType.ToString(),
@@ -1675,6 +1698,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 						IxdalinIntrusionLogger.Logger.InfoFormat("Disconnecting session [{0}] ...", pair.Value);
 						m_oSessionManager.DisconnectSession(pair.Value);
 						m_oSessionManager.DestroySession(pair.Value);
+						UnsubscribeFromMessageBusEvents(pair.Value);
 					};
 					// The map is emptied together with dropping the manager, so a later
 					// StartMonitoring starts from no sessions.
@@ -1767,21 +1791,21 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				var iSessionId = m_dicSessions[oPanel.ObjectKey];
 
 				// Subscriptions are registered only when the session is not connected. Each pass
-				// through here adds another full set of handlers for the same session ID.
+				// through here replaces the session's handlers with a new set.
 				if (!m_oSessionManager.IsSessionConnected(iSessionId))
 				{
 					// Redefine SDK Message Bus event handlers
 					SubscribeForMessageBusEvents(iSessionId, oPanel.ObjectKey);
 
-					// Connection, area, door and output information is requested with a 15-second
-					// interval and 60-second metadata retrieval. Point events are not requested in
-					// this list.
+					// Connection, area, door, output and point information is requested with a
+					// 15-second interval and 60-second metadata retrieval.
 					var lstRequestedEvents = new List<RequestedEvent>
 					{
 						new RequestedEvent {PanelEvent = PanelEvents.Connection, IntervalInSeconds = 15, MetadataRetrievalSeconds = 60},
 						new RequestedEvent {PanelEvent = PanelEvents.AreaInfo, IntervalInSeconds = 15, MetadataRetrievalSeconds = 60},
 						new RequestedEvent {PanelEvent = PanelEvents.DoorInfo, IntervalInSeconds = 15, MetadataRetrievalSeconds = 60},
-						new RequestedEvent {PanelEvent = PanelEvents.OutputInfo, IntervalInSeconds = 15, MetadataRetrievalSeconds = 60}
+						new RequestedEvent {PanelEvent = PanelEvents.OutputInfo, IntervalInSeconds = 15, MetadataRetrievalSeconds = 60},
+						new RequestedEvent {PanelEvent = PanelEvents.PointState, IntervalInSeconds = 15, MetadataRetrievalSeconds = 60}
 					};
 
 					// This in-memory Connecting state is not persisted here. The session events
@@ -1828,6 +1852,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 
 					m_oSessionManager.DestroySession(iSessionId);
 					m_dicSessions.Remove(oPanel.ObjectKey);
+					UnsubscribeFromMessageBusEvents(iSessionId);
 
 					// If everything is disconnected and no more sessions available - release the Session Manager object
 					if (m_dicSessions.Count == 0)
@@ -1961,7 +1986,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 
 				oPanel.BatteryState = strNone;
 				oPanel.PowerState = strNone;
-				oPanel.ConnectionState = PanelConnectionState.NotConnected.ToString();
+				oPanel.ConnectionState = PanelConnectionState.Disconnected.ToString();
 				oPanel.EventLogState = strNone;
 				oPanel.FirmwareVersion = strNone;
 				oPanel.OnlineStatus = OnlineStatus.Offline;
@@ -2084,7 +2109,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 
 								// Resetting CommandID to none below raises a second notification.
 								// It is filtered out by this check.
-								if (eNewValue != IxdalinIntrusionPanelCommandType.none)
+								if (eNewValue != IxdalinIntrusionPanelCommandType.None)
 								{
 									if (oPanel.Enabled)
 									{
@@ -2097,7 +2122,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 									};
 
 									// Reset command
-									oPanel.CommandID = (int)IxdalinIntrusionPanelCommandType.none;
+									oPanel.CommandID = (int)IxdalinIntrusionPanelCommandType.None;
 									PersistAnObject(oPanel);
 								};
 							}
@@ -2113,8 +2138,8 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 								var bSecret = oChange.Property == "Password";
 								IxdalinIntrusionLogger.Logger.InfoFormat("Property [{1}] of the Panel [{0}] has been changed from value [{2}] to [{3}]",
 									oPanel.Name, oChange.Property,
-									bSecret ? "***" : oChange.OldValue.ToString(),
-									bSecret ? "***" : oChange.NewValue.ToString());
+									bSecret ? "***" : Convert.ToString(oChange.OldValue),
+									bSecret ? "***" : Convert.ToString(oChange.NewValue));
 
 								if (!bProcessed)
 								{
@@ -2180,9 +2205,8 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				{
 					throw new NullReferenceException(string.Format("The Panel object for the Area [{0}] was not found.", oArea.Name));
 				};
-				// The indexer throws if the panel has no session. The catch logs it, and CommandID
-				// stays set.
-				var iSessionId = m_dicSessions[oPanel.ObjectKey];
+				// A command for a panel without a session is dropped, but CommandID is still reset.
+				var bSession = m_dicSessions.TryGetValue(oPanel.ObjectKey, out var iSessionId);
 
 				// Walk through the list of changed parameters and decide how to handle it
 				foreach (var oChange in oOArgs.ChangedProperties)
@@ -2195,9 +2219,9 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 							var eNewValue = (IxdalinIntrusionPanelCommandType)oChange.NewValue;
 							IxdalinIntrusionLogger.Logger.InfoFormat("The Area [{0}] has been changed: CommandID [{1}] -> [{2}]", oArea.Name, eOldValue, eNewValue);
 							
-							if (eNewValue != IxdalinIntrusionPanelCommandType.none)
+							if (eNewValue != IxdalinIntrusionPanelCommandType.None)
 							{
-								if (oArea.Enabled)
+								if (oArea.Enabled && bSession)
 								{
 									// The area number is passed as the command parameter.
 									// ExecuteCommand wraps it into a one-item list for area
@@ -2206,7 +2230,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 								};
 
 								// Reset command
-								oArea.CommandID = (int)IxdalinIntrusionPanelCommandType.none;
+								oArea.CommandID = (int)IxdalinIntrusionPanelCommandType.None;
 								PersistAnObject(oArea);
 							};
 						}
@@ -2252,9 +2276,8 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				{
 					throw new NullReferenceException(string.Format("The Panel object for the Point [{0}] was not found.", oPoint.Name));
 				};
-				// The indexer throws if the panel has no session. The catch logs it, and CommandID
-				// stays set.
-				var iSessionId = m_dicSessions[oPanel.ObjectKey];
+				// A command for a panel without a session is dropped, but CommandID is still reset.
+				var bSession = m_dicSessions.TryGetValue(oPanel.ObjectKey, out var iSessionId);
 
 				// Walk through the list of changed parameters and decide how to handle it
 				foreach (var oChange in oOArgs.ChangedProperties)
@@ -2267,15 +2290,15 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 							var eNewValue = (IxdalinIntrusionPanelCommandType)oChange.NewValue;
 							IxdalinIntrusionLogger.Logger.InfoFormat("The Point [{0}] has been changed: CommandID [{1}] -> [{2}]", oPoint.Name, eOldValue, eNewValue);
 							
-							if (eNewValue != IxdalinIntrusionPanelCommandType.none)
+							if (eNewValue != IxdalinIntrusionPanelCommandType.None)
 							{
-								if (oPoint.Enabled)
+								if (oPoint.Enabled && bSession)
 								{
 									ExecuteCommand(iSessionId, eNewValue, oPoint.PointNumber);
 								};
 
 								// Reset command
-								oPoint.CommandID = (int)IxdalinIntrusionPanelCommandType.none;
+								oPoint.CommandID = (int)IxdalinIntrusionPanelCommandType.None;
 								PersistAnObject(oPoint);
 							};
 						}
@@ -2321,9 +2344,8 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				{
 					throw new NullReferenceException(string.Format("The Panel object for the Door [{0}] was not found.", oDoor.Name));
 				};
-				// The indexer throws if the panel has no session. The catch logs it, and CommandID
-				// stays set.
-				var iSessionId = m_dicSessions[oPanel.ObjectKey];
+				// A command for a panel without a session is dropped, but CommandID is still reset.
+				var bSession = m_dicSessions.TryGetValue(oPanel.ObjectKey, out var iSessionId);
 
 				// Walk through the list of changed parameters and decide how to handle it
 				foreach (var oChange in oOArgs.ChangedProperties)
@@ -2336,15 +2358,15 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 							var eNewValue = (IxdalinIntrusionPanelCommandType)oChange.NewValue;
 							IxdalinIntrusionLogger.Logger.InfoFormat("The Door [{0}] has been changed: CommandID [{1}] -> [{2}]", oDoor.Name, eOldValue, eNewValue);
 							
-							if (eNewValue != IxdalinIntrusionPanelCommandType.none)
+							if (eNewValue != IxdalinIntrusionPanelCommandType.None)
 							{
-								if (oDoor.Enabled)
+								if (oDoor.Enabled && bSession)
 								{
 									ExecuteCommand(iSessionId, eNewValue, oDoor.DoorNumber);
 								};
 
 								// Reset command
-								oDoor.CommandID = (int)IxdalinIntrusionPanelCommandType.none;
+								oDoor.CommandID = (int)IxdalinIntrusionPanelCommandType.None;
 								PersistAnObject(oDoor);
 							};
 						}
@@ -2390,9 +2412,8 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				{
 					throw new NullReferenceException(string.Format("The Panel object for the Output [{0}] was not found.", oOutput.Name));
 				};
-				// The indexer throws if the panel has no session. The catch logs it, and CommandID
-				// stays set.
-				var iSessionId = m_dicSessions[oPanel.ObjectKey];
+				// A command for a panel without a session is dropped, but CommandID is still reset.
+				var bSession = m_dicSessions.TryGetValue(oPanel.ObjectKey, out var iSessionId);
 
 				// Walk through the list of changed parameters and decide how to handle it
 				foreach (var oChange in oOArgs.ChangedProperties)
@@ -2405,15 +2426,15 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 							var eNewValue = (IxdalinIntrusionPanelCommandType)oChange.NewValue;
 							IxdalinIntrusionLogger.Logger.InfoFormat("The Output [{0}] has been changed: CommandID [{1}] -> [{2}]", oOutput.Name, eOldValue, eNewValue);
 							
-							if (eNewValue != IxdalinIntrusionPanelCommandType.none)
+							if (eNewValue != IxdalinIntrusionPanelCommandType.None)
 							{
-								if (oOutput.Enabled)
+								if (oOutput.Enabled && bSession)
 								{
 									ExecuteCommand(iSessionId, eNewValue, oOutput.OutputNumber);
 								};
 
 								// Reset command
-								oOutput.CommandID = (int)IxdalinIntrusionPanelCommandType.none;
+								oOutput.CommandID = (int)IxdalinIntrusionPanelCommandType.None;
 								PersistAnObject(oOutput);
 							};
 						}
@@ -2453,12 +2474,13 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				// here and shows up through later state events.
 				switch (eCommand)
 				{
-					case IxdalinIntrusionPanelCommandType.syncpaneltime:
+					case IxdalinIntrusionPanelCommandType.SyncPanelTime:
 						{
 							m_oSessionManager.MessageBus.Publish(new SyncPanelTimeCommand(nSessionID));
 						}
 						break;
-					case IxdalinIntrusionPanelCommandType.away:
+					case IxdalinIntrusionPanelCommandType.AllOnDelayArea:
+					case IxdalinIntrusionPanelCommandType.ArmAwayArea:
 						{
 							m_oSessionManager.MessageBus.Publish(new ArmAreasCommand(nSessionID,
 								new List<int> {nParameter},
@@ -2468,7 +2490,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 						};
 						break;
 
-					case IxdalinIntrusionPanelCommandType.stay:
+					case IxdalinIntrusionPanelCommandType.PartOnDelayArea:
 						{
 							m_oSessionManager.MessageBus.Publish(new ArmAreasCommand(nSessionID,
 								new List<int> { nParameter },
@@ -2478,7 +2500,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 						};
 						break;
 
-					case IxdalinIntrusionPanelCommandType.stayinstantly:
+					case IxdalinIntrusionPanelCommandType.PartOnInstantArea:
 						{
 							m_oSessionManager.MessageBus.Publish(new ArmAreasCommand(nSessionID,
 								new List<int> { nParameter },
@@ -2498,7 +2520,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 						};
 						break;
 
-					case IxdalinIntrusionPanelCommandType.forcestay:
+					case IxdalinIntrusionPanelCommandType.ForcePartOnDelayArea:
 						{
 							m_oSessionManager.MessageBus.Publish(new ArmAreasCommand(nSessionID,
 								new List<int> { nParameter },
@@ -2508,7 +2530,8 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 						};
 						break;
 
-					case IxdalinIntrusionPanelCommandType.forceaway:
+					case IxdalinIntrusionPanelCommandType.ForceAllOnDelayArea:
+					case IxdalinIntrusionPanelCommandType.ForceAwayArmArea:
 						{
 							m_oSessionManager.MessageBus.Publish(new ArmAreasCommand(nSessionID,
 								new List<int> { nParameter },
@@ -2518,7 +2541,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 						};
 						break;
 
-					case IxdalinIntrusionPanelCommandType.forcestayinstantly:
+					case IxdalinIntrusionPanelCommandType.ForcePartOnInstantArea:
 						{
 							m_oSessionManager.MessageBus.Publish(new ArmAreasCommand(nSessionID,
 								new List<int> { nParameter },
@@ -2548,7 +2571,17 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 						};
 						break;
 
-					case IxdalinIntrusionPanelCommandType.awayinstantly:
+					case IxdalinIntrusionPanelCommandType.ForceAllOnInstantArea:
+						{
+							m_oSessionManager.MessageBus.Publish(new ArmAreasCommand(nSessionID,
+								new List<int> { nParameter },
+								AreaCommands.ForceArmAwayInstantly,
+								bForceIt));
+
+						};
+						break;
+
+					case IxdalinIntrusionPanelCommandType.AllOnInstantArea:
 						{
 							m_oSessionManager.MessageBus.Publish(new ArmAreasCommand(nSessionID,
 								new List<int> { nParameter },
@@ -2560,7 +2593,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 
 					// Disarm is sent as an ArmAreasCommand with DisarmAlarms, the same path as the
 					// arming modes.
-					case IxdalinIntrusionPanelCommandType.disarm:
+					case IxdalinIntrusionPanelCommandType.DisarmArea:
 						{
 							m_oSessionManager.MessageBus.Publish(new ArmAreasCommand(nSessionID,
 								new List<int> { nParameter },
@@ -2570,35 +2603,35 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 						};
 						break;
 
-					case IxdalinIntrusionPanelCommandType.activatebells:
+					case IxdalinIntrusionPanelCommandType.ActivateBellsInArea:
 						{
 							m_oSessionManager.MessageBus.Publish(new ActivateBellsCommand(nSessionID,
 								new List<int> { nParameter }));
 						};
 						break;
 
-					case IxdalinIntrusionPanelCommandType.silencebells:
+					case IxdalinIntrusionPanelCommandType.SilenceBellsInArea:
 						{
 							m_oSessionManager.MessageBus.Publish(new SilenceBellsCommand(nSessionID,
 								new List<int> { nParameter }));
 						};
 						break;
 
-					case IxdalinIntrusionPanelCommandType.resetsensores:
+					case IxdalinIntrusionPanelCommandType.ResetSensorsInArea:
 						{
 							m_oSessionManager.MessageBus.Publish(new ResetSensorsCommand(nSessionID,
 								new List<int> { nParameter }));
 						};
 						break;
 
-					case IxdalinIntrusionPanelCommandType.bypasspoint:
+					case IxdalinIntrusionPanelCommandType.BypassPoint:
 						{
 							m_oSessionManager.MessageBus.Publish(new BypassPointsCommand(nSessionID,
 								new List<int> { nParameter }));
 						};
 						break;
 
-					case IxdalinIntrusionPanelCommandType.unbypasspoint:
+					case IxdalinIntrusionPanelCommandType.UnbypassPoint:
 						{
 							m_oSessionManager.MessageBus.Publish(new UnbypassPointsCommand(nSessionID,
 								new List<int> { nParameter }));
@@ -2606,7 +2639,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 						break;
 
 					// Door commands take a single door number rather than a list.
-					case IxdalinIntrusionPanelCommandType.offline:
+					case IxdalinIntrusionPanelCommandType.SecureDoor:
 						{
 							m_oSessionManager.MessageBus.Publish(new SetDoorModeCommand(nSessionID,
 								nParameter,
@@ -2614,7 +2647,8 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 						};
 						break;
 
-					case IxdalinIntrusionPanelCommandType.@lock:
+					case IxdalinIntrusionPanelCommandType.TerminateDoorUnlockMode:
+					case IxdalinIntrusionPanelCommandType.TerminateDoorSecureMode:
 						{
 							m_oSessionManager.MessageBus.Publish(new SetDoorModeCommand(nSessionID,
 								nParameter,
@@ -2622,7 +2656,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 						};
 						break;
 
-					case IxdalinIntrusionPanelCommandType.unlock:
+					case IxdalinIntrusionPanelCommandType.UnlockDoor:
 						{
 							m_oSessionManager.MessageBus.Publish(new SetDoorModeCommand(nSessionID,
 								nParameter,
@@ -2638,7 +2672,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 						};
 						break;
 
-					case IxdalinIntrusionPanelCommandType.cycle:
+					case IxdalinIntrusionPanelCommandType.CycleDoor:
 						{
 							m_oSessionManager.MessageBus.Publish(new SetDoorModeCommand(nSessionID,
 								nParameter,
@@ -2647,7 +2681,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 						break;
 
 					// Output commands take a single output number, like the door commands.
-					case IxdalinIntrusionPanelCommandType.on:
+					case IxdalinIntrusionPanelCommandType.OutputOn:
 						{
 							m_oSessionManager.MessageBus.Publish(new ControlOutputCommand(nSessionID,
 								nParameter,
@@ -2655,7 +2689,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 						};
 						break;
 
-					case IxdalinIntrusionPanelCommandType.off:
+					case IxdalinIntrusionPanelCommandType.OutputOff:
 						{
 							m_oSessionManager.MessageBus.Publish(new ControlOutputCommand(nSessionID,
 								nParameter,

@@ -579,6 +579,8 @@ namespace Ixdalin.IppIntegratorLib {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void ReturnPlayerManager([System.Runtime.InteropServices.InAttribute()] int nPlayerId);
         
+        public virtual extern event _IIppRecorderEvents_RecorderEventReceivedEventHandler RecorderEventReceived;
+        
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void SetProperty([System.Runtime.InteropServices.InAttribute()] uint dwAssetId, [System.Runtime.InteropServices.InAttribute()] uint dwAssetType, [System.Runtime.InteropServices.InAttribute()] EIppPropertyType eType, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object vValue);
         

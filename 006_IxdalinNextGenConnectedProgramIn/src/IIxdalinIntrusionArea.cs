@@ -35,15 +35,4 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
         /// </summary>
         AreaArmingMonitorState MonitorState { get; }
     }
-
-    /// <summary>
-    /// Unknown is 0, so a new or uninitialised value of this enum reads as Unknown.
-    /// </summary>
-    public enum AreaArmingMonitorState
-    {
-        Unknown = 0,
-        Disarmed = 1,
-        ArmedPartial = 2,
-        ArmedFull = 3,
-    }
 }

@@ -32,23 +32,4 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
         /// </summary>
         DoorMonitorState MonitorState { get; }
     }
-
-    /// <summary>
-    /// Most states come in pairs, with and without a NoDuress suffix. Values are explicit, so
-    /// renumbering changes what existing integers mean.
-    /// </summary>
-    public enum DoorMonitorState
-    {
-        Unknown = 0,
-        LockedNoDuress = 1,
-        Locked = 2,
-        UnlockedNoDuress = 3,
-        Unlocked = 4,
-        ValidDoorOpenedNoDuress = 5,
-        ValidDoorOpened = 6,
-        DoorBreachNoDuress = 7,
-        DoorBreach = 8,
-        InvalidLocking = 9,
-        Propped = 10,
-    }
 }

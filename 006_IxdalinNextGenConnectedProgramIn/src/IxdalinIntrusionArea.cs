@@ -14,6 +14,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
     using SoftwareHouse.CrossFire.Common.Objects;
     using SoftwareHouse.CrossFire.Common.Shared;
     using SoftwareHouse.NextGen.Common.SecurityObjects;
+    using PlatformValues = SoftwareHouse.CrossFire.Common.ObjectDefinitions.PlatformValues;
 
     /// <summary>
     /// Class IxdalinIntrusionArea

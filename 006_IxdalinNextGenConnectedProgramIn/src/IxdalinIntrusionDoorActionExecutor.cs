@@ -13,7 +13,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
     /// door picks up the requested command.
     /// </summary>
     [Serializable]
-    public class IxdalinIntrusionDoorActionExecutor : IServerAction
+    public class IxdalinIntrusionDoorActionExecutor : IServerAction, IActionExecutor
     {
         private string m_strConfigurationType;
         string m_strPanelName;

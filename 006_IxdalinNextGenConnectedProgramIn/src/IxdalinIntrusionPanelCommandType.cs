@@ -36,6 +36,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
         TerminateDoorSecureMode = 21,
         OutputOn = 22,
         OutputOff = 23,
-        SyncPanelTime = 24
+        SyncPanelTime = 24,
+        cancelbypass = 25,
+        stayextend = 26,
+        awayextend = 27,
+        lockofficemode = 28
     }
 }

@@ -221,11 +221,27 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object.Properties
             }
         }
         
+        public static string IxdalinIntrusionAlarmTypeToolTipText
+        {
+            get
+            {
+                return ResourceManager.GetString("IxdalinIntrusionAlarmTypeToolTipText", resourceCulture);
+            }
+        }
+        
         public static string IxdalinIntrusionArea
         {
             get
             {
                 return ResourceManager.GetString("IxdalinIntrusionArea", resourceCulture);
+            }
+        }
+        
+        public static string IxdalinIntrusionAreaCountToolTipText
+        {
+            get
+            {
+                return ResourceManager.GetString("IxdalinIntrusionAreaCountToolTipText", resourceCulture);
             }
         }
         
@@ -253,11 +269,43 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object.Properties
             }
         }
         
+        public static string IxdalinIntrusionAreaGUIDToolTipText
+        {
+            get
+            {
+                return ResourceManager.GetString("IxdalinIntrusionAreaGUIDToolTipText", resourceCulture);
+            }
+        }
+        
         public static string IxdalinIntrusionAreaIsReadyToArmToolTipText
         {
             get
             {
                 return ResourceManager.GetString("IxdalinIntrusionAreaIsReadyToArmToolTipText", resourceCulture);
+            }
+        }
+        
+        public static string IxdalinIntrusionAreaLastModifiedByIDToolTipText
+        {
+            get
+            {
+                return ResourceManager.GetString("IxdalinIntrusionAreaLastModifiedByIDToolTipText", resourceCulture);
+            }
+        }
+        
+        public static string IxdalinIntrusionAreaLastModifiedTimeToolTipText
+        {
+            get
+            {
+                return ResourceManager.GetString("IxdalinIntrusionAreaLastModifiedTimeToolTipText", resourceCulture);
+            }
+        }
+        
+        public static string IxdalinIntrusionAreaMaintenanceModeToolTipText
+        {
+            get
+            {
+                return ResourceManager.GetString("IxdalinIntrusionAreaMaintenanceModeToolTipText", resourceCulture);
             }
         }
         
@@ -274,6 +322,14 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object.Properties
             get
             {
                 return ResourceManager.GetString("IxdalinIntrusionAreaNumberToolTipText", resourceCulture);
+            }
+        }
+        
+        public static string IxdalinIntrusionAreaObjectIDToolTipText
+        {
+            get
+            {
+                return ResourceManager.GetString("IxdalinIntrusionAreaObjectIDToolTipText", resourceCulture);
             }
         }
         
@@ -381,11 +437,51 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object.Properties
             }
         }
         
+        public static string IxdalinIntrusionDoorGUIDToolTipText
+        {
+            get
+            {
+                return ResourceManager.GetString("IxdalinIntrusionDoorGUIDToolTipText", resourceCulture);
+            }
+        }
+        
+        public static string IxdalinIntrusionDoorLastModifiedByIDToolTipText
+        {
+            get
+            {
+                return ResourceManager.GetString("IxdalinIntrusionDoorLastModifiedByIDToolTipText", resourceCulture);
+            }
+        }
+        
+        public static string IxdalinIntrusionDoorLastModifiedTimeToolTipText
+        {
+            get
+            {
+                return ResourceManager.GetString("IxdalinIntrusionDoorLastModifiedTimeToolTipText", resourceCulture);
+            }
+        }
+        
+        public static string IxdalinIntrusionDoorMaintenanceModeToolTipText
+        {
+            get
+            {
+                return ResourceManager.GetString("IxdalinIntrusionDoorMaintenanceModeToolTipText", resourceCulture);
+            }
+        }
+        
         public static string IxdalinIntrusionDoorNameToolTipText
         {
             get
             {
                 return ResourceManager.GetString("IxdalinIntrusionDoorNameToolTipText", resourceCulture);
+            }
+        }
+        
+        public static string IxdalinIntrusionDoorObjectIDToolTipText
+        {
+            get
+            {
+                return ResourceManager.GetString("IxdalinIntrusionDoorObjectIDToolTipText", resourceCulture);
             }
         }
         
@@ -493,6 +589,14 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object.Properties
             }
         }
         
+        public static string IxdalinIntrusionOutputGUIDToolTipText
+        {
+            get
+            {
+                return ResourceManager.GetString("IxdalinIntrusionOutputGUIDToolTipText", resourceCulture);
+            }
+        }
+        
         public static string IxdalinIntrusionOutputIsOnToolTipText
         {
             get
@@ -501,11 +605,43 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object.Properties
             }
         }
         
+        public static string IxdalinIntrusionOutputLastModifiedByIDToolTipText
+        {
+            get
+            {
+                return ResourceManager.GetString("IxdalinIntrusionOutputLastModifiedByIDToolTipText", resourceCulture);
+            }
+        }
+        
+        public static string IxdalinIntrusionOutputLastModifiedTimeToolTipText
+        {
+            get
+            {
+                return ResourceManager.GetString("IxdalinIntrusionOutputLastModifiedTimeToolTipText", resourceCulture);
+            }
+        }
+        
+        public static string IxdalinIntrusionOutputMaintenanceModeToolTipText
+        {
+            get
+            {
+                return ResourceManager.GetString("IxdalinIntrusionOutputMaintenanceModeToolTipText", resourceCulture);
+            }
+        }
+        
         public static string IxdalinIntrusionOutputNameToolTipText
         {
             get
             {
                 return ResourceManager.GetString("IxdalinIntrusionOutputNameToolTipText", resourceCulture);
+            }
+        }
+        
+        public static string IxdalinIntrusionOutputObjectIDToolTipText
+        {
+            get
+            {
+                return ResourceManager.GetString("IxdalinIntrusionOutputObjectIDToolTipText", resourceCulture);
             }
         }
         
@@ -573,11 +709,27 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object.Properties
             }
         }
         
+        public static string IxdalinIntrusionPanelConnectionStateToolTipText
+        {
+            get
+            {
+                return ResourceManager.GetString("IxdalinIntrusionPanelConnectionStateToolTipText", resourceCulture);
+            }
+        }
+        
         public static string IxdalinIntrusionPanelDescription
         {
             get
             {
                 return ResourceManager.GetString("IxdalinIntrusionPanelDescription", resourceCulture);
+            }
+        }
+        
+        public static string IxdalinIntrusionPanelEventLogStateToolTipText
+        {
+            get
+            {
+                return ResourceManager.GetString("IxdalinIntrusionPanelEventLogStateToolTipText", resourceCulture);
             }
         }
         
@@ -594,6 +746,14 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object.Properties
             get
             {
                 return ResourceManager.GetString("IxdalinIntrusionPanelIpAddressToolTipText", resourceCulture);
+            }
+        }
+        
+        public static string IxdalinIntrusionPanelObjectIDToolTipText
+        {
+            get
+            {
+                return ResourceManager.GetString("IxdalinIntrusionPanelObjectIDToolTipText", resourceCulture);
             }
         }
         
@@ -693,6 +853,38 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object.Properties
             }
         }
         
+        public static string IxdalinIntrusionPointGUIDToolTipText
+        {
+            get
+            {
+                return ResourceManager.GetString("IxdalinIntrusionPointGUIDToolTipText", resourceCulture);
+            }
+        }
+        
+        public static string IxdalinIntrusionPointLastModifiedByIDToolTipText
+        {
+            get
+            {
+                return ResourceManager.GetString("IxdalinIntrusionPointLastModifiedByIDToolTipText", resourceCulture);
+            }
+        }
+        
+        public static string IxdalinIntrusionPointLastModifiedTimeToolTipText
+        {
+            get
+            {
+                return ResourceManager.GetString("IxdalinIntrusionPointLastModifiedTimeToolTipText", resourceCulture);
+            }
+        }
+        
+        public static string IxdalinIntrusionPointMaintenanceModeToolTipText
+        {
+            get
+            {
+                return ResourceManager.GetString("IxdalinIntrusionPointMaintenanceModeToolTipText", resourceCulture);
+            }
+        }
+        
         public static string IxdalinIntrusionPointNameToolTipText
         {
             get
@@ -706,6 +898,14 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object.Properties
             get
             {
                 return ResourceManager.GetString("IxdalinIntrusionPointNumberToolTipText", resourceCulture);
+            }
+        }
+        
+        public static string IxdalinIntrusionPointObjectIDToolTipText
+        {
+            get
+            {
+                return ResourceManager.GetString("IxdalinIntrusionPointObjectIDToolTipText", resourceCulture);
             }
         }
         

@@ -1,0 +1,239 @@
+using System;
+using System.Linq;
+using Ixdalin.NextGenConnectedProgram.Intrusion.Object;
+using Ixdalin.Security.Sdk.Enumerations;
+using SoftwareHouse.CrossFire.Common.ClientInterfaceLayer;
+using SoftwareHouse.CrossFire.Common.DataServiceLayer;
+using SoftwareHouse.CrossFire.Common.Objects;
+using SoftwareHouse.NextGen.Common.SecurityObjects;
+using Xunit;
+
+namespace Ixdalin.Tests
+{
+    /// <summary>
+    /// The rules the intrusion object model computes: monitor states from stored state, and what
+    /// Validate, Initialize, CopyTo and Delete do to the objects as the host's store runs them.
+    /// </summary>
+    public class ObjectModelTests
+    {
+        public ObjectModelTests()
+        {
+            ClientServerConnection.Reset();
+        }
+
+        private static ClientServerConnection Store => ClientServerConnection.Instance;
+
+        [Theory]
+        [InlineData("Connected", "Normal", "Ok", PanelMonitorState.Normal)]
+        [InlineData("Connected", "Normal", "Low", PanelMonitorState.Alarm)]
+        [InlineData("Connected", "Normal", "Missing", PanelMonitorState.Alarm)]
+        [InlineData("Connected", "Failed", "Ok", PanelMonitorState.Alarm)]
+        [InlineData("Connected", "Normal", "Unknown", PanelMonitorState.Unknown)]
+        [InlineData("Disconnected", "Normal", "Ok", PanelMonitorState.Offline)]
+        public void PanelMonitorStateFollowsConnectionPowerAndBattery(string connection, string power, string battery, PanelMonitorState expected)
+        {
+            var panel = new IxdalinIntrusionPanel { ConnectionState = connection, PowerState = power, BatteryState = battery };
+            Assert.Equal(expected, panel.MonitorState);
+        }
+
+        [Theory]
+        [InlineData(AreaArmingStates.Unknown, AreaArmingMonitorState.NotSet)]
+        [InlineData(AreaArmingStates.AreaDisabled, AreaArmingMonitorState.AreaDisabled)]
+        [InlineData(AreaArmingStates.AreaOn, AreaArmingMonitorState.AreaOn)]
+        [InlineData(AreaArmingStates.PartOnInstant, AreaArmingMonitorState.PartOnInstant)]
+        [InlineData(AreaArmingStates.PartOnDelay, AreaArmingMonitorState.PartOnDelay)]
+        [InlineData(AreaArmingStates.Disarmed, AreaArmingMonitorState.Disarmed)]
+        [InlineData(AreaArmingStates.AllOnEntryDelay, AreaArmingMonitorState.AllOnEntryDelay)]
+        [InlineData(AreaArmingStates.PartOnEntryDelay, AreaArmingMonitorState.PartOnEntryDelay)]
+        [InlineData(AreaArmingStates.AllOnExitDelay, AreaArmingMonitorState.AllOnExitDelay)]
+        [InlineData(AreaArmingStates.PartOnExitDelay, AreaArmingMonitorState.PartOnExitDelay)]
+        [InlineData(AreaArmingStates.AllOnInstantArmed, AreaArmingMonitorState.AllOnInstantArmed)]
+        public void AreaMonitorStateFollowsArmState(AreaArmingStates armState, AreaArmingMonitorState expected)
+        {
+            Assert.Equal(expected, new IxdalinIntrusionArea { ArmState = armState }.MonitorState);
+        }
+
+        [Theory]
+        [InlineData(DoorModes.Locked, DoorMonitorState.Locked)]
+        [InlineData(DoorModes.UnLocked, DoorMonitorState.Secure)]
+        [InlineData(DoorModes.TimedUnLock, DoorMonitorState.Unlocked)]
+        [InlineData(DoorModes.CycleDoor, DoorMonitorState.Cycling)]
+        [InlineData(DoorModes.LearnRoute, DoorMonitorState.Learn)]
+        [InlineData(DoorModes.UnkownMode, DoorMonitorState.Missing)]
+        [InlineData(DoorModes.Missing, DoorMonitorState.Missing)]
+        [InlineData(null, DoorMonitorState.Inactive)]
+        public void DoorMonitorStateFollowsDoorMode(object mode, DoorMonitorState expected)
+        {
+            var door = new IxdalinIntrusionDoor();
+            door["DoorMode"] = mode;
+            Assert.Equal(expected, door.MonitorState);
+        }
+
+        [Theory]
+        [InlineData(PointStatuses.Normal, PointFaultStates.Normal, PointMonitorState.Normal)]
+        [InlineData(PointStatuses.Open, PointFaultStates.Normal, PointMonitorState.Open)]
+        [InlineData(PointStatuses.Short, PointFaultStates.Normal, PointMonitorState.Short)]
+        [InlineData(PointStatuses.Rx2, PointFaultStates.Normal, PointMonitorState.Rx2)]
+        [InlineData(PointStatuses.Rx3, PointFaultStates.Normal, PointMonitorState.Rx3)]
+        [InlineData(PointStatuses.Missing, PointFaultStates.Normal, PointMonitorState.Missing)]
+        [InlineData(PointStatuses.Unassigned, PointFaultStates.Normal, PointMonitorState.Unassigned)]
+        [InlineData(PointStatuses.Rx, PointFaultStates.Normal, PointMonitorState.Unknown)]
+        [InlineData(PointStatuses.Open, PointFaultStates.Bypassed, PointMonitorState.Bypassed)]
+        [InlineData(PointStatuses.Open, PointFaultStates.Faulted, PointMonitorState.Faulted)]
+        public void PointMonitorStateFollowsStatusUnlessAFaultOverridesIt(PointStatuses status, PointFaultStates fault, PointMonitorState expected)
+        {
+            Assert.Equal(expected, new IxdalinIntrusionPoint { PointState = status, PointFaultState = fault }.MonitorState);
+        }
+
+        [Theory]
+        [InlineData(true, OutputMonitorState.On)]
+        [InlineData(false, OutputMonitorState.Off)]
+        public void OutputMonitorStateFollowsIsOn(bool isOn, OutputMonitorState expected)
+        {
+            Assert.Equal(expected, new IxdalinIntrusionOutput { IsOn = isOn }.MonitorState);
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void PanelSavedWithoutAFolderGoesToTheFirstHardwareFolderAndKeepsAGivenOne(bool inSecondFolder)
+        {
+            var first = Save(new HardwareFolder());
+            var second = Save(new HardwareFolder());
+            var panel = new IxdalinIntrusionPanel();
+            panel["FolderID"] = inSecondFolder ? (object)second.ObjectID : null;
+
+            Save(panel);
+
+            Assert.Equal(inSecondFolder ? second.ObjectID : first.ObjectID, Reload(panel)["FolderID"]);
+        }
+
+        [Theory]
+        [InlineData(typeof(IxdalinIntrusionArea))]
+        [InlineData(typeof(IxdalinIntrusionPoint))]
+        [InlineData(typeof(IxdalinIntrusionDoor))]
+        [InlineData(typeof(IxdalinIntrusionOutput))]
+        public void NewChildSavedWithItsPanelTakesThePanelIDAndItsControllerClassType(Type type)
+        {
+            var child = (DataServiceObject)Activator.CreateInstance(type);
+            var panel = SavePanelWith(child);
+
+            var stored = Reload(child);
+
+            Assert.Equal(panel.ObjectID, stored["PanelID"]);
+            Assert.Equal(type.FullName, stored["ControllerClassType"]);
+        }
+
+        [Fact]
+        public void PanelReadBackHoldsItsOwnAreasPointsDoorsOutputsAndActionItems()
+        {
+            var panel = SavePanelWith(new IxdalinIntrusionArea(), new IxdalinIntrusionPoint(), new IxdalinIntrusionDoor(), new IxdalinIntrusionOutput(), new ActionItem());
+            SavePanelWith(new IxdalinIntrusionArea(), new IxdalinIntrusionPoint(), new IxdalinIntrusionDoor(), new IxdalinIntrusionOutput(), new ActionItem());
+
+            var children = Reload(panel).Container.ToList();
+
+            Assert.Equal(
+                new[] { typeof(ActionItem), typeof(IxdalinIntrusionArea), typeof(IxdalinIntrusionDoor), typeof(IxdalinIntrusionOutput), typeof(IxdalinIntrusionPoint) },
+                children.Select(o => o.GetType()).OrderBy(t => t.Name));
+            Assert.All(children, o => Assert.Equal(panel.ObjectID, o is ActionItem item ? item.SourceID : o["PanelID"]));
+        }
+
+        [Theory]
+        [InlineData(typeof(IxdalinIntrusionArea))]
+        [InlineData(typeof(IxdalinIntrusionPoint))]
+        [InlineData(typeof(IxdalinIntrusionDoor))]
+        [InlineData(typeof(IxdalinIntrusionOutput))]
+        public void ChildReadBackHoldsItsOwnActionItems(Type type)
+        {
+            var child = SaveWithActionItem(type);
+            SaveWithActionItem(type);
+
+            var item = Assert.IsType<ActionItem>(Assert.Single(Reload(child).Container));
+
+            Assert.Equal(child["ObjectID"], item.SourceID);
+        }
+
+        [Fact]
+        public void PanelCopyToCopiesItsConfigurationAndReportedState()
+        {
+            AssertCopies(new IxdalinIntrusionPanel(), new IxdalinIntrusionPanel(),
+                ("Name", "n"), ("Description", "d"), ("Enabled", false), ("FolderID", 7), ("IpAddress", "10.0.0.9"),
+                ("UserName", "u"), ("Password", new byte[] { 1, 2 }), ("Port", 7801), ("Type", "t"), ("FirmwareVersion", "f"),
+                ("BatteryState", "Low"), ("PowerState", "Failed"), ("ConnectionState", "Connected"), ("EventLogState", "e"), ("CommandID", 5));
+        }
+
+        [Fact]
+        public void AreaCopyToCopiesItsFields() => AssertChildCopies<IxdalinIntrusionArea>(
+            ("AreaNumber", 4), ("AlarmCount", 2), ("ArmState", AreaArmingStates.AreaOn), ("IsReadyToArm", true));
+
+        [Fact]
+        public void PointCopyToCopiesItsFields() => AssertChildCopies<IxdalinIntrusionPoint>(
+            ("PointNumber", 6), ("AreaNumber", 4), ("PointState", PointStatuses.Open), ("PointFaultState", PointFaultStates.Faulted), ("AlarmType", "a"));
+
+        [Fact]
+        public void DoorCopyToCopiesItsFields() => AssertChildCopies<IxdalinIntrusionDoor>(
+            ("PointNumber", 6), ("DoorNumber", 2), ("DoorMode", DoorModes.Locked));
+
+        [Fact]
+        public void OutputCopyToCopiesItsFields() => AssertChildCopies<IxdalinIntrusionOutput>(("OutputNumber", 2), ("IsOn", true));
+
+        [Fact]
+        public void DeletingAPanelDeletesItsAreasOnly()
+        {
+            var area = new IxdalinIntrusionArea();
+            var otherArea = new IxdalinIntrusionArea();
+            var panel = SavePanelWith(area);
+            SavePanelWith(otherArea);
+
+            Assert.Null(Store.DeleteObject(panel).Exception);
+
+            Assert.Null(Store.FindObject(typeof(IxdalinIntrusionArea), area.ObjectID));
+            Assert.NotNull(Store.FindObject(typeof(IxdalinIntrusionArea), otherArea.ObjectID));
+        }
+
+        private static T Save<T>(T obj) where T : DataServiceObject
+        {
+            Assert.Null(Store.PersistObject(obj, null).Exception);
+            return obj;
+        }
+
+        private static IxdalinIntrusionPanel SavePanelWith(params DataServiceObject[] children)
+        {
+            var panel = new IxdalinIntrusionPanel();
+            foreach (var child in children)
+            {
+                panel.Container.Add(child);
+            }
+            return Save(panel);
+        }
+
+        private static DataServiceObject SaveWithActionItem(Type type)
+        {
+            var obj = (DataServiceObject)Activator.CreateInstance(type);
+            obj.Container.Add(new ActionItem());
+            return Save(obj);
+        }
+
+        private static DataServiceObject Reload(DataServiceObject obj) =>
+            (DataServiceObject)Store.FindObject(obj.GetType(), (int)obj["ObjectID"]);
+
+        private static void AssertCopies(DataServiceObject source, DataServiceObject target, params (string Name, object Value)[] fields)
+        {
+            foreach (var field in fields)
+            {
+                source[field.Name] = field.Value;
+            }
+
+            source.CopyTo(target);
+
+            Assert.All(fields, field => Assert.Equal(field.Value, target[field.Name]));
+        }
+
+        /// <summary>The fields every child class's CopyTo copies.</summary>
+        private static readonly (string, object)[] ChildFields =
+            { ("Name", "n"), ("Description", "d"), ("Enabled", true), ("PanelID", 3), ("CommandID", 5), ("MaintenanceMode", true) };
+
+        private static void AssertChildCopies<T>(params (string, object)[] fields) where T : DataServiceObject, new() =>
+            AssertCopies(new T(), new T(), ChildFields.Concat(fields).ToArray());
+    }
+}
