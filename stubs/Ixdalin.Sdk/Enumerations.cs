@@ -46,7 +46,7 @@ namespace Ixdalin.Security.Sdk.Enumerations
 
     public enum PointFaultStates
     {
-        Normal = 0,
+        Normal = 1,
         Bypassed,
         Faulted,
         PointFaultChecking

@@ -771,3 +771,26 @@ namespace Ixdalin.Security.Sdk.Simulation
         #endregion
     }
 }
+
+namespace Ixdalin.Security.Sdk.Simulation
+{
+    /// <summary>
+    /// What the host stand-in or a test may do to the simulated panels: power them off and on, or
+    /// make one report a change of its own (a battery fault, an alarm, a removed item).
+    /// </summary>
+    public static class SimulatedPanels
+    {
+        public static void Reset()
+        {
+            SimulatedPanel.Reset();
+        }
+
+        /// <summary>Sends the event made for each attached session; false when no panel listens there.</summary>
+        public static bool Report(string strAddress, int nPort, Func<int, SessionEvent> fnEvent)
+        {
+            var oPanel = SimulatedPanel.Find(strAddress, nPort);
+            oPanel?.Deliver(new List<PanelChange> { new PanelChange(PanelEventKind.Panel, fnEvent) }, null);
+            return oPanel != null;
+        }
+    }
+}

@@ -278,7 +278,18 @@ namespace SoftwareHouse.CrossFire.Common.ClientInterfaceLayer
                 }
                 int nID = Convert.ToInt32(oObject["ObjectID"]);
                 bNew = !oTable.TryGetValue(nID, out dicOld);
-                oTable[nID] = new Dictionary<string, object>(oObject.Values);
+                var dicRow = new Dictionary<string, object>(bNew || oObject.Loaded == null ? oObject.Values : dicOld);
+                if (!bNew && oObject.Loaded != null)
+                {
+                    // Like an update of the changed columns: what this copy did not change keeps
+                    // the value stored since it was read.
+                    foreach (var oPair in oObject.Values.Where(p => !oObject.Loaded.TryGetValue(p.Key, out var v) || !ValuesEqual(v, p.Value)))
+                    {
+                        dicRow[oPair.Key] = oPair.Value;
+                    }
+                }
+                oTable[nID] = dicRow;
+                oObject.Load(dicRow);
             }
             oObject.State = ObjectState.Valid;
 
@@ -325,17 +336,11 @@ namespace SoftwareHouse.CrossFire.Common.ClientInterfaceLayer
             }
         }
 
-        private bool IsChanged(DataServiceObject oObject)
+        private static bool IsChanged(DataServiceObject oObject)
         {
-            lock (m_oSync)
-            {
-                if (oObject["ObjectID"] == null || !Table(oObject.GetType()).TryGetValue(Convert.ToInt32(oObject["ObjectID"]), out var dicStored))
-                {
-                    return true;
-                }
-                return dicStored.Count != oObject.Values.Count
-                    || dicStored.Any(p => !ValuesEqual(p.Value, oObject[p.Key]));
-            }
+            return oObject.Loaded == null
+                || oObject.Values.Count != oObject.Loaded.Count
+                || oObject.Values.Any(p => !oObject.Loaded.TryGetValue(p.Key, out var v) || !ValuesEqual(v, p.Value));
         }
 
         private object Reload(DataServiceObject oObject) => FindObject(oObject.GetType(), Convert.ToInt32(oObject["ObjectID"]));

@@ -129,9 +129,13 @@ namespace SoftwareHouse.CrossFire.Common.DataServiceLayer
 
         internal Dictionary<string, object> Values => m_dicValues;
 
+        /// <summary>The values as read from the store; a persist writes only what differs from them.</summary>
+        internal Dictionary<string, object> Loaded { get; private set; }
+
         internal void Load(Dictionary<string, object> dicValues)
         {
             m_dicValues = new Dictionary<string, object>(dicValues);
+            Loaded = new Dictionary<string, object>(dicValues);
             State = ObjectState.Valid;
         }
 
