@@ -67,6 +67,8 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 this.Executors.Add(typeof(IxdalinIntrusionExecutorAreaForceAllOnInstant).FullName, new IxdalinIntrusionExecutorAreaForceAllOnInstant());
                 this.Executors.Add(typeof(IxdalinIntrusionExecutorAreaForcePartOnDelay).FullName, new IxdalinIntrusionExecutorAreaForcePartOnDelay());
                 this.Executors.Add(typeof(IxdalinIntrusionExecutorAreaForcePartOnInstant).FullName, new IxdalinIntrusionExecutorAreaForcePartOnInstant());
+                this.Executors.Add(typeof(IxdalinIntrusionExecutorAreaArmAway).FullName, new IxdalinIntrusionExecutorAreaArmAway());
+                this.Executors.Add(typeof(IxdalinIntrusionExecutorAreaForceArmAway).FullName, new IxdalinIntrusionExecutorAreaForceArmAway());
                 this.Executors.Add(typeof(IxdalinIntrusionExecutorAreaActivateBells).FullName, new IxdalinIntrusionExecutorAreaActivateBells());
                 this.Executors.Add(typeof(IxdalinIntrusionExecutorAreaSilenceBells).FullName, new IxdalinIntrusionExecutorAreaSilenceBells());
                 this.Executors.Add(typeof(IxdalinIntrusionExecutorAreaResetSensors).FullName, new IxdalinIntrusionExecutorAreaResetSensors());

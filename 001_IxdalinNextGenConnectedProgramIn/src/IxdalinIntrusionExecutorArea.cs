@@ -32,7 +32,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// default constructor
         /// </summary>
         public IxdalinIntrusionExecutorAreaActivateBells() :
-            base(IxdalinIntrusionPanelCommandType.eActivateBells, 
+            base(IxdalinIntrusionPanelCommandType.ActivateBellsInArea, 
                  Properties.Resources.IxdalinIntrusionActivateBellsCommand,
                  true)
         { }
@@ -47,7 +47,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// default constructor
         /// </summary>
         public IxdalinIntrusionExecutorAreaSilenceBells() :
-            base(IxdalinIntrusionPanelCommandType.eSilenceBells,
+            base(IxdalinIntrusionPanelCommandType.SilenceBellsInArea,
                  Properties.Resources.IxdalinIntrusionSilenceBellsCommand)
         { }
     }
@@ -61,7 +61,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// default constructor
         /// </summary>
         public IxdalinIntrusionExecutorAreaResetSensors() :
-            base(IxdalinIntrusionPanelCommandType.eResetSensors,
+            base(IxdalinIntrusionPanelCommandType.ResetSensorsInArea,
                  Properties.Resources.IxdalinIntrusionResetSensorsCommand,
                  true)
         { }
@@ -76,7 +76,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// default constructor
         /// </summary>
         public IxdalinIntrusionExecutorAreaArmAway() :
-            base(IxdalinIntrusionPanelCommandType.eAwayArmArea, 
+            base(IxdalinIntrusionPanelCommandType.ArmAwayArea, 
                  Properties.Resources.IxdalinIntrusionAwayArmAreaCommand, 
                  true)
         { }
@@ -91,7 +91,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// default constructor
         /// </summary>
         public IxdalinIntrusionExecutorAreaForceArmAway() :
-            base(IxdalinIntrusionPanelCommandType.eForceAwayArmArea,
+            base(IxdalinIntrusionPanelCommandType.ForceAwayArmArea,
                  Properties.Resources.IxdalinIntrusionForceAwayArmAreaCommand)
         { }
     }
@@ -105,7 +105,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// default constructor
         /// </summary>
         public IxdalinIntrusionExecutorAreaDisarm() :
-            base(IxdalinIntrusionPanelCommandType.eDisarmArea, 
+            base(IxdalinIntrusionPanelCommandType.DisarmArea, 
                  Properties.Resources.IxdalinIntrusionDisarmAreaCommand)
         { }
     }
@@ -119,7 +119,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// default constructor
         /// </summary>
         public IxdalinIntrusionExecutorAreaAllOnInstant() :
-            base(IxdalinIntrusionPanelCommandType.eAllOnInstantArmArea, 
+            base(IxdalinIntrusionPanelCommandType.AllOnInstantArea, 
                  Properties.Resources.IxdalinIntrusionAllOnInstantAreaCommand)
         { }
     }
@@ -133,7 +133,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// default constructor
         /// </summary>
         public IxdalinIntrusionExecutorAreaAllOnDelay() :
-            base(IxdalinIntrusionPanelCommandType.eAllOnDelayArea, 
+            base(IxdalinIntrusionPanelCommandType.AllOnDelayArea, 
                  Properties.Resources.IxdalinIntrusionAllOnDelayCommand)
         { }
     }
@@ -147,7 +147,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// default constructor
         /// </summary>
         public IxdalinIntrusionExecutorAreaPartOnInstant() :
-            base(IxdalinIntrusionPanelCommandType.ePartOnInstant, 
+            base(IxdalinIntrusionPanelCommandType.PartOnInstantArea, 
                  Properties.Resources.IxdalinIntrusionPartOnInstantCommand)
         { }
     }
@@ -161,7 +161,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// default constructor
         /// </summary>
         public IxdalinIntrusionExecutorAreaPartOnDelay() :
-            base(IxdalinIntrusionPanelCommandType.ePartOnDelay, 
+            base(IxdalinIntrusionPanelCommandType.PartOnDelayArea, 
                  Properties.Resources.IxdalinIntrusionPartOnDelayCommand)
         { }
     }
@@ -175,7 +175,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// default constructor
         /// </summary>
         public IxdalinIntrusionExecutorAreaForceAllOnDelay() :
-            base(IxdalinIntrusionPanelCommandType.eForceAllOnDelay,
+            base(IxdalinIntrusionPanelCommandType.ForceAllOnDelayArea,
                  Properties.Resources.IxdalinIntrusionForceAllOnDelayCommand)
         { }
     }
@@ -189,7 +189,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// default constructor
         /// </summary>
         public IxdalinIntrusionExecutorAreaForceAllOnInstant() :
-            base(IxdalinIntrusionPanelCommandType.eForceAllOnInstant,
+            base(IxdalinIntrusionPanelCommandType.ForceAllOnInstantArea,
                  Properties.Resources.IxdalinIntrusionForceAllOnInstantCommand)
         { }
     }
@@ -203,7 +203,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// default constructor
         /// </summary>
         public IxdalinIntrusionExecutorAreaForcePartOnDelay() :
-            base(IxdalinIntrusionPanelCommandType.eForceMultiPartOnDelay,
+            base(IxdalinIntrusionPanelCommandType.ForcePartOnDelayArea,
                  Properties.Resources.IxdalinIntrusionForcePartOnDelayCommand)
         { }
     }
@@ -217,7 +217,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// default constructor
         /// </summary>
         public IxdalinIntrusionExecutorAreaForcePartOnInstant() :
-            base(IxdalinIntrusionPanelCommandType.eForceMultiPartOnInstant,
+            base(IxdalinIntrusionPanelCommandType.ForcePartOnInstantArea,
                  Properties.Resources.IxdalinIntrusionForcePartOnInstantCommand)
         { }
     } 

@@ -27,7 +27,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// <summary>
         /// Command type that needs to be executed
         /// </summary>
-        private IxdalinIntrusionPanelCommandType m_eCommand = IxdalinIntrusionPanelCommandType.eNone;
+        private IxdalinIntrusionPanelCommandType m_eCommand = IxdalinIntrusionPanelCommandType.None;
         /// <summary>
         /// Command display name to be shown in context menu
         /// </summary>
@@ -154,21 +154,21 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
 
                     // eNone is the default so that a type with no branch below still has a defined
                     // pending command before it is skipped.
-                    IxdalinIntrusionPanelCommandType eCurrentCommand = IxdalinIntrusionPanelCommandType.eNone;
+                    IxdalinIntrusionPanelCommandType eCurrentCommand = IxdalinIntrusionPanelCommandType.None;
                     if (m_oType == typeof(IxdalinIntrusionArea))
                     {
                         var objArea = objDO as IxdalinIntrusionArea;
 
                         // If "Ready to arm" state is not ready don't allow command execution, except for disarm, forced arm, bell and sensor reset commands
                         if (objArea.IsReadyToArm == false
-                            && !((m_eCommand == IxdalinIntrusionPanelCommandType.eDisarmArea) ||
-                            (m_eCommand == IxdalinIntrusionPanelCommandType.eForceAllOnDelay) ||
-                            (m_eCommand == IxdalinIntrusionPanelCommandType.eForceAllOnInstant) ||
-                            (m_eCommand == IxdalinIntrusionPanelCommandType.eForceMultiPartOnDelay) ||
-                            (m_eCommand == IxdalinIntrusionPanelCommandType.eForceMultiPartOnInstant) ||
-                            (m_eCommand == IxdalinIntrusionPanelCommandType.eActivateBells) ||
-                            (m_eCommand == IxdalinIntrusionPanelCommandType.eSilenceBells) ||
-                            (m_eCommand == IxdalinIntrusionPanelCommandType.eResetSensors)))
+                            && !((m_eCommand == IxdalinIntrusionPanelCommandType.DisarmArea) ||
+                            (m_eCommand == IxdalinIntrusionPanelCommandType.ForceAllOnDelayArea) ||
+                            (m_eCommand == IxdalinIntrusionPanelCommandType.ForceAllOnInstantArea) ||
+                            (m_eCommand == IxdalinIntrusionPanelCommandType.ForcePartOnDelayArea) ||
+                            (m_eCommand == IxdalinIntrusionPanelCommandType.ForcePartOnInstantArea) ||
+                            (m_eCommand == IxdalinIntrusionPanelCommandType.ActivateBellsInArea) ||
+                            (m_eCommand == IxdalinIntrusionPanelCommandType.SilenceBellsInArea) ||
+                            (m_eCommand == IxdalinIntrusionPanelCommandType.ResetSensorsInArea)))
                         {
                             // The message box runs on the calling thread, which is the UI thread
                             // when the command comes from the context menu, and it blocks until
@@ -239,7 +239,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     }
 
                     // If no command is pending, simply persist object after setting commandid and leave
-                    if (eCurrentCommand == IxdalinIntrusionPanelCommandType.eNone)
+                    if (eCurrentCommand == IxdalinIntrusionPanelCommandType.None)
                     {
                         // The persist result carries faults and exceptions instead of throwing
                         // them; both are logged but the operator is not told.

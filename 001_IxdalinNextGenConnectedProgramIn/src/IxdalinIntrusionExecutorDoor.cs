@@ -32,7 +32,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// default constructor
         /// </summary>
         public IxdalinIntrusionExecutorDoorCycle() :
-            base(IxdalinIntrusionPanelCommandType.eCycleDoor,
+            base(IxdalinIntrusionPanelCommandType.CycleDoor,
                  Properties.Resources.IxdalinIntrusionCycleDoorCommand,
                  true)
         { }
@@ -47,7 +47,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// default constructor
         /// </summary>
         public IxdalinIntrusionExecutorDoorSecure() :
-            base(IxdalinIntrusionPanelCommandType.eSecureDoor,
+            base(IxdalinIntrusionPanelCommandType.SecureDoor,
                  Properties.Resources.IxdalinIntrusionSecureDoorCommand)
         { }
     }
@@ -61,7 +61,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// default constructor
         /// </summary>
         public IxdalinIntrusionExecutorDoorSecureTerminate() :
-            base(IxdalinIntrusionPanelCommandType.eTerminateSecureMode,
+            base(IxdalinIntrusionPanelCommandType.TerminateDoorSecureMode,
                  Properties.Resources.IxdalinIntrusionTerminateSecureModeDoorCommand)
         { }
     }
@@ -75,7 +75,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// default constructor
         /// </summary>
         public IxdalinIntrusionExecutorDoorUnlock() :
-            base(IxdalinIntrusionPanelCommandType.eUnlockDoor,
+            base(IxdalinIntrusionPanelCommandType.UnlockDoor,
                  Properties.Resources.IxdalinIntrusionUnlockDoorCommand)
         { }
     }
@@ -89,7 +89,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// default constructor
         /// </summary>
         public IxdalinIntrusionExecutorDoorUnlockTerminate() :
-            base(IxdalinIntrusionPanelCommandType.eTerminateUnlockMode,
+            base(IxdalinIntrusionPanelCommandType.TerminateDoorUnlockMode,
                  Properties.Resources.IxdalinIntrusionTerminateUnlockModeDoorCommand)
         { }
     } 

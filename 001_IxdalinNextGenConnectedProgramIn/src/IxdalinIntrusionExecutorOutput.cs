@@ -32,7 +32,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// Default constructor
         /// </summary>
         public IxdalinIntrusionExecutorOutputOn() :
-            base(IxdalinIntrusionPanelCommandType.eOutputOn, 
+            base(IxdalinIntrusionPanelCommandType.OutputOn, 
                  Properties.Resources.IxdalinIntrusionOutputOnCommand, true)
         { }
     }
@@ -46,7 +46,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// Default constructor
         /// </summary>
         public IxdalinIntrusionExecutorOutputOff() :
-            base(IxdalinIntrusionPanelCommandType.eOutputOff, 
+            base(IxdalinIntrusionPanelCommandType.OutputOff, 
                  Properties.Resources.IxdalinIntrusionOutputOffCommand)
         { }
     }

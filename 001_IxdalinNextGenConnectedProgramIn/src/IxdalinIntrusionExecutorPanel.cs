@@ -32,7 +32,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// Default constructor
         /// </summary>
         public IxdalinIntrusionExecutorPanelSyncTime() :
-            base(IxdalinIntrusionPanelCommandType.eSyncTime,
+            base(IxdalinIntrusionPanelCommandType.SyncPanelTime,
                  Properties.Resources.IxdalinIntrusionSyncPanelTimeCommand, true)
         { }
     }

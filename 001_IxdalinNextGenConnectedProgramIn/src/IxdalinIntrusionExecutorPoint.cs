@@ -32,7 +32,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// Default constructor
         /// </summary>
         public IxdalinIntrusionExecutorPointBypass() :
-            base(IxdalinIntrusionPanelCommandType.eBypassPoints, 
+            base(IxdalinIntrusionPanelCommandType.BypassPoint, 
                  Properties.Resources.IxdalinIntrusionBypassPointsCommand, true)
         { }
     }
@@ -46,7 +46,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// Default constructor
         /// </summary>
         public IxdalinIntrusionExecutorPointUnbypass() :
-            base(IxdalinIntrusionPanelCommandType.eUnbypassPoints, 
+            base(IxdalinIntrusionPanelCommandType.UnbypassPoint, 
                  Properties.Resources.IxdalinIntrusionUnbypassPointsCommand)
         { }
     } 

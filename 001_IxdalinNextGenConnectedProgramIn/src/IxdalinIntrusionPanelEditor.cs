@@ -1568,7 +1568,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     m_ctlConnectionProgressBar.Minimum = 0;
                     m_ctlConnectionProgressBar.Maximum = 100;
                     m_ctlConnectionProgressBar.MarqueeAnimationSpeed = 5;
-                    m_oPanel.ConnectionState = PanelConnectionState.ConnectionInProgress.ToString();
+                    m_oPanel.ConnectionState = PanelConnectionState.Connecting.ToString();
                     m_ctlPanelConnectionParametersGroupBox.Enabled = false;
 
                     m_ctlConnectionStateTextBox.Text = m_oPanel.ConnectionState;
@@ -2131,7 +2131,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     {
                         // Any state other than Disconnected still holds a live session, so it is
                         // torn down before the result is shown. This includes Connected,
-                        // ConnectionInProgress and ConnectionFailed.
+                        // Connecting and ConnectionFailed.
                         if (m_oPanel.ConnectionState != PanelConnectionState.Disconnected.ToString())
                         {
                             Disconnect();
@@ -2164,7 +2164,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
 
                         //When Receives from Connected, It means Data Sync Success, 
                         //Other state no matter it's time out or communication error are considered as failed.
-						if (m_oPanel.ConnectionState == PanelConnectionState.ConnectionInProgress.ToString())
+						if (m_oPanel.ConnectionState == PanelConnectionState.Connecting.ToString())
 						{
 							MessageBox.Show("Unable to connect to the panel.", "Connection Failure", MessageBoxButtons.OK, MessageBoxIcon.Error);
 						}
