@@ -86,8 +86,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// <summary>Gets the image of client component blinking state icons.</summary>
         ///
         /// <remarks>This overriden method makes sure the image is rendered depending upon the arming monitor 
-        /// state of the area (incomplete, armed away, bell fault, bell active, fire active, hold up active, 
-        /// Silent holdup active).</remarks>
+        /// state of the area (all on, part on, entry or exit delay, disarmed, not set, disabled).</remarks>
         ///
         /// <param name="stateEnumValue">value of enum.</param>
         /// <param name="defaults">is default.</param>
@@ -148,31 +147,29 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     // returns null.
                     switch ((AreaArmingMonitorState)stateEnumValue)
                     {
-                        case AreaArmingMonitorState.ArmedAway:
+                        case AreaArmingMonitorState.AreaOn:
+                        case AreaArmingMonitorState.AllOnInstantArmed:
                             {
                                 iconObject = Resources.area_green;
                                 break;
                             }
-                        case AreaArmingMonitorState.ArmedStay:
-                        case AreaArmingMonitorState.BellFault:
-                        case AreaArmingMonitorState.BellActive:
-                        case AreaArmingMonitorState.FireAlarm:
-                        case AreaArmingMonitorState.HoldUpAlarm:
+                        case AreaArmingMonitorState.PartOnInstant:
+                        case AreaArmingMonitorState.PartOnDelay:
+                        case AreaArmingMonitorState.AllOnEntryDelay:
+                        case AreaArmingMonitorState.PartOnEntryDelay:
+                        case AreaArmingMonitorState.AllOnExitDelay:
+                        case AreaArmingMonitorState.PartOnExitDelay:
                             {
                                 iconObject = Resources.area_yellow;
                                 break;
                             }
-                        case AreaArmingMonitorState.Incomplete:
                         case AreaArmingMonitorState.Disarmed:
-                        // A silent hold-up alarm is grouped with the red states, not with the
-                        // yellow alarm states above.
-                        case AreaArmingMonitorState.SilentHoldUpAlarm:
-                        case AreaArmingMonitorState.Unknown:
+                        case AreaArmingMonitorState.NotSet:
                             {
                                 iconObject = Resources.area_red;
                                 break;
                             }
-                        case AreaArmingMonitorState.Offline:
+                        case AreaArmingMonitorState.AreaDisabled:
                             {
                                 iconObject = Resources.area_offline;
                                 break;

@@ -131,16 +131,15 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 {
                     switch ((DoorMonitorState)stateEnumValue)
                     {
-                        case DoorMonitorState.Close:
                         case DoorMonitorState.Locked:
                             {
                                 iconObject = Resources.Door_green;
                                 break;
                             }
-                        case DoorMonitorState.Blocked:
-                        // Blocked shares the offline icon, so the two cannot be told apart by icon
+                        case DoorMonitorState.Missing:
+                        // Inactive shares the offline icon, so the two cannot be told apart by icon
                         // alone.
-                        case DoorMonitorState.Offline:
+                        case DoorMonitorState.Inactive:
                             {
                                 iconObject = Resources.Door_offline;
                                 break;
@@ -150,13 +149,14 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                                 iconObject = Resources.Door_yellow;
                                 break;
                             }
-                        case DoorMonitorState.Open:
+                        case DoorMonitorState.Cycling:
                             {
-                                // Open uses the plain door icon rather than a coloured one.
+                                // Cycling uses the plain door icon rather than a coloured one.
                                 iconObject = Resources.Door;
                                 break;
                             }
-                        case DoorMonitorState.Unknown:
+                        case DoorMonitorState.Secure:
+                        case DoorMonitorState.Learn:
                             {
                                 iconObject = Resources.Door_red;
                                 break;

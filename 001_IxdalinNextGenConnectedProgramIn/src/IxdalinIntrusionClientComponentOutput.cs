@@ -126,20 +126,20 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 {
                     switch ((OutputMonitorState)stateEnumValue)
                     {
-                        // An inactive output shows the offline icon, so inactive and unreachable
+                        // An output that is off shows the offline icon, so off and unreachable
                         // look alike.
-                        case OutputMonitorState.Inactive:
+                        case OutputMonitorState.Off:
                             {
                                 iconObject = Resources.Output_offline;
                                 break;
                             }
-                        case OutputMonitorState.Active:
+                        case OutputMonitorState.On:
                             {
                                 iconObject = Resources.Output_green;
                                 break;
                             }
-                        // Toggle has its own icon, separate from the active and inactive ones.
-                        case OutputMonitorState.Toggle:
+                        // Unknown has its own icon, separate from the on and off ones.
+                        case OutputMonitorState.Unknown:
                             {
                                 iconObject = Resources.output3;
                                 break;

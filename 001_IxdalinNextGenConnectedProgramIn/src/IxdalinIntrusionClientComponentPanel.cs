@@ -142,14 +142,14 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     switch ((PanelMonitorState)stateEnumValue)
                     {
 
-                        case PanelMonitorState.Active://Unsecure
-                        case PanelMonitorState.Alarmed://Alarmed
+                        case PanelMonitorState.Unknown://Unsecure
+                        case PanelMonitorState.Alarm://Alarmed
                             result = Ixdalin.NextGenConnectedProgram.Intrusion.Client.Properties.Resources.Panel_red;
                             break;
-                        case PanelMonitorState.Inactive://Offline
+                        case PanelMonitorState.Offline://Offline
                             result = Ixdalin.NextGenConnectedProgram.Intrusion.Client.Properties.Resources.Panel_offline;
                             break;
-                        case PanelMonitorState.Ready://Secure
+                        case PanelMonitorState.Normal://Secure
                             result = Ixdalin.NextGenConnectedProgram.Intrusion.Client.Properties.Resources.Panel_green;
                             break;
                     }

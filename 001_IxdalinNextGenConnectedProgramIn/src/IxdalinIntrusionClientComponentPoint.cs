@@ -130,26 +130,26 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                                 iconObject = Resources.Point;
                                 break;
                             }
-                        case PointMonitorState.Active:
-                        case PointMonitorState.Tamper:
-                        // Tamper and masked share the yellow icon with an active point.
-                        case PointMonitorState.Masked:
+                        case PointMonitorState.Bypassed:
+                        case PointMonitorState.Rx2:
+                        // Rx2 and Rx3 share the yellow icon with a bypassed point.
+                        case PointMonitorState.Rx3:
                             {
                                 iconObject = Resources.Point_yellow;
                                 break;
                             }
                         case PointMonitorState.Open:
                         case PointMonitorState.Short:
-                        case PointMonitorState.Fault:
+                        case PointMonitorState.Faulted:
                             {
                                 iconObject = Resources.Point_red;
                                 break;
                             }
                         case PointMonitorState.Unknown:
-                        // Supervisory is shown with the offline icon, grouped with unknown and
-                        // offline.
-                        case PointMonitorState.Supervisory:
-                        case PointMonitorState.Offline:
+                        // Unassigned is shown with the offline icon, grouped with unknown and
+                        // missing.
+                        case PointMonitorState.Unassigned:
+                        case PointMonitorState.Missing:
                             {
                                 iconObject = Resources.Point_offline;
                                 break;

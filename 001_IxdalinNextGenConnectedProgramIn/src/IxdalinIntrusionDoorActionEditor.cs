@@ -83,7 +83,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 cmbBoxDoorActionType.Text = oActionExecutor.ActionType;
 
                 // An empty filter with no arguments asks for every panel.
-                IDataServiceCollection Panels = ClientServerConnection.Instance.FindCollection(typeof(Ixdalin.NextGenConnectedProgram.Intrusion.Object.IxdalinIntrusionPanel), "", new Object[0]) as IDataServiceCollection;
+                IDataServiceCollection Panels = ClientServerConnection.Instance.FindCollection(typeof(Ixdalin.NextGenConnectedProgram.Intrusion.Object.IxdalinIntrusionPanel), "", new object[0]) as IDataServiceCollection;
                 if (Panels != null)
                 {
                     foreach (DataServiceObject data in Panels)
@@ -231,7 +231,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
             try
             {
                 String strFilter = "Name = ?";
-                Object[] aoArgs = new Object[1] { cmbBoxPanels.Text };
+                object[] aoArgs = new object[1] { cmbBoxPanels.Text };
                 m_oPanel = ClientServerConnection.Instance.FindObject(typeof(Ixdalin.NextGenConnectedProgram.Intrusion.Object.IxdalinIntrusionPanel), strFilter, aoArgs) as IxdalinIntrusionPanel;
             }
             catch (Exception e)
@@ -254,7 +254,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 if (m_oPanel != null)
                 {
                     String strFilter = "PanelID = ?";
-                    Object[] aoArgs = new Object[1] { m_oPanel.ObjectID };
+                    object[] aoArgs = new object[1] { m_oPanel.ObjectID };
                     m_oDoorCollection = ClientServerConnection.Instance.FindCollection(typeof(Ixdalin.NextGenConnectedProgram.Intrusion.Object.IxdalinIntrusionDoor), strFilter, aoArgs) as IDataServiceCollection;
                 }
             }

@@ -292,7 +292,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// then persists the given object with its new command ID.
         /// </summary>
         /// <param name="oParameter"></param>
-        protected void ExecutePanelCommandThreadProc(Object oParameter)
+        protected void ExecutePanelCommandThreadProc(object oParameter)
         {
             try
             {

@@ -228,7 +228,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 string sPanelQuery = "Name = ?";
                 // The panel is found by the name in the combo box, passed as a query parameter
                 // rather than spliced into the query string.
-                Object[] paramPanel = { cmbBoxPanels.Text };
+                object[] paramPanel = { cmbBoxPanels.Text };
                 // Null when no panel has that name. A thrown lookup instead keeps the previous
                 // m_oPanel.
                 m_oPanel = ClientServerConnection.Instance.FindObject(typeof(IxdalinIntrusionPanel), sPanelQuery, paramPanel) as IxdalinIntrusionPanel;
@@ -253,7 +253,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 if (m_oPanel != null)
                 {
                     string sOutputQuery = "PanelID = ?";
-                    Object[] paramOutput = { m_oPanel.ObjectID };
+                    object[] paramOutput = { m_oPanel.ObjectID };
                     // Outputs are tied to a panel by its ObjectID, not by name.
                     m_oOutputCollection = ClientServerConnection.Instance.FindCollection(typeof(IxdalinIntrusionOutput), sOutputQuery, paramOutput) as IDataServiceCollection;
                 }

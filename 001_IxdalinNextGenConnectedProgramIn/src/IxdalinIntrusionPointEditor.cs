@@ -15,6 +15,7 @@ using SoftwareHouse.NextGen.Common.SecurityObjects;
 using SoftwareHouse.NextGen.Common.SecurityObjectDefinitions;
 using System.Globalization;
 using Ixdalin.NextGenConnectedProgram.Intrusion.Client.Properties;
+using CheckBox = System.Windows.Forms.CheckBox;
 
 namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
 {
@@ -83,7 +84,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 // names are looked up on every load. A missing panel or area leaves its text box
                 // empty instead of failing the load.
                 String sConstraint = "ObjectID = ?";
-                Object[] oParameters = new Object[] { m_oPoint.PanelID };
+                object[] oParameters = new object[] { m_oPoint.PanelID };
 
                 m_oPanel = ClientServerConnection.Instance.FindObject(typeof(IxdalinIntrusionPanel), sConstraint, oParameters) as IxdalinIntrusionPanel;
 
@@ -93,7 +94,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 }
 
                 sConstraint = "PanelID = ? AND AreaNumber = ?";
-                oParameters = new Object[] { m_oPoint.PanelID, m_oPoint.AreaNumber };
+                oParameters = new object[] { m_oPoint.PanelID, m_oPoint.AreaNumber };
 
                 IxdalinIntrusionArea oArea = ClientServerConnection.Instance.FindObject(typeof(IxdalinIntrusionArea), sConstraint, oParameters) as IxdalinIntrusionArea;
 
@@ -124,11 +125,11 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
 
                     // Only these five action types can be chosen as responses to a change in the
                     // point's state.
-                    m_oPointActionCtrl.AddActionConstraint(typeof(ActivateEvent), true, null, new Object[] { }, false);
-                    m_oPointActionCtrl.AddActionConstraint(typeof(IxdalinIntrusionAreaActionConfiguration), true, null, new Object[] { }, false);
-                    m_oPointActionCtrl.AddActionConstraint(typeof(IxdalinIntrusionPointActionConfiguration), true, null, new Object[] { }, false);
-                    m_oPointActionCtrl.AddActionConstraint(typeof(IxdalinIntrusionDoorActionConfiguration), true, null, new Object[] { }, false);
-                    m_oPointActionCtrl.AddActionConstraint(typeof(IxdalinIntrusionOutputActionConfiguration), true, null, new Object[] { }, false);
+                    m_oPointActionCtrl.AddActionConstraint(typeof(ActivateEvent), true, null, new object[] { }, false);
+                    m_oPointActionCtrl.AddActionConstraint(typeof(IxdalinIntrusionAreaActionConfiguration), true, null, new object[] { }, false);
+                    m_oPointActionCtrl.AddActionConstraint(typeof(IxdalinIntrusionPointActionConfiguration), true, null, new object[] { }, false);
+                    m_oPointActionCtrl.AddActionConstraint(typeof(IxdalinIntrusionDoorActionConfiguration), true, null, new object[] { }, false);
+                    m_oPointActionCtrl.AddActionConstraint(typeof(IxdalinIntrusionOutputActionConfiguration), true, null, new object[] { }, false);
 
                     m_ctlTriggersTab.Controls.Add(m_oPointActionCtrl);
                 }
@@ -334,7 +335,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     System.Windows.Forms.TextBox pointName = this.ParentForm.Controls["nameTextBox"] as System.Windows.Forms.TextBox;
                     Boolean bIsDuplicated = false;
                     String sConstraint = "PanelID = ?";
-                    Object[] oParameters = new Object[] { m_oPanel.ObjectID };
+                    object[] oParameters = new object[] { m_oPanel.ObjectID };
                     IDataServiceCollection oPoints = ClientServerConnection.Instance.FindCollection(typeof(IxdalinIntrusionPoint), sConstraint, oParameters) as IDataServiceCollection;
                     
                     if (oPoints != null && oPoints.Count > 0)

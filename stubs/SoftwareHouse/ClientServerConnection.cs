@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using SoftwareHouse.CrossFire.Common.Core;
 using SoftwareHouse.CrossFire.Common.DataServiceLayer;
 using SoftwareHouse.CrossFire.Common.Objects;
 
@@ -130,6 +131,11 @@ namespace SoftwareHouse.CrossFire.Common.ClientInterfaceLayer
         public object FindCollection(Type oType, string strWhere, object[] arrParameters)
         {
             return new DataServiceCollection(oType, Select(oType, strWhere, arrParameters));
+        }
+
+        public object FindCollection(Type oType, string strWhere)
+        {
+            return FindCollection(oType, strWhere, null);
         }
 
         public object FindCollection(CollectionCriteria oCriteria)

@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using SoftwareHouse.CrossFire.Common.Core;
 
 namespace SoftwareHouse.CrossFire.Common.DataServiceLayer
 {
@@ -23,36 +24,6 @@ namespace SoftwareHouse.CrossFire.Common.DataServiceLayer
     public class DataServiceException : Exception
     {
         public DataServiceException(string strMessage) : base(strMessage) { }
-    }
-
-    /// <summary>Identifies a stored object: its class and key values (the ObjectID).</summary>
-    [Serializable]
-    public abstract class ObjectKey
-    {
-        public abstract Type ClassType { get; }
-    }
-
-    [Serializable]
-    public class ObjectIdentifier : ObjectKey
-    {
-        private readonly Type m_oClassType;
-
-        public ObjectIdentifier(Type oClassType, params object[] arrValues)
-        {
-            m_oClassType = oClassType;
-            Values = arrValues;
-        }
-
-        public override Type ClassType => m_oClassType;
-
-        public object[] Values { get; }
-
-        public override bool Equals(object obj) =>
-            obj is ObjectIdentifier o && o.ClassType == ClassType && o.Values.SequenceEqual(Values);
-
-        public override int GetHashCode() => ClassType.GetHashCode() ^ (Values.Length > 0 && Values[0] != null ? Values[0].GetHashCode() : 0);
-
-        public override string ToString() => ClassType.Name + ":" + string.Join(",", Values);
     }
 
     public interface IDataServiceObject
@@ -244,5 +215,50 @@ namespace SoftwareHouse.CrossFire.Common.DataServiceLayer
         public string Where { get; }
         public object[] Parameters { get; }
         public RemoteProxyOption RemoteProxyOption { get; set; }
+    }
+}
+
+namespace SoftwareHouse.CrossFire.Common.Core
+{
+    /// <summary>Identifies a stored object: its class and key values (the ObjectID).</summary>
+    [Serializable]
+    public abstract class ObjectKey
+    {
+        public abstract Type ClassType { get; }
+
+        /// <summary>A stable identity of the key, for logs.</summary>
+        public Guid Guid
+        {
+            get
+            {
+                using (var oHash = System.Security.Cryptography.MD5.Create())
+                {
+                    return new Guid(oHash.ComputeHash(System.Text.Encoding.UTF8.GetBytes(ToString())));
+                }
+            }
+        }
+    }
+
+    [Serializable]
+    public class ObjectIdentifier : ObjectKey
+    {
+        private readonly Type m_oClassType;
+
+        public ObjectIdentifier(Type oClassType, params object[] arrValues)
+        {
+            m_oClassType = oClassType;
+            Values = arrValues;
+        }
+
+        public override Type ClassType => m_oClassType;
+
+        public object[] Values { get; }
+
+        public override bool Equals(object obj) =>
+            obj is ObjectIdentifier o && o.ClassType == ClassType && o.Values.SequenceEqual(Values);
+
+        public override int GetHashCode() => ClassType.GetHashCode() ^ (Values.Length > 0 && Values[0] != null ? Values[0].GetHashCode() : 0);
+
+        public override string ToString() => ClassType.Name + ":" + string.Join(",", Values);
     }
 }

@@ -26,6 +26,7 @@ namespace SoftwareHouse.CrossFire.Common.ObjectDefinitions
 {
     public interface IObject
     {
+        int ObjectID { get; }
     }
 
     public interface IMaintenanceMode

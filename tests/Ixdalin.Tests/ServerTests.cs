@@ -34,19 +34,19 @@ namespace Ixdalin.Tests
             m_oServer?.Shutdown();
         }
 
-        private static T Store<T>(T oObject) where T : DataServiceObject
+        internal static T Store<T>(T oObject) where T : DataServiceObject
         {
             Assert.Null(ClientServerConnection.Instance.PersistObject(oObject, null).Exception);
             return oObject;
         }
 
-        private static T Find<T>(DataServiceObject oObject) where T : class
+        internal static T Find<T>(DataServiceObject oObject) where T : class
         {
             return ClientServerConnection.Instance.FindObject(oObject.ObjectKey) as T;
         }
 
         /// <summary>A panel with area 1 and 2, points 1 and 2 (area 1), door 1 and output 1.</summary>
-        private static IxdalinIntrusionPanel AddPanel(string strName, string strAddress = ADDRESS, bool bEnabled = true, bool bMaintenance = false)
+        internal static IxdalinIntrusionPanel AddPanel(string strName, string strAddress = ADDRESS, bool bEnabled = true, bool bMaintenance = false)
         {
             var oPanel = Store(new IxdalinIntrusionPanel { Name = strName, IpAddress = strAddress, Port = 7700, Type = "B5512", Enabled = bEnabled, MaintenanceMode = bMaintenance });
             foreach (var nArea in new[] { 1, 2 })
@@ -62,7 +62,7 @@ namespace Ixdalin.Tests
             return oPanel;
         }
 
-        private static T Child<T>(IxdalinIntrusionPanel oPanel, string strNumber, int nNumber) where T : class
+        internal static T Child<T>(IxdalinIntrusionPanel oPanel, string strNumber, int nNumber) where T : class
         {
             return ClientServerConnection.Instance.FindObject(typeof(T), "PanelID = ? AND " + strNumber + " = ?", new object[] { oPanel.ObjectID, nNumber }) as T;
         }
