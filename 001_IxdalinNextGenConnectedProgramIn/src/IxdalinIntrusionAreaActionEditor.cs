@@ -138,6 +138,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     }
                 }
 
+                // The previous panel's target is cleared until one of the new panel is chosen.
+                m_oAreaActionExecutor.AreaName = "";
+                m_oAreaActionExecutor.AreaObjectID = 0;
+                m_oAreaActionExecutor.AreaNumber = 0;
                 m_oAreaActionExecutor.PanelName = cmbBoxPanels.Text;
                 // m_oPanel is null when no panel has this name. The exception is then caught
                 // below, after PanelName has already been written.

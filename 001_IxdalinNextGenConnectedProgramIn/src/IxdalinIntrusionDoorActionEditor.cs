@@ -151,6 +151,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     }
                 }
 
+                // The previous panel's target is cleared until one of the new panel is chosen.
+                m_oDoorActionExecutor.DoorName = "";
+                m_oDoorActionExecutor.DoorObjectID = 0;
+                m_oDoorActionExecutor.DoorNumber = 0;
                 m_oDoorActionExecutor.PanelName = cmbBoxPanels.Text;
                 m_oDoorActionExecutor.PanelID = m_oPanel.ObjectID;
             }

@@ -147,6 +147,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 }
                 // PanelName is written before PanelID. If no panel matched the name, m_oPanel is
                 // null and the next line throws, so PanelID keeps its earlier value.
+                // The previous panel's target is cleared until one of the new panel is chosen.
+                m_oOutputActionExecutor.OutputName = "";
+                m_oOutputActionExecutor.OutputObjectID = 0;
+                m_oOutputActionExecutor.OutputNumber = 0;
                 m_oOutputActionExecutor.PanelName = cmbBoxPanels.Text;
                 m_oOutputActionExecutor.PanelID = m_oPanel.ObjectID;
             }

@@ -232,7 +232,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     if (isUnique == true)
                     {
                         System.Windows.Forms.MessageBox.Show("The output name already exists in the system. Please re-enter a unique output name.", "Error: Duplicate Output Name", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        args.SaveOption = SoftwareHouse.CrossFire.Client.Core.SaveOption.None;
+                        args.SaveOption = SoftwareHouse.CrossFire.Client.Core.SaveOption.Cancel;
                         return;
                     }
                 }

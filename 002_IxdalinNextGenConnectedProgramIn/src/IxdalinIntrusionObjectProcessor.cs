@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Reactive;
 using System.Reactive.Linq;
-using System.Reactive.Subjects;
 using System.Reflection;
 using System.Threading;
 
@@ -53,18 +52,18 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 		private Dictionary<ObjectKey, int> m_dicSessions;
 
 		/// <summary>
-		/// Per session ID, the signal that ends its message-bus subscriptions.
+		/// Per session ID, its message-bus subscriptions.
 		/// </summary>
-		private Dictionary<int, Subject<Unit>> m_dicSubscriptions = new Dictionary<int, Subject<Unit>>();
+		private Dictionary<int, List<IDisposable>> m_dicSubscriptions = new Dictionary<int, List<IDisposable>>();
 		#endregion 
 
 		#region Private Methods
 		private void UnsubscribeFromMessageBusEvents(int nSessionID)
 		{
-			if (m_dicSubscriptions.TryGetValue(nSessionID, out var oUnsubscribe))
+			if (m_dicSubscriptions.TryGetValue(nSessionID, out var lstSubscriptions))
 			{
 				m_dicSubscriptions.Remove(nSessionID);
-				oUnsubscribe.OnNext(Unit.Default);
+				lstSubscriptions.ForEach(oSubscription => oSubscription.Dispose());
 			};
 		}
 
@@ -74,11 +73,11 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 			{
 				// The subscriptions of a session last until it is disconnected or subscribed anew.
 				UnsubscribeFromMessageBusEvents(nSessionID);
-				var oUnsubscribe = new Subject<Unit>();
-				m_dicSubscriptions.Add(nSessionID, oUnsubscribe);
+				var lstSubscriptions = new List<IDisposable>();
+				m_dicSubscriptions.Add(nSessionID, lstSubscriptions);
 
 				// SessionConnectedEvent
-				m_oSessionManager.MessageBus.GetEvent<SessionConnectedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
+				lstSubscriptions.Add(m_oSessionManager.MessageBus.GetEvent<SessionConnectedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
 				{
 					// The panel is looked up fresh on every event rather than captured. This picks
 					// up current values such as MaintenanceMode and Enabled.
@@ -105,10 +104,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 					{
 						IxdalinIntrusionLogger.Logger.ErrorFormat("SessionConnectedEvent: The Panel object for the session [{0}] was not found.", nSessionID);
 					};
-				});
+				}));
 
 				// SessionConnectFailedEvent
-				m_oSessionManager.MessageBus.GetEvent<SessionConnectFailedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
+				lstSubscriptions.Add(m_oSessionManager.MessageBus.GetEvent<SessionConnectFailedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
 				{
 					IxdalinIntrusionLogger.Logger.InfoFormat("SessionConnectFailedEvent: session [{0}] with result [{1}] and message [{2}]",
 						nSessionID, y.ActionResult, y.Message);
@@ -134,10 +133,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 					{
 						IxdalinIntrusionLogger.Logger.ErrorFormat("SessionConnectFailedEvent: The Panel object for the session [{0}] was not found.", nSessionID);
 					};
-				});
+				}));
 
 				// SessionClosedEvent
-				m_oSessionManager.MessageBus.GetEvent<SessionClosedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
+				lstSubscriptions.Add(m_oSessionManager.MessageBus.GetEvent<SessionClosedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
 				{
 					IxdalinIntrusionLogger.Logger.InfoFormat("SessionClosedEvent: session [{0}] closed with a reason [{1}]",
 						nSessionID, y.SessionClosedReason);
@@ -164,10 +163,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 					{
 						IxdalinIntrusionLogger.Logger.ErrorFormat("SessionClosedEvent: The Panel object for the session [{0}] was not found.", nSessionID);
 					};
-				});
+				}));
 
 				// BatteryStateChangedEvent
-				m_oSessionManager.MessageBus.GetEvent<BatteryStateChangedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
+				lstSubscriptions.Add(m_oSessionManager.MessageBus.GetEvent<BatteryStateChangedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null)
@@ -199,10 +198,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 					{
 						IxdalinIntrusionLogger.Logger.ErrorFormat("BatteryStateChangedEvent: The Panel object for the session [{0}] was not found.", nSessionID);
 					};
-				});
+				}));
 
 				// EventLogStateChangedEvent
-				m_oSessionManager.MessageBus.GetEvent<EventLogStateChangedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
+				lstSubscriptions.Add(m_oSessionManager.MessageBus.GetEvent<EventLogStateChangedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null)
@@ -231,10 +230,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 					{
 						IxdalinIntrusionLogger.Logger.ErrorFormat("EventLogStateChangedEvent: The Panel object for the session [{0}] was not found.", nSessionID);
 					};
-				});
+				}));
 
 				// PowerStateChangedEvent
-				m_oSessionManager.MessageBus.GetEvent<PowerStateChangedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
+				lstSubscriptions.Add(m_oSessionManager.MessageBus.GetEvent<PowerStateChangedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null)
@@ -263,10 +262,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 					{
 						IxdalinIntrusionLogger.Logger.ErrorFormat("PowerStateChangedEvent: The Panel object for the session [{0}] was not found.", nSessionID);
 					};
-				});
+				}));
 
 				// ReconnectingEvent
-				m_oSessionManager.MessageBus.GetEvent<ReconnectingEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
+				lstSubscriptions.Add(m_oSessionManager.MessageBus.GetEvent<ReconnectingEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null)
@@ -283,10 +282,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 					{
 						IxdalinIntrusionLogger.Logger.ErrorFormat("ReconnectingEvent: The Panel object for the session [{0}] was not found.", nSessionID);
 					};
-				});
+				}));
 
 				// AreaAddedEvent
-				m_oSessionManager.MessageBus.GetEvent<AreaAddedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
+				lstSubscriptions.Add(m_oSessionManager.MessageBus.GetEvent<AreaAddedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					// Area, point, output and door events are ignored for a disabled panel. The
@@ -321,10 +320,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 					{
 						IxdalinIntrusionLogger.Logger.ErrorFormat("AreaAddedEvent: The Panel object for the session [{0}] was not found.", nSessionID);
 					};
-				});
+				}));
 
 				// AreaAlarmStateEvent
-				m_oSessionManager.MessageBus.GetEvent<AreaAlarmStateEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
+				lstSubscriptions.Add(m_oSessionManager.MessageBus.GetEvent<AreaAlarmStateEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null && oPanel.Enabled)
@@ -665,10 +664,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 					{
 						IxdalinIntrusionLogger.Logger.ErrorFormat("AreaAlarmStateEvent: The Panel object for the session [{0}] was not found.", nSessionID);
 					};
-				});
+				}));
 
 				// AreaArmStateEvent
-				m_oSessionManager.MessageBus.GetEvent<AreaArmStateEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
+				lstSubscriptions.Add(m_oSessionManager.MessageBus.GetEvent<AreaArmStateEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null && oPanel.Enabled)
@@ -707,10 +706,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 					{
 						IxdalinIntrusionLogger.Logger.ErrorFormat("AreaArmStateEvent: The Panel object for the session [{0}] was not found.", nSessionID);
 					};
-				});
+				}));
 
 				// AreaRemovedEvent
-				m_oSessionManager.MessageBus.GetEvent<AreaRemovedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
+				lstSubscriptions.Add(m_oSessionManager.MessageBus.GetEvent<AreaRemovedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null && oPanel.Enabled)
@@ -749,10 +748,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 					{
 						IxdalinIntrusionLogger.Logger.ErrorFormat("AreaArmStateEvent: The Panel object for the session [{0}] was not found.", nSessionID);
 					};
-				});
+				}));
 
 				// PointAddedEvent
-				m_oSessionManager.MessageBus.GetEvent<PointAddedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
+				lstSubscriptions.Add(m_oSessionManager.MessageBus.GetEvent<PointAddedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null && oPanel.Enabled)
@@ -782,10 +781,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 					{
 						IxdalinIntrusionLogger.Logger.ErrorFormat("PointAddedEvent: The Panel object for the session [{0}] was not found.", nSessionID);
 					};
-				});
+				}));
 
 				// PointStateChangedEvent
-				m_oSessionManager.MessageBus.GetEvent<PointStateChangedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
+				lstSubscriptions.Add(m_oSessionManager.MessageBus.GetEvent<PointStateChangedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null && oPanel.Enabled)
@@ -838,10 +837,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 					{
 						IxdalinIntrusionLogger.Logger.ErrorFormat("PointStateChangedEvent: The Panel object for the session [{0}] was not found.", nSessionID);
 					};
-				});
+				}));
 
 				// PointRemovedEvent
-				m_oSessionManager.MessageBus.GetEvent<PointRemovedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
+				lstSubscriptions.Add(m_oSessionManager.MessageBus.GetEvent<PointRemovedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null && oPanel.Enabled)
@@ -882,11 +881,11 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 					{
 						IxdalinIntrusionLogger.Logger.ErrorFormat("PointRemovedEvent: The Panel object for the session [{0}] was not found.", nSessionID);
 					};
-				});
+				}));
 
 				// OutputAddedEvent
 
-				m_oSessionManager.MessageBus.GetEvent<OutputAddedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
+				lstSubscriptions.Add(m_oSessionManager.MessageBus.GetEvent<OutputAddedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null && oPanel.Enabled)
@@ -911,10 +910,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 					{
 						IxdalinIntrusionLogger.Logger.ErrorFormat("OutputAddedEvent: The Panel object for the session [{0}] was not found.", nSessionID);
 					};
-				});
+				}));
 
 				// OutputStateChangedEvent
-				m_oSessionManager.MessageBus.GetEvent<OutputStateChangedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
+				lstSubscriptions.Add(m_oSessionManager.MessageBus.GetEvent<OutputStateChangedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null && oPanel.Enabled)
@@ -954,10 +953,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 					{
 						IxdalinIntrusionLogger.Logger.ErrorFormat("OutputAddedEvent: The Panel object for the session [{0}] was not found.", nSessionID);
 					};
-				});
+				}));
 
 				// OutputRemovedEvent
-				m_oSessionManager.MessageBus.GetEvent<OutputRemovedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
+				lstSubscriptions.Add(m_oSessionManager.MessageBus.GetEvent<OutputRemovedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null && oPanel.Enabled)
@@ -989,10 +988,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 					{
 						IxdalinIntrusionLogger.Logger.ErrorFormat("OutputAddedEvent: The Panel object for the session [{0}] was not found.", nSessionID);
 					};
-				});
+				}));
 
 				// DoorAddedEvent
-				m_oSessionManager.MessageBus.GetEvent<DoorAddedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
+				lstSubscriptions.Add(m_oSessionManager.MessageBus.GetEvent<DoorAddedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null && oPanel.Enabled)
@@ -1017,10 +1016,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 					{
 						IxdalinIntrusionLogger.Logger.ErrorFormat("DoorAddedEvent: The Panel object for the session [{0}] was not found.", nSessionID);
 					};
-				});
+				}));
 
 				// DoorStateChangedEvent
-				m_oSessionManager.MessageBus.GetEvent<DoorStateChangedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
+				lstSubscriptions.Add(m_oSessionManager.MessageBus.GetEvent<DoorStateChangedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null && oPanel.Enabled)
@@ -1060,10 +1059,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 					{
 						IxdalinIntrusionLogger.Logger.ErrorFormat("DoorStateChangedEvent: The Panel object for the session [{0}] was not found.", nSessionID);
 					};
-				});
+				}));
 
 				// DoorRemovedEvent
-				m_oSessionManager.MessageBus.GetEvent<DoorRemovedEvent>().Where(x => x.SessionId == nSessionID).TakeUntil(oUnsubscribe).Subscribe(y =>
+				lstSubscriptions.Add(m_oSessionManager.MessageBus.GetEvent<DoorRemovedEvent>().Where(x => x.SessionId == nSessionID).Subscribe(y =>
 				{
 					var oPanel = ClientServerConnection.Instance.FindObject(oKey) as IxdalinIntrusionPanel;
 					if (oPanel != null && oPanel.Enabled)
@@ -1097,7 +1096,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 					{
 						IxdalinIntrusionLogger.Logger.ErrorFormat("DoorRemovedEvent: The Panel object for the session [{0}] was not found.", nSessionID);
 					};
-				});
+				}));
 			}
 			catch (Exception oException)
 			{

@@ -150,6 +150,14 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
                 {
                     oDoor.CommandID = 20;
                 }
+                else if (ActionType == "Terminate Unlock Mode")
+                {
+                    oDoor.CommandID = 19;
+                }
+                else if (ActionType == "Terminate Secure Mode")
+                {
+                    oDoor.CommandID = 21;
+                }
 
                 // A fault or exception in the result is only logged, so Execute still reports the
                 // action as executed.

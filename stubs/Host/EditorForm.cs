@@ -54,6 +54,13 @@ namespace Host
 
         public Control Editor { get; }
 
+        /// <summary>Once the editor has loaded its lists, the bound values are shown again in them.</summary>
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            (Editor as IClientComponentControlBuilder)?.ComponentBindingSource?.ResetBindings(false);
+        }
+
         public TextBox NameBox { get; }
 
         public TextBox DescriptionBox { get; }

@@ -1,11 +1,13 @@
 // Stand-in for the host system: a small WinForms program doing the host's part and no more. It
-// connects the object store, starts the intrusion server component the way the driver service
-// does once the host server runs, shows the journal as entries arrive, and shuts the component
-// down on exit.
+// connects the object store, loads the client plug-in's components, starts the intrusion server
+// component the way the driver service does once the host server runs, shows the admin window
+// (hardware tree and journal), and shuts the component down on exit.
 using System;
 using System.Windows.Forms;
+using Ixdalin.NextGenConnectedProgram.Intrusion.Client;
 using Ixdalin.NextGenConnectedProgram.Intrusion.Object;
 using Ixdalin.NextGenConnectedProgram.Intrusion.Server;
+using SoftwareHouse.CrossFire.Client.Core;
 using SoftwareHouse.CrossFire.Common.ClientInterfaceLayer;
 using SoftwareHouse.CrossFire.Common.DataServiceLayer;
 using SoftwareHouse.NextGen.Common.SecurityObjects;
@@ -36,11 +38,13 @@ namespace Host
                     Port = int.Parse(arrParts[2]),
                     Type = arrParts[3],
                     Enabled = true,
+                    FolderID = oFolder.ObjectID,
                 };
                 ClientServerConnection.Instance.PersistObject(oPanel, null);
             }
 
-            var oForm = new HostForm();
+            ClientComponentsManager.LoadComponents(typeof(IxdalinIntrusionClientComponentPanel).Assembly);
+            var oForm = new AdminWindow();
             var oServer = new IxdalinIntrusionServerComponent();
             oServer.Connect();
             try
@@ -51,41 +55,6 @@ namespace Host
             {
                 oServer.Shutdown();
             }
-        }
-    }
-
-    /// <summary>The host's journal view.</summary>
-    internal class HostForm : Form
-    {
-        private readonly ListBox m_oJournal = new ListBox { Dock = DockStyle.Fill, Name = "listBoxJournal" };
-
-        public HostForm()
-        {
-            Text = "Host - Journal";
-            Width = 900;
-            Height = 500;
-            Controls.Add(m_oJournal);
-            foreach (var oEntry in Journaling4.Entries)
-            {
-                m_oJournal.Items.Add(oEntry);
-            }
-            Journaling4.EntryAdded += OnEntryAdded;
-        }
-
-        private void OnEntryAdded(object oSender, JournalEntry oEntry)
-        {
-            if (!IsHandleCreated)
-            {
-                m_oJournal.Items.Add(oEntry);
-                return;
-            }
-            BeginInvoke(new Action(() => m_oJournal.Items.Add(oEntry)));
-        }
-
-        protected override void OnFormClosed(FormClosedEventArgs e)
-        {
-            Journaling4.EntryAdded -= OnEntryAdded;
-            base.OnFormClosed(e);
         }
     }
 }

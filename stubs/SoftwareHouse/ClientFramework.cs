@@ -119,7 +119,7 @@ namespace SoftwareHouse.CrossFire.Client.Core
     /// <summary>The operator logged on to the client; this host's operator may do everything.</summary>
     public class Operator
     {
-        public bool CanDo(string strComponent, string strMenuID, ObjectKey oKey) => true;
+        public virtual bool CanDo(string strComponent, string strMenuID, ObjectKey oKey) => true;
     }
 
     /// <summary>The registry of the client components, found by their [ClientComponent] attribute.</summary>

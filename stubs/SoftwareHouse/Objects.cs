@@ -173,12 +173,29 @@ namespace SoftwareHouse.CrossFire.Common.Objects
             set => this["TriggerProperty"] = value;
         }
 
-        /// <summary>The configured executor, kept with the item as the host keeps it serialized.</summary>
+        /// <summary>The configured executor, kept serialized with the item: each read gives a new copy.</summary>
         [PersistentProperty("Executor", DbType.Binary)]
         public IActionExecutor Executor
         {
-            get => (IActionExecutor)this["Executor"];
-            set => this["Executor"] = value;
+            get
+            {
+                if (!(this["Executor"] is byte[] arrBytes))
+                {
+                    return null;
+                }
+                using (var oStream = new System.IO.MemoryStream(arrBytes))
+                {
+                    return (IActionExecutor)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(oStream);
+                }
+            }
+            set
+            {
+                using (var oStream = new System.IO.MemoryStream())
+                {
+                    new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(oStream, value);
+                    this["Executor"] = oStream.ToArray();
+                }
+            }
         }
     }
 

@@ -61,7 +61,7 @@ namespace Ixdalin.Tests
             oExecutor.Execute(null, EventArgs.Empty);
         }
 
-        private static void PumpUntil(Func<bool> fnDone)
+        internal static void PumpUntil(Func<bool> fnDone)
         {
             var oWatch = Stopwatch.StartNew();
             while (!fnDone() && oWatch.Elapsed < TimeSpan.FromSeconds(15))
@@ -118,7 +118,7 @@ namespace Ixdalin.Tests
             Assert.Equal("127.0.0.1", oPanel.IpAddress);
             Assert.Equal("Office", Child<IxdalinIntrusionArea>(oPanel, "AreaNumber", 1).Name);
             Assert.Null(Child<IxdalinIntrusionArea>(oPanel, "AreaNumber", 2));
-            Assert.Equal("Connected", oPanel.ConnectionState);
+            PumpUntil(() => Find<IxdalinIntrusionPanel>(oPanel).ConnectionState == "Connected");
         }
 
         [Theory]
