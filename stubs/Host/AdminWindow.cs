@@ -1,13 +1,15 @@
 // Stand-in for the host system: the admin window. It shows the hardware tree as the plug-in's
-// tree extender describes it, each object with its component's state icon, New/Edit/Delete, each
-// object's executors on a context menu, and the journal. A timer keeps the tree up to date with
-// the store.
+// tree extender describes it, each object with its component's state icon, and the video tree
+// (recorders with their cameras); New/Edit/Delete, each object's executors on a context menu, the
+// View verbs showing a component's view control, and the journal. A timer keeps the trees up to
+// date with the store.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Ixdalin.NextGenConnectedProgram.Intrusion.Client;
+using Ixdalin.NextGenConnectedProgram.Video.Object;
 using SoftwareHouse.CrossFire.Client.ClientComponentsFramework;
 using SoftwareHouse.CrossFire.Client.Core;
 using SoftwareHouse.CrossFire.Common.ClientInterfaceLayer;
@@ -25,6 +27,8 @@ namespace Host
         private readonly IxdalinIntrusionPanelHardwareTreeExtender m_oExtender = new IxdalinIntrusionPanelHardwareTreeExtender();
         private readonly ImageList m_oImages = new ImageList { ColorDepth = ColorDepth.Depth32Bit, ImageSize = new Size(16, 16) };
         private readonly TreeView m_oTree = new TreeView { Name = "treeViewHardware", Dock = DockStyle.Fill, HideSelection = false };
+        private readonly TreeView m_oVideoTree = new TreeView { Name = "treeViewVideo", Dock = DockStyle.Fill, HideSelection = false };
+        private readonly TabControl m_oTreeTabs = new TabControl { Name = "tabControlTrees", Dock = DockStyle.Fill };
         private readonly ListBox m_oJournal = new ListBox { Name = "listBoxJournal", Dock = DockStyle.Fill, HorizontalScrollbar = true };
         private readonly SplitContainer m_oSplit = new SplitContainer { Dock = DockStyle.Fill };
         private readonly Button m_oNew = new Button { Name = "buttonNew", Text = "New" };
@@ -52,10 +56,17 @@ namespace Host
             }
             m_oTree.ImageList = m_oImages;
             m_oTree.ImageKey = m_oTree.SelectedImageKey = BlankImageKey;
+            m_oVideoTree.ImageList = m_oImages;
+            m_oVideoTree.ImageKey = m_oVideoTree.SelectedImageKey = BlankImageKey;
 
             var oButtons = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 32 };
             oButtons.Controls.AddRange(new Control[] { m_oNew, m_oEdit, m_oDelete, m_oRefresh });
-            m_oSplit.Panel1.Controls.Add(m_oTree);
+            var oHardwareTab = new TabPage("Hardware") { Name = "tabPageHardware" };
+            var oVideoTab = new TabPage("Video") { Name = "tabPageVideo" };
+            oHardwareTab.Controls.Add(m_oTree);
+            oVideoTab.Controls.Add(m_oVideoTree);
+            m_oTreeTabs.TabPages.AddRange(new[] { oHardwareTab, oVideoTab });
+            m_oSplit.Panel1.Controls.Add(m_oTreeTabs);
             m_oSplit.Panel1.Controls.Add(oButtons);
             m_oSplit.Panel2.Controls.Add(m_oJournal);
             Controls.Add(m_oSplit);
@@ -67,6 +78,9 @@ namespace Host
             m_oTimer.Tick += (s, e) => RefreshTree();
             m_oTree.AfterSelect += (s, e) => UpdateButtons();
             m_oTree.NodeMouseClick += OnNodeMouseClick;
+            m_oVideoTree.AfterSelect += (s, e) => UpdateButtons();
+            m_oVideoTree.NodeMouseClick += OnNodeMouseClick;
+            m_oTreeTabs.SelectedIndexChanged += (s, e) => UpdateButtons();
 
             foreach (var oEntry in Journaling4.Entries)
             {
@@ -77,11 +91,18 @@ namespace Host
 
             RefreshTree();
             m_oTree.ExpandAll();
+            m_oVideoTree.ExpandAll();
         }
 
         public TreeView Tree => m_oTree;
 
-        private ObjectKey SelectedKey => m_oTree.SelectedNode?.Tag as ObjectKey;
+        /// <summary>The video tree: the recorders, each with its cameras.</summary>
+        public TreeView VideoTree => m_oVideoTree;
+
+        /// <summary>The tree of the tab shown; the buttons act on its selection.</summary>
+        private TreeView ActiveTree => m_oTreeTabs.SelectedIndex == 1 ? m_oVideoTree : m_oTree;
+
+        private ObjectKey SelectedKey => ActiveTree.SelectedNode?.Tag as ObjectKey;
 
         protected override void OnLoad(EventArgs e)
         {
@@ -109,19 +130,28 @@ namespace Host
             m_oTree.BeginUpdate();
             try
             {
-                Fill(m_oTree.Nodes, null);
+                Fill(m_oTree.Nodes, null, ChildrenOf);
             }
             finally
             {
                 m_oTree.EndUpdate();
             }
+            m_oVideoTree.BeginUpdate();
+            try
+            {
+                Fill(m_oVideoTree.Nodes, null, VideoChildrenOf);
+            }
+            finally
+            {
+                m_oVideoTree.EndUpdate();
+            }
             UpdateButtons();
         }
 
-        /// <summary>Makes the nodes the children the extender gives for the parent: existing nodes are kept and updated.</summary>
-        private void Fill(TreeNodeCollection oNodes, TreeNode oParent)
+        /// <summary>Makes the nodes the children fnChildrenOf gives for the parent: existing nodes are kept and updated.</summary>
+        private void Fill(TreeNodeCollection oNodes, TreeNode oParent, Func<TreeNode, List<TreeNode>> fnChildrenOf)
         {
-            var lstWanted = ChildrenOf(oParent);
+            var lstWanted = fnChildrenOf(oParent);
             for (int i = 0; i < lstWanted.Count; i++)
             {
                 var oWanted = lstWanted[i];
@@ -147,7 +177,7 @@ namespace Host
                         oNode.ImageKey = oNode.SelectedImageKey = oWanted.ImageKey;
                     }
                 }
-                Fill(oNode.Nodes, oNode);
+                Fill(oNode.Nodes, oNode, fnChildrenOf);
             }
             while (oNodes.Count > lstWanted.Count)
             {
@@ -187,6 +217,21 @@ namespace Host
             else if (oParent.Tag is Type oClassType && oParent.Parent?.Tag is ObjectIdentifier oOwnerKey)
             {
                 lstNodes.AddRange(ObjectNodes(oClassType, "PanelID = ?", oOwnerKey.Values[0]));
+            }
+            return lstNodes;
+        }
+
+        /// <summary>The video tree: the root holds the recorders; a recorder its cameras (by ServerID).</summary>
+        private List<TreeNode> VideoChildrenOf(TreeNode oParent)
+        {
+            var lstNodes = new List<TreeNode>();
+            if (oParent == null)
+            {
+                lstNodes.AddRange(ObjectNodes(typeof(IxdalinVideoServer), "", null));
+            }
+            else if (oParent.Tag is ObjectIdentifier oKey && oKey.ClassType == typeof(IxdalinVideoServer))
+            {
+                lstNodes.AddRange(ObjectNodes(typeof(IxdalinVideoCamera), "ServerID = ?", oKey.Values[0]));
             }
             return lstNodes;
         }
@@ -254,23 +299,34 @@ namespace Host
 
         #region Commands
 
-        /// <summary>The types the extender lets the operator create under a node, those with a component.</summary>
+        /// <summary>
+        /// The types the operator may create under a node, those with a component: in the video
+        /// tree recorders at the root and cameras under a recorder; elsewhere as the extender says.
+        /// </summary>
         private Type[] CreatableTypes(TreeNode oNode)
         {
             var oNodeType = oNode == null ? null : (oNode.Tag as ObjectKey)?.ClassType ?? oNode.Tag as Type;
-            return (m_oExtender.SupportedTypesForCreation(oNodeType) ?? new Type[0])
+            var arrTypes = ActiveTree == m_oVideoTree
+                ? (oNodeType == null ? new[] { typeof(IxdalinVideoServer) } : oNodeType == typeof(IxdalinVideoServer) ? new[] { typeof(IxdalinVideoCamera) } : null)
+                : m_oExtender.SupportedTypesForCreation(oNodeType);
+            return (arrTypes ?? new Type[0])
                 .Where(t => ClientComponentsManager.ObjectTypes.Contains(t)).ToArray();
+        }
+
+        private string TypeText(Type oType)
+        {
+            return oType == typeof(IxdalinVideoServer) ? "Video Recorder" : oType == typeof(IxdalinVideoCamera) ? "Video Camera" : m_oExtender.DisplayTextForClassFolder(oType);
         }
 
         private void UpdateButtons()
         {
-            m_oNew.Enabled = CreatableTypes(m_oTree.SelectedNode).Length > 0;
+            m_oNew.Enabled = CreatableTypes(ActiveTree.SelectedNode).Length > 0;
             m_oEdit.Enabled = m_oDelete.Enabled = SelectedKey != null && ClientComponentsManager.ObjectTypes.Contains(SelectedKey.ClassType);
         }
 
         private void OnNew()
         {
-            var arrTypes = CreatableTypes(m_oTree.SelectedNode);
+            var arrTypes = CreatableTypes(ActiveTree.SelectedNode);
             if (arrTypes.Length == 1)
             {
                 NewObject(arrTypes[0]);
@@ -279,7 +335,7 @@ namespace Host
             var oMenu = new ContextMenuStrip();
             foreach (var oType in arrTypes)
             {
-                oMenu.Items.Add(m_oExtender.DisplayTextForClassFolder(oType), null, (s, e) => NewObject(oType));
+                oMenu.Items.Add(TypeText(oType), null, (s, e) => NewObject(oType));
             }
             oMenu.Show(m_oNew, new Point(0, m_oNew.Height));
         }
@@ -287,7 +343,8 @@ namespace Host
         /// <summary>Creates an object under the selected node and opens its editor; it is stored when saved.</summary>
         private void NewObject(Type oType)
         {
-            var oNode = m_oTree.SelectedNode;
+            var oTree = ActiveTree;
+            var oNode = oTree.SelectedNode;
             var oParentKey = oNode?.Tag as ObjectIdentifier ?? oNode?.Parent?.Tag as ObjectIdentifier;
             var oObject = (DataServiceObject)ClientServerConnection.Instance.CreateObject(oType);
             var oParentProperty = oType.GetProperty("ParentObjectID");
@@ -295,13 +352,17 @@ namespace Host
             {
                 oParentProperty.SetValue(oObject, Convert.ToInt32(oParentKey.Values[0]));
             }
+            if (oObject is IxdalinVideoCamera oCamera && oParentKey?.ClassType == typeof(IxdalinVideoServer))
+            {
+                oCamera.ServerID = Convert.ToInt32(oParentKey.Values[0]);
+            }
             using (var oForm = new EditorForm(ClientComponentsManager.GetComponent(oType), oObject))
             {
                 oForm.ShowDialog(this);
                 RefreshTree();
                 if (oForm.Saved && oObject.ObjectKey != null)
                 {
-                    m_oTree.SelectedNode = FindNode(m_oTree.Nodes, oObject.ObjectKey) ?? m_oTree.SelectedNode;
+                    oTree.SelectedNode = FindNode(oTree.Nodes, oObject.ObjectKey) ?? oTree.SelectedNode;
                 }
             }
         }
@@ -324,7 +385,7 @@ namespace Host
 
         private void DeleteObject(ObjectKey oKey)
         {
-            var strName = FindNode(m_oTree.Nodes, oKey)?.Text ?? oKey.ToString();
+            var strName = FindNode(ActiveTree.Nodes, oKey)?.Text ?? oKey.ToString();
             if (MessageBox.Show(this, "Delete \"" + strName + "\"?", "Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
             {
                 return;
@@ -335,6 +396,33 @@ namespace Host
                 MessageBox.Show(this, oResult.Fault.Message, "Delete", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             RefreshTree();
+        }
+
+        /// <summary>The property giving a component's view control ([ClientComponentViewUI]); null if none.</summary>
+        private static System.Reflection.PropertyInfo ViewUIProperty(IClientComponent oComponent)
+        {
+            return oComponent?.GetType().GetProperties().FirstOrDefault(p => p.IsDefined(typeof(ClientComponentViewUIAttribute), true));
+        }
+
+        /// <summary>Shows the view control of the object's component in a plain form.</summary>
+        private void ViewObject(ObjectKey oKey)
+        {
+            var oComponent = ClientComponentsManager.GetComponent(oKey.ClassType);
+            if (!(ClientServerConnection.Instance.FindObject(oKey) is DataServiceObject oObject))
+            {
+                return;
+            }
+            Select(oComponent, oKey, oObject);
+            var oView = (Control)ViewUIProperty(oComponent).GetValue(oComponent);
+            if (oView is IClientComponentControlEvents oEvents)
+            {
+                oEvents.DataObject = oObject;
+            }
+            // Closing the form disposes the view control, which releases what it holds.
+            var oForm = new Form { Text = "View - " + (oObject["Name"] as string ?? oKey.ToString()), Width = 660, Height = 540 };
+            oView.Dock = DockStyle.Fill;
+            oForm.Controls.Add(oView);
+            oForm.Show(this);
         }
 
         private static void Select(IClientComponent oComponent, ObjectKey oKey, IDataServiceObject oObject)
@@ -357,6 +445,11 @@ namespace Host
             {
                 DeleteObject(oKey);
             }
+            else if ((oExecutor is ViewExecutor || oExecutor is PopupViewExecutor || oExecutor is ViewCurrentTabExecutor) && oKey != null
+                && ViewUIProperty(oExecutor.ClientComponent) != null)
+            {
+                ViewObject(oKey);
+            }
             else
             {
                 MessageBox.Show(this, oExecutor.DisplayName + " is not available in this host.", Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -371,11 +464,11 @@ namespace Host
                 return;
             }
             var oNode = e.Node;
-            m_oTree.SelectedNode = oNode;
+            oNode.TreeView.SelectedNode = oNode;
             m_oMenu.Items.Clear();
             foreach (var oType in CreatableTypes(oNode))
             {
-                m_oMenu.Items.Add("New " + m_oExtender.DisplayTextForClassFolder(oType), null, (s, a) => NewObject(oType));
+                m_oMenu.Items.Add("New " + TypeText(oType), null, (s, a) => NewObject(oType));
             }
             var oComponent = oNode.Tag is ObjectKey oKey ? ClientComponentsManager.GetComponent(oKey.ClassType) : null;
             if (oComponent != null)
@@ -391,7 +484,7 @@ namespace Host
             }
             if (m_oMenu.Items.Count > 0)
             {
-                m_oMenu.Show(m_oTree, e.Location);
+                m_oMenu.Show(oNode.TreeView, e.Location);
             }
         }
 

@@ -1,12 +1,13 @@
 // Stand-in for the host system: a small WinForms program doing the host's part and no more. It
-// connects the object store, loads the client plug-in's components, starts the intrusion server
-// component the way the driver service does once the host server runs, shows the admin window
-// (hardware tree and journal), and shuts the component down on exit.
+// connects the object store, loads the client plug-in's components (intrusion and video), starts
+// the intrusion server component the way the driver service does once the host server runs, shows
+// the admin window (hardware and video trees, journal), and shuts the component down on exit.
 using System;
 using System.Windows.Forms;
 using Ixdalin.NextGenConnectedProgram.Intrusion.Client;
 using Ixdalin.NextGenConnectedProgram.Intrusion.Object;
 using Ixdalin.NextGenConnectedProgram.Intrusion.Server;
+using Ixdalin.NextGenConnectedProgram.Video.Client;
 using SoftwareHouse.CrossFire.Client.Core;
 using SoftwareHouse.CrossFire.Common.ClientInterfaceLayer;
 using SoftwareHouse.CrossFire.Common.DataServiceLayer;
@@ -44,6 +45,7 @@ namespace Host
             }
 
             ClientComponentsManager.LoadComponents(typeof(IxdalinIntrusionClientComponentPanel).Assembly);
+            ClientComponentsManager.LoadComponents(typeof(IxdalinVideoServerClientComponent).Assembly);
             var oForm = new AdminWindow();
             var oServer = new IxdalinIntrusionServerComponent();
             oServer.Connect();

@@ -73,18 +73,26 @@ namespace Ixdalin.Tests
         }
 
         [Fact]
-        public void TheTreeExtenderGivesTheFolderItsPanelsAndThePanelsClassFolders()
+        public void TheHardwareTreeShowsTheFolderItsPanelsAndTheirChildrenUnderTheExtendersClassFolders()
         {
-            var oExtender = new IxdalinIntrusionPanelHardwareTreeExtender();
+            var oPanel = Find<IxdalinIntrusionPanel>(AddPanel("P1"));
+            oPanel.ParentObjectID = m_oFolder.ObjectID;
+            Store(oPanel);
 
-            Assert.Equal(new[] { typeof(HardwareFolder) }, oExtender.SupportedTypesForNode(null));
-            Assert.Equal(new[] { typeof(IxdalinIntrusionPanel) }, oExtender.SupportedTypesForNode(typeof(HardwareFolder)));
-            var arrChildren = oExtender.SupportedTypesForNode(typeof(IxdalinIntrusionPanel));
-            Assert.Equal(new[] { typeof(IxdalinIntrusionArea), typeof(IxdalinIntrusionPoint), typeof(IxdalinIntrusionDoor), typeof(IxdalinIntrusionOutput) }, arrChildren);
-            Assert.Equal(new[] { "Areas", "Points", "Doors", "Outputs" }, arrChildren.Select(oExtender.DisplayTextForClassFolder));
-            Assert.All(arrChildren, t => Assert.True(oExtender.ClassFoldersImageList.Images.ContainsKey(t.Name + "_Folder")));
-            Assert.Equal(new[] { typeof(IxdalinIntrusionPanel) }, oExtender.SupportedTypesForCreation(typeof(HardwareFolder)));
-            Assert.Null(oExtender.SupportedTypesForCreation(typeof(IxdalinIntrusionPanel)));
+            using (var oWindow = new AdminWindow())
+            {
+                oWindow.RefreshTree();
+                var oFolderNode = oWindow.Tree.Nodes.Cast<TreeNode>().Single();
+                Assert.Equal("Hardware", oFolderNode.Text);
+                var oPanelNode = oFolderNode.Nodes.Cast<TreeNode>().Single();
+                Assert.Equal("P1", oPanelNode.Text);
+                var arrClassFolders = oPanelNode.Nodes.Cast<TreeNode>().ToArray();
+                Assert.Equal(new[] { "Areas", "Points", "Doors", "Outputs" }, arrClassFolders.Select(n => n.Text));
+                Assert.Equal(new[] { "IxdalinIntrusionArea_Folder", "IxdalinIntrusionPoint_Folder", "IxdalinIntrusionDoor_Folder", "IxdalinIntrusionOutput_Folder" },
+                    arrClassFolders.Select(n => n.ImageKey));
+                Assert.Equal(new[] { "P1 area 1", "P1 area 2" }, arrClassFolders[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(new[] { "P1 output" }, arrClassFolders[3].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
         }
 
         [Fact]
@@ -109,6 +117,7 @@ namespace Ixdalin.Tests
                 Assert.Equal(2, Control<DataGridView>(oForm, "m_ctlDoorsDataGrid").Rows.Count);
                 Assert.Equal(3, Control<DataGridView>(oForm, "m_ctlOutputsDataGrid").Rows.Count);
                 oAreas.Rows[0].Cells[0].Value = true;
+                Control<DataGridView>(oForm, "m_ctlOutputsDataGrid").Rows[2].Cells[0].Value = true;
 
                 Assert.True(oForm.Save());
             }
@@ -118,7 +127,9 @@ namespace Ixdalin.Tests
             Assert.Equal("127.0.0.1", oPanel.IpAddress);
             Assert.Equal("Office", Child<IxdalinIntrusionArea>(oPanel, "AreaNumber", 1).Name);
             Assert.Null(Child<IxdalinIntrusionArea>(oPanel, "AreaNumber", 2));
-            PumpUntil(() => Find<IxdalinIntrusionPanel>(oPanel).ConnectionState == "Connected");
+            // Saved from the editor, the panel connects on a worker thread; outputs come last.
+            PumpUntil(() => Child<IxdalinIntrusionOutput>(oPanel, "OutputNumber", 3).IsOn);
+            Assert.Equal("Connected", Find<IxdalinIntrusionPanel>(oPanel).ConnectionState);
         }
 
         [Theory]

@@ -143,6 +143,7 @@ namespace Ixdalin.Tests
         [Fact]
         public void EachActionSetUpOnTheTriggersTabRunsWhenTheWatchedPropertyChanges()
         {
+            m_oServer.Connect();
             var oOutput = First(typeof(IxdalinIntrusionOutput));
             var lstDetails = new List<string>();
             using (var oForm = Open(oOutput))
@@ -175,8 +176,6 @@ namespace Ixdalin.Tests
             Assert.Equal("Area Action Configuration for P1, P1 area 1 with Action Type All on Instant", lstDetails[0]);
             Assert.All(lstDetails, s => Assert.Contains("P1", s));
 
-            m_oServer.Connect();
-            PumpUntil(() => Find<IxdalinIntrusionPanel>(m_oPanel).ConnectionState == "Connected");
             Run(Find<IxdalinIntrusionOutput>(oOutput), "Output On");
 
             Assert.Equal(AreaArmingStates.AllOnInstantArmed, Child<IxdalinIntrusionArea>(m_oPanel, "AreaNumber", 1).ArmState);

@@ -157,7 +157,7 @@ namespace Ixdalin.Tests
         public void PanelCopyToCopiesItsConfigurationAndReportedState()
         {
             AssertCopies(new IxdalinIntrusionPanel(), new IxdalinIntrusionPanel(),
-                ("Name", "n"), ("Description", "d"), ("Enabled", false), ("FolderID", 7), ("IpAddress", "10.0.0.9"),
+                ("Name", "n"), ("Description", "d"), ("Enabled", false), ("FolderID", 7), ("IpAddress", "127.0.0.9"),
                 ("UserName", "u"), ("Password", new byte[] { 1, 2 }), ("Port", 7801), ("Type", "t"), ("FirmwareVersion", "f"),
                 ("BatteryState", "Low"), ("PowerState", "Failed"), ("ConnectionState", "Connected"), ("EventLogState", "e"), ("CommandID", 5));
         }
