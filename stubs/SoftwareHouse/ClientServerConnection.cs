@@ -289,7 +289,7 @@ namespace SoftwareHouse.CrossFire.Common.ClientInterfaceLayer
                 {
                     // Like an update of the changed columns: what this copy did not change keeps
                     // the value stored since it was read.
-                    foreach (var oPair in oObject.Values.Where(p => !oObject.Loaded.TryGetValue(p.Key, out var v) || !ValuesEqual(v, p.Value)))
+                    foreach (var oPair in ChangedValues(oObject))
                     {
                         dicRow[oPair.Key] = oPair.Value;
                     }
@@ -342,11 +342,15 @@ namespace SoftwareHouse.CrossFire.Common.ClientInterfaceLayer
             }
         }
 
+        /// <summary>The values a copy read from the store has changed since it was read.</summary>
+        private static IEnumerable<KeyValuePair<string, object>> ChangedValues(DataServiceObject oObject)
+        {
+            return oObject.Values.Where(p => !oObject.Loaded.TryGetValue(p.Key, out var v) || !ValuesEqual(v, p.Value));
+        }
+
         private static bool IsChanged(DataServiceObject oObject)
         {
-            return oObject.Loaded == null
-                || oObject.Values.Count != oObject.Loaded.Count
-                || oObject.Values.Any(p => !oObject.Loaded.TryGetValue(p.Key, out var v) || !ValuesEqual(v, p.Value));
+            return oObject.Loaded == null || ChangedValues(oObject).Any();
         }
 
         private object Reload(DataServiceObject oObject) => FindObject(oObject.GetType(), Convert.ToInt32(oObject["ObjectID"]));
