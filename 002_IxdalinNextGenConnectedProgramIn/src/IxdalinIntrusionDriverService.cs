@@ -226,8 +226,9 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
                         }
                         this.m_bLoaded = false;
 
-                        // This replaces the field without disposing a timer that may already be
-                        // there.
+                        // A timer still retrying from an earlier loss is disposed before it is
+                        // replaced.
+                        this.m_oCommTimer?.Dispose();
                         this.m_oCommTimer = new Timer(ConnectToServer, null, 0, 1000);
                     }
                     else
@@ -266,8 +267,9 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
                         if (ClientServerConnection.Instance.ConnectToServer())
                         {
                             ClientServerConnection.Instance.HeartBeat = true;
-                            // The handler is subscribed after every successful connect. It is
-                            // removed only in OnStop.
+                            // The handler is subscribed once, however often the connection is
+                            // made again. It is removed in OnStop.
+                            ClientServerConnection.LostServerCommunication -= ClientServerConnection_LostServerCommunication;
                             ClientServerConnection.LostServerCommunication += ClientServerConnection_LostServerCommunication;
                             // Clears the outage start so the next loss begins a new five-minute
                             // window.

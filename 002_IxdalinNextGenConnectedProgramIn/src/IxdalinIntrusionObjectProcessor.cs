@@ -427,11 +427,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 								}
 							}
 
-							// The flags are compared once, after the whole list is classified, and the area
-							// is persisted when one of them changed.
-							string strFlagsBefore = string.Join(",", oArea.BurglaryAlarm, oArea.BurglarySupervisory, oArea.BurglaryTrouble, oArea.FireAlarm,
-								oArea.FireSupervisory, oArea.FireTrouble, oArea.GasAlarm, oArea.GasSupervisory, oArea.GasTrouble, oArea.PersonalEmergency);
-
+							// The flags are compared once, after the whole list is classified.
 							// Burglary Alarm
 							if (!oArea.BurglaryAlarm && bBurglaryA)
 							{
@@ -642,11 +638,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 								};
 							};
 
-							if (strFlagsBefore != string.Join(",", oArea.BurglaryAlarm, oArea.BurglarySupervisory, oArea.BurglaryTrouble, oArea.FireAlarm,
-								oArea.FireSupervisory, oArea.FireTrouble, oArea.GasAlarm, oArea.GasSupervisory, oArea.GasTrouble, oArea.PersonalEmergency))
-							{
-								PersistAnObject(oArea);
-							};
+							PersistAnObject(oArea);
 
 							// After the area flags, the same alarm list is applied to the area's
 							// points. The panel is passed so their AlarmType changes are journaled
@@ -798,31 +790,29 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 						var oPoint = ClientServerConnection.Instance.FindObject(typeof(IxdalinIntrusionPoint), strCondition, arrValues) as IxdalinIntrusionPoint;
 						if (oPoint != null)
 						{
-							// Only one change per event is processed. A status change wins, and a
-							// fault-state change in the same event is not applied.
+							// A status change and a fault-state change in the same event are both
+							// applied, each before its journal entry, which carries the new state.
 							if (oPoint.PointState != y.NewPointStatus)
 							{
-								if (oPoint.PointState != y.NewPointStatus && !oPoint.MaintenanceMode)
+								oPoint.PointState = y.NewPointStatus;
+								if (!oPoint.MaintenanceMode)
 								{
-									// The journal is written before PointState is assigned. The
-									// entry therefore carries the new status taken from the event.
 									IxdalinIntrusionAlarmJournalLog(oPoint, ObjectProperties.Resources.STR_POINT, oPoint.Name, y.NewPointStatus.ToString(),
 										oPanel.Name, (int)oPoint.MonitorState);
 								};
-								oPoint.PointState = y.NewPointStatus;
 								PersistAnObject(oPoint);
 								IxdalinIntrusionLogger.Logger.DebugFormat("PointStateChangedEvent [{0}]: Point [{1}], New Status [{2}], New FaultState [{3}]",
 									oPanel.Name, y.PointNumber, y.NewPointStatus, y.NewPointFaultState);
-							}
-							else
-								if (oPoint.PointFaultState != y.NewPointFaultState)
+							};
+
+							if (oPoint.PointFaultState != y.NewPointFaultState)
 							{
-								if (oPoint.PointFaultState != y.NewPointFaultState && !oPoint.MaintenanceMode)
+								oPoint.PointFaultState = y.NewPointFaultState;
+								if (!oPoint.MaintenanceMode)
 								{
 									IxdalinIntrusionAlarmJournalLog(oPoint, ObjectProperties.Resources.STR_POINT_FAULTED, oPoint.Name, y.NewPointFaultState.ToString(),
 										oPanel.Name, (int)oPoint.MonitorState);
 								};
-								oPoint.PointFaultState = y.NewPointFaultState;
 								PersistAnObject(oPoint);
 								IxdalinIntrusionLogger.Logger.DebugFormat("PointFaultStateChangedEvent [{0}]: Point [{1}], New Status [{2}], New FaultState [{3}]",
 									oPanel.Name, y.PointNumber, y.NewPointStatus, y.NewPointFaultState);

@@ -540,27 +540,30 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
             }
         }
 
-        // Marks every area of this panel for deletion and adds it to the container so it is
-        // removed together with the panel; points, doors and outputs are not looked up here.
+        // Marks every area, point, door and output of this panel for deletion and adds it to the
+        // container so it is removed together with the panel.
         protected override void Delete()
         {
             try
             {
                 string onCriteria = "PanelID = ? ";
                 object[] onCriteriaObjkeys = { ObjectID };
-                var oResult = ClientServerConnection.Instance.FindCollection(
-                        typeof(IxdalinIntrusionArea),
-                        onCriteria,
-                        onCriteriaObjkeys) as IDataServiceCollection;
-
-                if (oResult != null)
+                foreach (var oType in new[] { typeof(IxdalinIntrusionArea), typeof(IxdalinIntrusionPoint), typeof(IxdalinIntrusionDoor), typeof(IxdalinIntrusionOutput) })
                 {
-                    foreach (var oObject in oResult)
+                    var oResult = ClientServerConnection.Instance.FindCollection(
+                            oType,
+                            onCriteria,
+                            onCriteriaObjkeys) as IDataServiceCollection;
+
+                    if (oResult != null)
                     {
-                        oObject.MarkForDeletion = true;
-                        Container.Add(oObject);
+                        foreach (var oObject in oResult)
+                        {
+                            oObject.MarkForDeletion = true;
+                            Container.Add(oObject);
+                        }
+                        oResult.Dispose();
                     }
-                    oResult.Dispose();
                 }
             }
             catch (Exception Ex)
@@ -569,8 +572,8 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
             }
             finally
             {
-                // Always reached, so the panel itself is deleted even if the area lookup failed
-                // and no areas were marked.
+                // Always reached, so the panel itself is deleted even if a lookup failed and
+                // nothing was marked.
                 base.Delete();
             }
         }

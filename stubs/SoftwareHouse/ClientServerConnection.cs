@@ -75,10 +75,13 @@ namespace SoftwareHouse.CrossFire.Common.ClientInterfaceLayer
             return true;
         }
 
-        /// <summary>Tells the connected parties that the server was lost (the host does so when its heartbeat fails).</summary>
+        /// <summary>
+        /// Tells the connected parties that the server was lost (the host does so when its heartbeat
+        /// fails); the registrations made through the connection are lost with it, as in Dispose.
+        /// </summary>
         public void LoseServer()
         {
-            IsConnected = false;
+            Dispose();
             LostServerCommunication?.Invoke(this, EventArgs.Empty);
         }
 

@@ -178,16 +178,16 @@ namespace Ixdalin.Tests
         public void OutputCopyToCopiesItsFields() => AssertChildCopies<IxdalinIntrusionOutput>(("OutputNumber", 2), ("IsOn", true));
 
         [Fact]
-        public void DeletingAPanelDeletesItsAreasOnly()
+        public void DeletingAPanelDeletesItsAreasPointsDoorsAndOutputs()
         {
-            var area = new IxdalinIntrusionArea();
+            DataServiceObject[] children = { new IxdalinIntrusionArea(), new IxdalinIntrusionPoint(), new IxdalinIntrusionDoor(), new IxdalinIntrusionOutput() };
             var otherArea = new IxdalinIntrusionArea();
-            var panel = SavePanelWith(area);
+            var panel = SavePanelWith(children);
             SavePanelWith(otherArea);
 
             Assert.Null(Store.DeleteObject(panel).Exception);
 
-            Assert.Null(Store.FindObject(typeof(IxdalinIntrusionArea), area.ObjectID));
+            Assert.All(children, child => Assert.Null(Store.FindObject(child.GetType(), (int)child["ObjectID"])));
             Assert.NotNull(Store.FindObject(typeof(IxdalinIntrusionArea), otherArea.ObjectID));
         }
 

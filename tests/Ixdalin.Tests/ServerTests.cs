@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using Ixdalin.NextGenConnectedProgram.Intrusion.Object;
 using Ixdalin.NextGenConnectedProgram.Intrusion.Server;
 using Ixdalin.Security.Sdk.Dtos;
@@ -201,6 +203,42 @@ namespace Ixdalin.Tests
         }
 
         [Fact]
+        public void TheServiceReconnectsOnceAfterEachLossOfTheHostAndStopsForGoodAfterFiveMinutes()
+        {
+            var oPanel = AddPanel("P1");
+            var oService = new IxdalinIntrusionDriverService();
+            Func<string, FieldInfo> fnField = strName => typeof(IxdalinIntrusionDriverService).GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance);
+            Action<int> fnConnected = nCount => Assert.True(SpinWait.SpinUntil(() => Journaled("'Connected' on panel 'P1'") == nCount, 5000));
+
+            // The connect timer's callback, which OnStart starts once the host's service runs.
+            typeof(IxdalinIntrusionDriverService).GetMethod("ConnectToServer", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(oService, new object[] { null });
+            fnConnected(1);
+            ClientServerConnection.Instance.LoseServer();
+            fnConnected(2);
+            // The host reports the next loss twice before the driver gets to reconnect.
+            lock (fnField("m_oLock").GetValue(oService))
+            {
+                ClientServerConnection.Instance.LoseServer();
+                ClientServerConnection.Instance.LoseServer();
+            }
+            fnConnected(3);
+
+            var oHandlers = (Delegate)typeof(ClientServerConnection).GetField("LostServerCommunication", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.Single(oHandlers.GetInvocationList());
+            oPanel = Find<IxdalinIntrusionPanel>(oPanel);
+            oPanel.Password = new byte[] { 7 };
+            Store(oPanel);
+            Assert.Equal(4, Journaled("'Connected' on panel 'P1'"));
+
+            // The outage began six minutes ago.
+            fnField("m_oLostCommunication").SetValue(oService, DateTime.Now.AddMinutes(-6));
+            ClientServerConnection.Instance.LoseServer();
+            Thread.Sleep(1500);
+            Assert.False(ClientServerConnection.Instance.IsConnected);
+            Assert.Equal(4, Journaled("'Connected' on panel 'P1'"));
+        }
+
+        [Fact]
         public void BatteryPowerAndEventLogChangesAreStoredAndJournaledOnce()
         {
             var oPanel = AddPanel("P1");
@@ -272,6 +310,21 @@ namespace Ixdalin.Tests
 
             Assert.True(Find<IxdalinIntrusionPoint>(oAlarmed).BurglaryAlarm);
             Assert.Equal("Normal", Find<IxdalinIntrusionPoint>(oNext).AlarmType);
+        }
+
+        [Fact]
+        public void APointEventChangingStatusAndFaultStoresBothAndJournalsTheNewMonitorState()
+        {
+            var oPanel = AddPanel("P1");
+            Start();
+
+            Report(n => new PointStateChangedEvent { SessionId = n, PointNumber = 1, NewPointStatus = PointStatuses.Open, NewPointFaultState = PointFaultStates.Faulted });
+
+            var oPoint = Child<IxdalinIntrusionPoint>(oPanel, "PointNumber", 1);
+            Assert.Equal(PointStatuses.Open, oPoint.PointState);
+            Assert.Equal(PointFaultStates.Faulted, oPoint.PointFaultState);
+            Assert.Equal((int)PointMonitorState.Open, Journaling4.Entries.Single(e => e.Text.Contains("'P1 point 1' has changed to 'Open'")).MonitorState);
+            Assert.Equal((int)PointMonitorState.Faulted, Journaling4.Entries.Single(e => e.Text.Contains("'P1 point 1' has changed to 'Faulted'")).MonitorState);
         }
 
         [Fact]
