@@ -10,7 +10,6 @@ using SoftwareHouse.CrossFire.Client.Core;
 using SoftwareHouse.CrossFire.Common.ClientInterfaceLayer;
 using SoftwareHouse.CrossFire.Common.DataServiceLayer;
 using SoftwareHouse.NextGen.Common.SecurityObjectDefinitions;
-using CheckBox = System.Windows.Forms.CheckBox;
 using TextBox = System.Windows.Forms.TextBox;
 
 namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client

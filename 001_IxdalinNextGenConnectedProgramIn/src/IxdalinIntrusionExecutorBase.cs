@@ -152,7 +152,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                         continue;
                     }
 
-                    // eNone is the default so that a type with no branch below still has a defined
+                    // None is the default so that a type with no branch below still has a defined
                     // pending command before it is skipped.
                     IxdalinIntrusionPanelCommandType eCurrentCommand = IxdalinIntrusionPanelCommandType.None;
                     if (m_oType == typeof(IxdalinIntrusionArea))
@@ -166,6 +166,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                             (m_eCommand == IxdalinIntrusionPanelCommandType.ForceAllOnInstantArea) ||
                             (m_eCommand == IxdalinIntrusionPanelCommandType.ForcePartOnDelayArea) ||
                             (m_eCommand == IxdalinIntrusionPanelCommandType.ForcePartOnInstantArea) ||
+                            (m_eCommand == IxdalinIntrusionPanelCommandType.ForceAwayArmArea) ||
                             (m_eCommand == IxdalinIntrusionPanelCommandType.ActivateBellsInArea) ||
                             (m_eCommand == IxdalinIntrusionPanelCommandType.SilenceBellsInArea) ||
                             (m_eCommand == IxdalinIntrusionPanelCommandType.ResetSensorsInArea)))
@@ -182,7 +183,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                             break;
                         }
 
-                        // The command ID read here is the one still pending on the object; eNone
+                        // The command ID read here is the one still pending on the object; None
                         // means nothing is in progress and the new command can be persisted at
                         // once.
                         eCurrentCommand = (IxdalinIntrusionPanelCommandType)objArea.CommandID;
@@ -288,7 +289,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
 
         #region Private methods
         /// <summary>
-        /// Waits up to 3 seconds for the command ID of the object in database to become eNone,
+        /// Waits up to 3 seconds for the command ID of the object in database to become None,
         /// then persists the given object with its new command ID.
         /// </summary>
         /// <param name="oParameter"></param>

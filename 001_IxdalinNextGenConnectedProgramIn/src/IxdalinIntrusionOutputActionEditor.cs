@@ -145,12 +145,12 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                         cmbBoxOutputs.Items.Add(oIxdalinIntrusionOutput.Name);
                     }
                 }
-                // PanelName is written before PanelID. If no panel matched the name, m_oPanel is
-                // null and the next line throws, so PanelID keeps its earlier value.
                 // The previous panel's target is cleared until one of the new panel is chosen.
                 m_oOutputActionExecutor.OutputName = "";
                 m_oOutputActionExecutor.OutputObjectID = 0;
                 m_oOutputActionExecutor.OutputNumber = 0;
+                // PanelName is written before PanelID. If no panel matched the name, m_oPanel is
+                // null and the next line throws, so PanelID keeps its earlier value.
                 m_oOutputActionExecutor.PanelName = cmbBoxPanels.Text;
                 m_oOutputActionExecutor.PanelID = m_oPanel.ObjectID;
             }

@@ -6,7 +6,6 @@ using SoftwareHouse.CrossFire.Client.ClientComponentsFramework.ControlLibrary;
 using SoftwareHouse.CrossFire.Common.ClientInterfaceLayer;
 using SoftwareHouse.CrossFire.Common.DataServiceLayer;
 using SoftwareHouse.NextGen.Common.SecurityObjects;
-using CheckBox = System.Windows.Forms.CheckBox;
 using TextBox = System.Windows.Forms.TextBox;
 
 namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client

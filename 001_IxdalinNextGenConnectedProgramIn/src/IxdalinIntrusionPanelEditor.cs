@@ -30,8 +30,6 @@ using SoftwareHouse.CrossFire.Common.DataServiceLayer;
 using SoftwareHouse.NextGen.Common.SecurityObjects;
 using ActionControl = SoftwareHouse.CrossFire.Client.ClientComponentsFramework.ControlLibrary.ActionControl;
 using Button = SoftwareHouse.CrossFire.Client.ClientComponentsFramework.ControlLibrary.Button;
-using CheckBox = System.Windows.Forms.CheckBox;
-using ComboBox = System.Windows.Forms.ComboBox;
 using IDataServiceCollection = SoftwareHouse.CrossFire.Common.DataServiceLayer.IDataServiceCollection;
 using NumericUpDown = SoftwareHouse.CrossFire.Client.ClientComponentsFramework.ControlLibrary.NumericUpDown;
 using TextBox = SoftwareHouse.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox;

@@ -189,13 +189,13 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     }
                 }
 
-                // The panel is recorded on the executor only after its areas and points have been
-                // reloaded.
                 // The previous panel's target is cleared until one of the new panel is chosen.
                 this.m_oPointActionExecutor.AreaName = "";
                 this.m_oPointActionExecutor.PointName = "";
                 this.m_oPointActionExecutor.PointObjectID = 0;
                 this.m_oPointActionExecutor.PointNumber = 0;
+                // The panel is recorded on the executor only after its areas and points have been
+                // reloaded.
                 this.m_oPointActionExecutor.PanelName = this.cmbBoxPanels.Text;
                 this.m_oPointActionExecutor.PanelID = this.m_oPanel.ObjectID;
             }

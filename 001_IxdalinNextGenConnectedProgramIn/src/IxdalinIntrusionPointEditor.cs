@@ -15,7 +15,6 @@ using SoftwareHouse.NextGen.Common.SecurityObjects;
 using SoftwareHouse.NextGen.Common.SecurityObjectDefinitions;
 using System.Globalization;
 using Ixdalin.NextGenConnectedProgram.Intrusion.Client.Properties;
-using CheckBox = System.Windows.Forms.CheckBox;
 
 namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
 {

@@ -6,7 +6,6 @@ using SoftwareHouse.CrossFire.Client.ClientComponentsFramework;
 using SoftwareHouse.CrossFire.Client.Core;
 using SoftwareHouse.CrossFire.Common.ClientInterfaceLayer;
 using SoftwareHouse.CrossFire.Common.DataServiceLayer;
-using CheckBox = System.Windows.Forms.CheckBox;
 using NumericUpDown = SoftwareHouse.CrossFire.Client.ClientComponentsFramework.ControlLibrary.NumericUpDown;
 using TextBox = SoftwareHouse.CrossFire.Client.ClientComponentsFramework.ControlLibrary.TextBox;
 

@@ -311,7 +311,7 @@ namespace Ixdalin.Security.Sdk
 
         public bool Wants(PanelEventKind eKind)
         {
-            return m_setKinds.Contains(eKind);
+            return eKind == PanelEventKind.Panel || m_setKinds.Contains(eKind);
         }
 
         public void Publish(SessionEvent oEvent)

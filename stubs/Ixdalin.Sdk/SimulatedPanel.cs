@@ -13,7 +13,7 @@ using Ixdalin.Security.Sdk.Messages;
 
 namespace Ixdalin.Security.Sdk.Simulation
 {
-    /// <summary>What a panel event is about; a session gets the kinds its requested events name.</summary>
+    /// <summary>What a panel event is about; a connected session gets panel-level events and the kinds its requested events name.</summary>
     internal enum PanelEventKind
     {
         Panel,

@@ -24,14 +24,6 @@ namespace SoftwareHouse.CrossFire.Client.ClientComponentsFramework.ControlLibrar
         public bool ControlChanged { get; set; }
     }
 
-    public class CheckBox : System.Windows.Forms.CheckBox
-    {
-    }
-
-    public class ComboBox : System.Windows.Forms.ComboBox
-    {
-    }
-
     /// <summary>
     /// The Triggers tab: rules of the object being edited, each running a configured action when
     /// a watched property of the object changes. A rule is an ActionItem in the object's

@@ -58,7 +58,13 @@ namespace Ixdalin.Tests
             oComponent.DataObjects.Add(oObject);
             var oExecutor = oComponent.Executors.Values.Single(e => e.DisplayName == strDisplayName);
             oExecutor.ClientComponent = oComponent;
-            oExecutor.Execute(null, EventArgs.Empty);
+            // A refusal's message box is closed, so the test goes on and finds nothing changed.
+            using (var oCloser = new Timer { Interval = 200 })
+            {
+                oCloser.Tick += (oSender, oArgs) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.Close());
+                oCloser.Start();
+                oExecutor.Execute(null, EventArgs.Empty);
+            }
         }
 
         internal static void PumpUntil(Func<bool> fnDone)
@@ -116,6 +122,7 @@ namespace Ixdalin.Tests
                 Assert.Equal(new object[] { "Office", "Warehouse", "Server Room" }, oAreas.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value));
                 Assert.Equal(2, Control<DataGridView>(oForm, "m_ctlDoorsDataGrid").Rows.Count);
                 Assert.Equal(3, Control<DataGridView>(oForm, "m_ctlOutputsDataGrid").Rows.Count);
+                PumpUntil(() => Control<TextBox>(oForm, "m_ctlPowerStateTextBox").Text == "Normal" && Control<TextBox>(oForm, "m_ctlBatteryStateTextBox").Text == "Ok");
                 oAreas.Rows[0].Cells[0].Value = true;
                 Control<DataGridView>(oForm, "m_ctlOutputsDataGrid").Rows[2].Cells[0].Value = true;
 
@@ -164,6 +171,9 @@ namespace Ixdalin.Tests
             Assert.Equal(AreaArmingMonitorState.AllOnInstantArmed, Find<IxdalinIntrusionArea>(oArea).MonitorState);
             Run(Find<IxdalinIntrusionArea>(oArea), "Disarm Area");
             Assert.Equal(AreaArmingMonitorState.Disarmed, Find<IxdalinIntrusionArea>(oArea).MonitorState);
+            // Area 2 is not ready to arm: a forced arm is not refused.
+            Run(Child<IxdalinIntrusionArea>(oPanel, "AreaNumber", 2), "Force Away Arm Area");
+            Assert.Equal(AreaArmingMonitorState.AreaOn, Child<IxdalinIntrusionArea>(oPanel, "AreaNumber", 2).MonitorState);
             Run(oDoor, "Unlock Door");
             Assert.Equal(DoorModes.UnLocked, Find<IxdalinIntrusionDoor>(oDoor).DoorMode);
             Run(oPoint, "Bypass Points");

@@ -16,7 +16,6 @@ using SoftwareHouse.CrossFire.Common.Core;
 using SoftwareHouse.CrossFire.Common.DataServiceLayer;
 using SoftwareHouse.NextGen.Common.SecurityObjects;
 using Xunit;
-using ComboBox = System.Windows.Forms.ComboBox;
 using TextBox = System.Windows.Forms.TextBox;
 using static Ixdalin.Tests.ClientTests;
 using static Ixdalin.Tests.ServerTests;
