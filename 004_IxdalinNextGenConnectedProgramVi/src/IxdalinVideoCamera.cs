@@ -51,43 +51,6 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Object
             }
         }
 
-        /// <summary>
-        /// Copies the data from this camera to the specified IDataServiceObject.
-        /// </summary>
-        /// <param name="oNewCamera">data service object, the copying data of this instance will be done upon.</param>
-        public override void CopyTo(IDataServiceObject oNewCamera)
-        {
-            try
-            {
-                IxdalinVideoCamera ixdalinVideoCamera = oNewCamera as IxdalinVideoCamera;
-                if (null != ixdalinVideoCamera)
-                {
-                    ixdalinVideoCamera.Name = this.Name;
-                    ixdalinVideoCamera.Description = this.Description;
-                    ixdalinVideoCamera.Enabled = this.Enabled;
-                    ixdalinVideoCamera.MaintenanceMode = this.MaintenanceMode;
-                    ixdalinVideoCamera.ServerID = this.ServerID;
-                    ixdalinVideoCamera.IxdalinCameraIPAddress = this.IxdalinCameraIPAddress;
-                    ixdalinVideoCamera.CameraNumber = this.CameraNumber;
-                    ixdalinVideoCamera.Number = this.Number;
-                    ObjectUtils.CopyStateImages(this, ixdalinVideoCamera);
-                }
-                else
-                {
-                    // Logged by the catch below, not rethrown.
-                    throw new ArgumentException("CopyTo of IxdalinVideoCamera Object did not get an IxdalinVideoCamera Object passed in.");
-                }
-            }
-            catch (Exception exc)
-            {
-                IxdalinVideoLogger.Logger.Fatal(string.Format(CultureInfo.InvariantCulture, STR_GENERIC_EXCEPTION, exc.Message), exc);
-            }
-            finally
-            {
-                base.CopyTo(oNewCamera);
-            }
-        }
-
         #region Generated Properties
 
         /// <summary>

@@ -92,43 +92,6 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Object
             }
         }
 
-        /// <summary>
-        /// Copies the data from this recorder to the specified IDataServiceObject.
-        /// </summary>
-        /// <param name="oNewServer">data service object, the copying data of this instance will be done upon.</param>
-        public override void CopyTo(IDataServiceObject oNewServer)
-        {
-            try
-            {
-                IxdalinVideoServer ixdalinVideoServer = oNewServer as IxdalinVideoServer;
-                if (null != ixdalinVideoServer)
-                {
-                    ixdalinVideoServer.Name = this.Name;
-                    ixdalinVideoServer.Description = this.Description;
-                    ixdalinVideoServer.Enabled = this.Enabled;
-                    ixdalinVideoServer.MaintenanceMode = this.MaintenanceMode;
-                    ixdalinVideoServer.IpAddress = this.IpAddress;
-                    ixdalinVideoServer.Port = this.Port;
-                    ixdalinVideoServer.UserName = this.UserName;
-                    ixdalinVideoServer.Password = this.Password;
-                    ObjectUtils.CopyStateImages(this, ixdalinVideoServer);
-                }
-                else
-                {
-                    // Logged by the catch below, not rethrown.
-                    throw new ArgumentException("CopyTo of IxdalinVideoServer Object did not get an IxdalinVideoServer Object passed in.");
-                }
-            }
-            catch (Exception exc)
-            {
-                IxdalinVideoLogger.Logger.Fatal(string.Format(CultureInfo.InvariantCulture, STR_GENERIC_EXCEPTION, exc.Message), exc);
-            }
-            finally
-            {
-                base.CopyTo(oNewServer);
-            }
-        }
-
         #region Generated Properties
 
         /// <summary>

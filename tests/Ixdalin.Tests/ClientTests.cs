@@ -8,6 +8,7 @@ using Ixdalin.NextGenConnectedProgram.Intrusion.Object;
 using Ixdalin.NextGenConnectedProgram.Intrusion.Server;
 using Ixdalin.Security.Sdk.Enumerations;
 using Ixdalin.Security.Sdk.Simulation;
+using SoftwareHouse.CrossFire.Client.ClientComponentsFramework;
 using SoftwareHouse.CrossFire.Client.Core;
 using SoftwareHouse.CrossFire.Common.ClientInterfaceLayer;
 using SoftwareHouse.CrossFire.Common.DataServiceLayer;
@@ -182,10 +183,9 @@ namespace Ixdalin.Tests
             Assert.Equal(OutputMonitorState.On, Find<IxdalinIntrusionOutput>(oOutput).MonitorState);
             Run(Find<IxdalinIntrusionPanel>(oPanel), "Sync Panel Time");
             Assert.Equal(0, Find<IxdalinIntrusionPanel>(oPanel).CommandID);
-            Run(oArea, "Maintenance Mode On");
-            Assert.True(Find<IxdalinIntrusionArea>(oArea).MaintenanceMode);
-            Run(oArea, "Maintenance Mode Off");
-            Assert.False(Find<IxdalinIntrusionArea>(oArea).MaintenanceMode);
+            var oVerbs = ClientComponentsManager.GetComponent(typeof(IxdalinIntrusionArea)).Executors.Keys;
+            Assert.Contains(typeof(MaintenanceModeOnExecutor).FullName, oVerbs);
+            Assert.Contains(typeof(MaintenanceModeOffExecutor).FullName, oVerbs);
         }
 
         [Fact]

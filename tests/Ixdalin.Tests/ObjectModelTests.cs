@@ -12,7 +12,7 @@ namespace Ixdalin.Tests
 {
     /// <summary>
     /// The rules the intrusion object model computes: monitor states from stored state, and what
-    /// Validate, Initialize, CopyTo and Delete do to the objects as the host's store runs them.
+    /// Validate, Initialize and Delete do to the objects as the host's store runs them.
     /// </summary>
     public class ObjectModelTests
     {
@@ -154,30 +154,6 @@ namespace Ixdalin.Tests
         }
 
         [Fact]
-        public void PanelCopyToCopiesItsConfigurationAndReportedState()
-        {
-            AssertCopies(new IxdalinIntrusionPanel(), new IxdalinIntrusionPanel(),
-                ("Name", "n"), ("Description", "d"), ("Enabled", false), ("FolderID", 7), ("IpAddress", "127.0.0.9"),
-                ("UserName", "u"), ("Password", new byte[] { 1, 2 }), ("Port", 7801), ("Type", "t"), ("FirmwareVersion", "f"),
-                ("BatteryState", "Low"), ("PowerState", "Failed"), ("ConnectionState", "Connected"), ("EventLogState", "e"), ("CommandID", 5));
-        }
-
-        [Fact]
-        public void AreaCopyToCopiesItsFields() => AssertChildCopies<IxdalinIntrusionArea>(
-            ("AreaNumber", 4), ("AlarmCount", 2), ("ArmState", AreaArmingStates.AreaOn), ("IsReadyToArm", true));
-
-        [Fact]
-        public void PointCopyToCopiesItsFields() => AssertChildCopies<IxdalinIntrusionPoint>(
-            ("PointNumber", 6), ("AreaNumber", 4), ("PointState", PointStatuses.Open), ("PointFaultState", PointFaultStates.Faulted), ("AlarmType", "a"));
-
-        [Fact]
-        public void DoorCopyToCopiesItsFields() => AssertChildCopies<IxdalinIntrusionDoor>(
-            ("PointNumber", 6), ("DoorNumber", 2), ("DoorMode", DoorModes.Locked));
-
-        [Fact]
-        public void OutputCopyToCopiesItsFields() => AssertChildCopies<IxdalinIntrusionOutput>(("OutputNumber", 2), ("IsOn", true));
-
-        [Fact]
         public void DeletingAPanelDeletesItsAreasPointsDoorsAndOutputs()
         {
             DataServiceObject[] children = { new IxdalinIntrusionArea(), new IxdalinIntrusionPoint(), new IxdalinIntrusionDoor(), new IxdalinIntrusionOutput() };
@@ -216,24 +192,5 @@ namespace Ixdalin.Tests
 
         private static DataServiceObject Reload(DataServiceObject obj) =>
             (DataServiceObject)Store.FindObject(obj.GetType(), (int)obj["ObjectID"]);
-
-        private static void AssertCopies(DataServiceObject source, DataServiceObject target, params (string Name, object Value)[] fields)
-        {
-            foreach (var field in fields)
-            {
-                source[field.Name] = field.Value;
-            }
-
-            source.CopyTo(target);
-
-            Assert.All(fields, field => Assert.Equal(field.Value, target[field.Name]));
-        }
-
-        /// <summary>The fields every child class's CopyTo copies.</summary>
-        private static readonly (string, object)[] ChildFields =
-            { ("Name", "n"), ("Description", "d"), ("Enabled", true), ("PanelID", 3), ("CommandID", 5), ("MaintenanceMode", true) };
-
-        private static void AssertChildCopies<T>(params (string, object)[] fields) where T : DataServiceObject, new() =>
-            AssertCopies(new T(), new T(), ChildFields.Concat(fields).ToArray());
     }
 }

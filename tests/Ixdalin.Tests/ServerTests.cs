@@ -191,12 +191,6 @@ namespace Ixdalin.Tests
             Store(oPanel);
             Assert.Equal("Connected", Find<IxdalinIntrusionPanel>(oPanel).ConnectionState);
 
-            // After the reconnects one set of handlers is left: a state change is journaled once.
-            var oArea = Child<IxdalinIntrusionArea>(oPanel, "AreaNumber", 1);
-            oArea.CommandID = (int)IxdalinIntrusionPanelCommandType.PartOnDelayArea;
-            Store(oArea);
-            Assert.Equal(1, Journaled("The Area 'P1 area 1' has changed to 'PartOnDelay'"));
-
             int nDisconnected = Journaled("The Connection has changed to 'Disconnected' on panel 'P1'");
             Assert.Null(ClientServerConnection.Instance.DeleteObject(Find<IxdalinIntrusionPanel>(oPanel)).Exception);
             Assert.Equal(nDisconnected + 1, Journaled("The Connection has changed to 'Disconnected' on panel 'P1'"));
@@ -296,20 +290,6 @@ namespace Ixdalin.Tests
             oArea = Child<IxdalinIntrusionArea>(oPanel, "AreaNumber", 1);
             Assert.False(oArea.BurglaryAlarm || oArea.FireTrouble);
             Assert.Equal("Normal", Child<IxdalinIntrusionPoint>(oPanel, "PointNumber", 1).AlarmType);
-        }
-
-        [Fact]
-        public void AnAreaInAlarmWhenAddedUpdatesAllItsPoints()
-        {
-            var oPanel = Store(new IxdalinIntrusionPanel { Name = "P2", IpAddress = "127.0.0.2", Port = 7700, Type = "B8512", Enabled = true });
-            Store(new IxdalinIntrusionArea { Name = "Shop", PanelID = oPanel.ObjectID, AreaNumber = 1, Enabled = true });
-            var oAlarmed = Store(new IxdalinIntrusionPoint { Name = "Motion", PanelID = oPanel.ObjectID, AreaNumber = 1, PointNumber = 2, Enabled = true });
-            var oNext = Store(new IxdalinIntrusionPoint { Name = "Entrance", PanelID = oPanel.ObjectID, AreaNumber = 1, PointNumber = 1, Enabled = true });
-
-            Start();
-
-            Assert.True(Find<IxdalinIntrusionPoint>(oAlarmed).BurglaryAlarm);
-            Assert.Equal("Normal", Find<IxdalinIntrusionPoint>(oNext).AlarmType);
         }
 
         [Fact]

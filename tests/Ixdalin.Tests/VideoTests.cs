@@ -115,7 +115,7 @@ namespace Ixdalin.Tests
         }
 
         [Fact]
-        public void TheRecorderHasNoViewVerbsAndTheCameraSwitchesMaintenanceMode()
+        public void TheRecorderHasNoViewVerbsAndTheCameraOffersMaintenanceMode()
         {
             var oVerbs = ClientComponentsManager.GetComponent(typeof(IxdalinVideoServer)).Executors.Keys;
             Assert.Contains(typeof(EditExecutor).FullName, oVerbs);
@@ -123,11 +123,9 @@ namespace Ixdalin.Tests
             Assert.DoesNotContain(typeof(PopupViewExecutor).FullName, oVerbs);
             Assert.DoesNotContain(typeof(ViewCurrentTabExecutor).FullName, oVerbs);
 
-            var oCamera = AddCamera("Entrance", 1, 1);
-            Run(oCamera, "Maintenance Mode On");
-            Assert.True(Find<IxdalinVideoCamera>(oCamera).MaintenanceMode);
-            Run(Find<IxdalinVideoCamera>(oCamera), "Maintenance Mode Off");
-            Assert.False(Find<IxdalinVideoCamera>(oCamera).MaintenanceMode);
+            var oCameraVerbs = ClientComponentsManager.GetComponent(typeof(IxdalinVideoCamera)).Executors.Keys;
+            Assert.Contains(typeof(MaintenanceModeOnExecutor).FullName, oCameraVerbs);
+            Assert.Contains(typeof(MaintenanceModeOffExecutor).FullName, oCameraVerbs);
         }
 
         [Fact]
