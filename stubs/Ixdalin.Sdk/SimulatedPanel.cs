@@ -441,10 +441,6 @@ namespace Ixdalin.Security.Sdk.Simulation
                 lstChanges.Add(new PanelChange(PanelEventKind.Area, nId => new AreaAddedEvent
                     { SessionId = nId, AreaNumber = nNumber, NewAreaArmState = eState, NewReadyToArm = bReady, NewAlarmList = CopyAlarms(arrAlarms) }));
             }
-            foreach (var oArea in m_dicAreas.Values.Where(oArea => oArea.Alarms.Count > 0))
-            {
-                lstChanges.Add(AlarmChange(oArea));
-            }
             foreach (var oPoint in m_dicPoints.Values)
             {
                 var nNumber = oPoint.Number;
@@ -452,6 +448,11 @@ namespace Ixdalin.Security.Sdk.Simulation
                 var eFault = oPoint.FaultState;
                 lstChanges.Add(new PanelChange(PanelEventKind.Point, nId => new PointAddedEvent
                     { SessionId = nId, PointNumber = nNumber, PointStatus = eStatus, PointFaultState = eFault }));
+            }
+            // After the points: announcing a point resets its alarm type until the area's alarm state.
+            foreach (var oArea in m_dicAreas.Values.Where(oArea => oArea.Alarms.Count > 0))
+            {
+                lstChanges.Add(AlarmChange(oArea));
             }
             foreach (var oDoor in m_dicDoors.Values)
             {

@@ -259,7 +259,12 @@ namespace Ixdalin.Tests
         public void AreaAlarmsSetAndClearTheAreaFlagsAndThePointsAlarmTypes()
         {
             var oPanel = AddPanel("P1");
+            // The panel at 127.0.0.2 has a burglary alarm on point 2 of area 1 when it connects.
+            var oShop = AddPanel("P2", "127.0.0.2");
+            oShop.Type = "B8512";
+            Store(oShop);
             Start();
+            Assert.Equal("BurglaryAlarm", Child<IxdalinIntrusionPoint>(oShop, "PointNumber", 2).AlarmType);
 
             Report(n => new AreaAlarmStateEvent
             {
@@ -290,6 +295,10 @@ namespace Ixdalin.Tests
             oArea = Child<IxdalinIntrusionArea>(oPanel, "AreaNumber", 1);
             Assert.False(oArea.BurglaryAlarm || oArea.FireTrouble);
             Assert.Equal("Normal", Child<IxdalinIntrusionPoint>(oPanel, "PointNumber", 1).AlarmType);
+
+            Assert.True(SimulatedPanels.Report("127.0.0.2", 7700, n => new AreaAlarmStateEvent { SessionId = n, AreaNumber = 1 }));
+            Assert.False(Child<IxdalinIntrusionPoint>(oShop, "PointNumber", 2).BurglaryAlarm);
+            Assert.Equal(1, Journaled("'P2 point 2' has changed to 'Burglary Alarm status OFF'"));
         }
 
         [Fact]
