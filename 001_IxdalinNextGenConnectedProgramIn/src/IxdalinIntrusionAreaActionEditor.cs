@@ -142,10 +142,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 m_oAreaActionExecutor.AreaName = "";
                 m_oAreaActionExecutor.AreaObjectID = 0;
                 m_oAreaActionExecutor.AreaNumber = 0;
-                m_oAreaActionExecutor.PanelName = cmbBoxPanels.Text;
-                // m_oPanel is null when no panel has this name. The exception is then caught
-                // below, after PanelName has already been written.
+                // m_oPanel is null when no panel has this name or the lookup failed. The exception
+                // is then caught below before PanelName is written, so the name and ID stay a pair.
                 m_oAreaActionExecutor.PanelID = m_oPanel.ObjectID;
+                m_oAreaActionExecutor.PanelName = cmbBoxPanels.Text;
             }
             catch (Exception exception)
             {
@@ -235,6 +235,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
             }
             catch (Exception exception)
             {
+                m_oPanel = null;
                 IxdalinIntrusionLogger.Logger.Fatal(
                     string.Format(CultureInfo.InvariantCulture, Resources.STR_GENERIC_EXCEPTION,
                         exception.Message), exception);
@@ -250,7 +251,8 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 Resources.STR_METHOD_BEGIN));
             try
             {
-                // Without a panel, the previous m_oAreaCollection is left in place.
+                // Without a panel, no areas are listed.
+                m_oAreaCollection = null;
                 if (m_oPanel != null)
                 {
                     var szWhereClause = "PanelID = ?";

@@ -110,6 +110,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client {
                 {
                     this.m_ctlMaintenanceModeCheckBox = this.ParentForm.Controls["checkBoxMaintenanceMode"] as System.Windows.Forms.CheckBox;
                     SoftwareHouse.CrossFire.Client.Core.MaintenanceModeUtilities.DisableCheckBox(this.m_ctlMaintenanceModeCheckBox);
+                    if (this.m_ctlMaintenanceModeCheckBox != null)
+                    {
+                        this.m_ctlMaintenanceModeCheckBox.Checked = m_oArea.MaintenanceMode;
+                    }
                 }
             }
             catch (System.Exception ex)

@@ -24,8 +24,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         private IxdalinIntrusionDoorActionExecutor m_oDoorActionExecutor;
         private IxdalinIntrusionPanel m_oPanel;
         /// <summary>
-        /// Doors of the last panel that was resolved. It is replaced only when a panel was found,
-        /// so it can still hold an earlier panel's doors.
+        /// Doors of the last panel that was resolved; null while no panel is resolved.
         /// </summary>
         private IDataServiceCollection m_oDoorCollection;
 
@@ -99,8 +98,8 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 {
                     cmbBoxDoors.Enabled = true;
 
-                    // Order matters: InitDoorCollection filters on m_oPanel and does nothing while
-                    // it is null.
+                    // Order matters: InitDoorCollection filters on m_oPanel and finds no doors
+                    // while it is null.
                     InitPanelObject();
                     InitDoorCollection();
 
@@ -155,8 +154,8 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 m_oDoorActionExecutor.DoorName = "";
                 m_oDoorActionExecutor.DoorObjectID = 0;
                 m_oDoorActionExecutor.DoorNumber = 0;
-                m_oDoorActionExecutor.PanelName = cmbBoxPanels.Text;
                 m_oDoorActionExecutor.PanelID = m_oPanel.ObjectID;
+                m_oDoorActionExecutor.PanelName = cmbBoxPanels.Text;
             }
 
             catch (Exception exception)
@@ -226,7 +225,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
 
         /// <summary>
         /// Looks up the panel by its exact name. m_oPanel becomes null when no panel object is
-        /// returned, and keeps its old value if the lookup throws.
+        /// returned or the lookup throws.
         /// </summary>
         private void InitPanelObject()
         {
@@ -240,6 +239,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
             }
             catch (Exception e)
             {
+                m_oPanel = null;
                 IxdalinIntrusionLogger.Logger.Fatal(string.Format(CultureInfo.InvariantCulture, Resources.STR_GENERIC_EXCEPTION, e.Message), e);
             }
 
@@ -247,7 +247,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         }
 
         /// <summary>
-        /// Does nothing while m_oPanel is null, leaving any previous collection in place.
+        /// Leaves no collection while m_oPanel is null.
         /// </summary>
         private void InitDoorCollection()
         {
@@ -255,6 +255,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
 
             try
             {
+                m_oDoorCollection = null;
                 if (m_oPanel != null)
                 {
                     String strFilter = "PanelID = ?";

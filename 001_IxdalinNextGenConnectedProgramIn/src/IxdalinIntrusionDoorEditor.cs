@@ -198,8 +198,8 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     if (m_ctlMaintenanceModeCheckBox != null)
                     {
                         MaintenanceModeUtilities.EnableCheckBox(m_ctlMaintenanceModeCheckBox);
-                        // The box is filled from the door only on the enabled path; Saving copies
-                        // its state back to the door.
+                        // The box is filled from the door on both paths; Saving copies its state
+                        // back to the door.
                         m_ctlMaintenanceModeCheckBox.Checked = m_oDoor.MaintenanceMode;
                     }
                 }
@@ -209,6 +209,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     // null.
                     m_ctlMaintenanceModeCheckBox = this.ParentForm.Controls["checkBoxMaintenanceMode"] as CheckBox;
                     MaintenanceModeUtilities.DisableCheckBox(m_ctlMaintenanceModeCheckBox);
+                    if (m_ctlMaintenanceModeCheckBox != null)
+                    {
+                        m_ctlMaintenanceModeCheckBox.Checked = m_oDoor.MaintenanceMode;
+                    }
                 }
             }
 

@@ -149,10 +149,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 m_oOutputActionExecutor.OutputName = "";
                 m_oOutputActionExecutor.OutputObjectID = 0;
                 m_oOutputActionExecutor.OutputNumber = 0;
-                // PanelName is written before PanelID. If no panel matched the name, m_oPanel is
-                // null and the next line throws, so PanelID keeps its earlier value.
-                m_oOutputActionExecutor.PanelName = cmbBoxPanels.Text;
+                // PanelID is written before PanelName. If no panel matched the name, m_oPanel is
+                // null and this line throws, so neither changes and they stay a pair.
                 m_oOutputActionExecutor.PanelID = m_oPanel.ObjectID;
+                m_oOutputActionExecutor.PanelName = cmbBoxPanels.Text;
             }
             catch (Exception oEx)
             {
@@ -233,12 +233,12 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 // The panel is found by the name in the combo box, passed as a query parameter
                 // rather than spliced into the query string.
                 object[] paramPanel = { cmbBoxPanels.Text };
-                // Null when no panel has that name. A thrown lookup instead keeps the previous
-                // m_oPanel.
+                // Null when no panel has that name or the lookup throws.
                 m_oPanel = ClientServerConnection.Instance.FindObject(typeof(IxdalinIntrusionPanel), sPanelQuery, paramPanel) as IxdalinIntrusionPanel;
             }
             catch (Exception oEx)
             {
+                m_oPanel = null;
                 IxdalinIntrusionLogger.Logger.Fatal(string.Format(CultureInfo.InvariantCulture, Resources.STR_GENERIC_EXCEPTION, oEx.Message), oEx);
             }
 
@@ -254,6 +254,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
             try
             {
                 //Get the output list in this system according to the panel objectID
+                m_oOutputCollection = null;
                 if (m_oPanel != null)
                 {
                     string sOutputQuery = "PanelID = ?";

@@ -105,6 +105,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 {
                     m_ctlMaintenanceModeCheckBox = this.ParentForm.Controls["checkBoxMaintenanceMode"] as CheckBox;
                     SoftwareHouse.CrossFire.Client.Core.MaintenanceModeUtilities.DisableCheckBox(m_ctlMaintenanceModeCheckBox);
+                    if (m_ctlMaintenanceModeCheckBox != null)
+                    {
+                        m_ctlMaintenanceModeCheckBox.Checked = m_oOutput.MaintenanceMode;
+                    }
                 }
             }
             catch (Exception oException)

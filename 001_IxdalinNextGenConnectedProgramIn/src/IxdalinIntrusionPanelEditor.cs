@@ -97,7 +97,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         #region Designer Generated Code
 
         /// <summary>
-        /// Disposes both component containers.
+        /// Disposes both component containers and the sync watchdog timer.
         /// </summary>
         protected override void Dispose(bool bDisposing)
         {
@@ -108,6 +108,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
             if (bDisposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (bDisposing && (m_oConnectionTimer != null))
+            {
+                m_oConnectionTimer.Dispose();
             }
             base.Dispose(bDisposing);
         }
@@ -1221,6 +1225,8 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
             }
             catch (Exception oError)
             {
+                // A panel left partly updated is not saved.
+                oArgsNotInUse.CancelArgs.Cancel = true;
                 IxdalinIntrusionLogger.Logger.Fatal(String.Format(CultureInfo.InvariantCulture,
                     Ixdalin.NextGenConnectedProgram.Intrusion.Client.Properties.Resources.STR_GENERIC_EXCEPTION,
                     oError.Message), oError);
@@ -1412,6 +1418,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 {
                     m_ctlMaintenanceModeCheckBox = ParentForm.Controls["checkBoxMaintenanceMode"] as CheckBox;
                     MaintenanceModeUtilities.DisableCheckBox(m_ctlMaintenanceModeCheckBox);
+                    if (m_ctlMaintenanceModeCheckBox != null)
+                    {
+                        m_ctlMaintenanceModeCheckBox.Checked = (m_oPanel as Controller).MaintenanceMode;
+                    }
                 }
             }
 
@@ -1886,9 +1896,9 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
 						m_oConnectionTimer.Change(m_nConnectionTimeout, m_nConnectionTimeout);
                     });
 
-                // This handler takes m_oWaitingLock so that the check-then-set on the point's
-                // waiting flag cannot interleave with the label handler doing the same. Otherwise
-                // both could see false and the entry would never be removed.
+                // This handler and the label handler take m_oWaitingLock so that the check-then-set
+                // on the point's waiting flag cannot interleave. Otherwise both could see false and
+                // the entry would never be removed.
                 m_oSessionManager.MessageBus
                     .GetEvent<PointAreaChangedEvent>()
                     .Where(x => x.SessionId == m_nSessionID)
@@ -1941,9 +1951,8 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
 						}
 						finally
 						{
-							// The lock is released only if this thread holds it. The label handler
-							// runs the same finally without having entered the lock, and
-							// Monitor.Exit without ownership would throw.
+							// The lock is released only if this thread holds it: Monitor.Exit
+							// without ownership would throw.
 							if (Monitor.IsEntered(m_oWaitingLock))
 							{
 								Monitor.Exit(m_oWaitingLock);
@@ -2005,6 +2014,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     {
 						try
 						{
+							Monitor.Enter(m_oWaitingLock);
 							bool bDump = false;
 							switch(y.EntityTextTypes)
 							{
@@ -2810,6 +2820,8 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 Ixdalin.NextGenConnectedProgram.Intrusion.Client.Properties.Resources.STR_METHOD_BEGIN));
             try
             {
+				// A flag from an earlier invalid entry is cleared; the checks below set it again.
+				m_bInvalidData = false;
 				// The panel's own stored address is accepted without checks. It would otherwise
 				// match itself in the duplicate search below.
 				if (m_strDbPanelIP == m_ctlPanelIpAddressTextBox.Text)

@@ -195,9 +195,9 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 this.m_oPointActionExecutor.PointObjectID = 0;
                 this.m_oPointActionExecutor.PointNumber = 0;
                 // The panel is recorded on the executor only after its areas and points have been
-                // reloaded.
-                this.m_oPointActionExecutor.PanelName = this.cmbBoxPanels.Text;
+                // reloaded, the ID first: without a panel neither changes.
                 this.m_oPointActionExecutor.PanelID = this.m_oPanel.ObjectID;
+                this.m_oPointActionExecutor.PanelName = this.cmbBoxPanels.Text;
             }
             catch (Exception oException)
             {
@@ -245,6 +245,11 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                         }
                     }
                 }
+
+                // The previous area's point is cleared until one of the new area is chosen.
+                this.m_oPointActionExecutor.PointName = "";
+                this.m_oPointActionExecutor.PointObjectID = 0;
+                this.m_oPointActionExecutor.PointNumber = 0;
             }
             catch (Exception oException)
             {
@@ -317,6 +322,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
             }
             catch (Exception oException)
             {
+                this.m_oPanel = null;
                 IxdalinIntrusionLogger.Logger.Fatal(string.Format(CultureInfo.InvariantCulture, Properties.Resources.STR_GENERIC_EXCEPTION, oException.Message), oException);
             }
 
@@ -329,8 +335,8 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
 
             try 
             {
-                // Without a resolved panel the query is skipped and the field keeps its previous
-                // collection.
+                // Without a resolved panel the query is skipped and no areas are listed.
+                this.m_oAreaCollection = null;
                 if (this.m_oPanel != null)
                 {
                     string strCriteria = "PanelID = ? ";
@@ -374,7 +380,8 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
 
             try
             {
-                // Both parents must be resolved; otherwise the previous point collection is kept.
+                // Both parents must be resolved; otherwise no points are listed.
+                this.m_oPointCollection = null;
                 if (this.m_oPanel != null && this.m_oArea != null)
                 {
                     // Points are tied to an area through its AreaNumber within the panel, not

@@ -175,6 +175,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 {
                     m_ctlMaintenanceModeCheckBox = this.ParentForm.Controls["checkBoxMaintenanceMode"] as CheckBox;
                     MaintenanceModeUtilities.DisableCheckBox(m_ctlMaintenanceModeCheckBox);
+                    if (m_ctlMaintenanceModeCheckBox != null)
+                    {
+                        m_ctlMaintenanceModeCheckBox.Checked = m_oPoint.MaintenanceMode;
+                    }
                 }
 
             }

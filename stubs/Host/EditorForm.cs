@@ -28,8 +28,9 @@ namespace Host
             DescriptionBox = new LibraryTextBox { Name = "descriptionTextBox", Text = oObject["Description"] as string ?? "", Location = new Point(90, 34), Width = 500 };
             MaintenanceBox = new CheckBox
             {
+                // The editor fills the box from its object and copies it back when saving.
                 Name = "checkBoxMaintenanceMode", Text = "Maintenance Mode", Location = new Point(420, 8), Width = 160,
-                Checked = oObject["MaintenanceMode"] is bool b && b, Visible = oBehavior.ShowMaintenanceMode,
+                Visible = oBehavior.ShowMaintenanceMode,
             };
             var oSave = new Button { Name = "buttonSave", Text = "Save", Location = new Point(600, 6) };
             var oCancel = new Button { Name = "buttonCancel", Text = "Cancel", Location = new Point(690, 6) };

@@ -54,6 +54,10 @@ namespace Ixdalin.Tests
 
         private DataServiceObject First(Type oType)
         {
+            if (oType == typeof(IxdalinIntrusionPanel))
+            {
+                return Find<DataServiceObject>(m_oPanel);
+            }
             var strNumber = oType.Name.Replace("IxdalinIntrusion", "") + "Number";
             return (DataServiceObject)ClientServerConnection.Instance.FindObject(oType, "PanelID = ? AND " + strNumber + " = ?", new object[] { m_oPanel.ObjectID, 1 });
         }
@@ -112,13 +116,24 @@ namespace Ixdalin.Tests
         [InlineData(typeof(IxdalinIntrusionDoor))]
         [InlineData(typeof(IxdalinIntrusionOutput))]
         [InlineData(typeof(IxdalinIntrusionPoint))]
+        [InlineData(typeof(IxdalinIntrusionPanel))]
         public void TheMaintenanceCheckBoxFollowsTheOperatorsRights(Type oType)
         {
             var oObject = First(oType);
             oObject["MaintenanceMode"] = true;
             Store(oObject);
-            oObject = Find<DataServiceObject>(oObject);
-            using (var oForm = Open(oObject))
+
+            // Saved by an operator who may not change it, the object keeps its maintenance mode.
+            ClientComponentsManager.TheCurrentOperator = new NoMaintenanceOperator();
+            using (var oForm = Open(Find<DataServiceObject>(oObject)))
+            {
+                Assert.False(oForm.MaintenanceBox.Enabled);
+                Assert.True(oForm.Save());
+            }
+            Assert.True((bool)Find<DataServiceObject>(oObject)["MaintenanceMode"]);
+
+            ClientComponentsManager.TheCurrentOperator = new Operator();
+            using (var oForm = Open(Find<DataServiceObject>(oObject)))
             {
                 Assert.True(oForm.MaintenanceBox.Enabled);
                 Assert.True(oForm.MaintenanceBox.Checked);
@@ -126,12 +141,6 @@ namespace Ixdalin.Tests
                 Assert.True(oForm.Save());
             }
             Assert.False((bool)Find<DataServiceObject>(oObject)["MaintenanceMode"]);
-
-            ClientComponentsManager.TheCurrentOperator = new NoMaintenanceOperator();
-            using (var oForm = Open(Find<DataServiceObject>(oObject)))
-            {
-                Assert.False(oForm.MaintenanceBox.Enabled);
-            }
         }
 
         private static void Choose(Control oEditor, string strCombo, string strItem)
@@ -143,25 +152,45 @@ namespace Ixdalin.Tests
         public void EachActionSetUpOnTheTriggersTabRunsWhenTheWatchedPropertyChanges()
         {
             m_oServer.Connect();
+            AddPanel("P2", "127.0.0.2", bEnabled: false);
             var oOutput = First(typeof(IxdalinIntrusionOutput));
             var lstDetails = new List<string>();
             using (var oForm = Open(oOutput))
             {
                 var oTriggers = FindTriggers(oForm);
                 var oArea = Begin(oTriggers, "IxdalinIntrusionAreaActionConfiguration");
-                Choose(oArea.Editor, "cmbBoxPanels", "P1");
+                var oDoor = Begin(oTriggers, "IxdalinIntrusionDoorActionConfiguration");
+                var oOther = Begin(oTriggers, "IxdalinIntrusionOutputActionConfiguration");
+                var oPoint = Begin(oTriggers, "IxdalinIntrusionPointActionConfiguration");
+                // A target picked under one panel is cleared when another panel is picked.
+                foreach (var (oConfiguration, strBox, strItem, strID) in new[]
+                {
+                    (oArea, "cmbBoxAreas", "P2 area 1", "AreaObjectID"), (oDoor, "cmbBoxDoors", "P2 door", "DoorObjectID"),
+                    (oOther, "cmbBoxOutputs", "P2 output", "OutputObjectID"), (oPoint, "cmbBoxPoints", "P2 point 2", "PointObjectID"),
+                })
+                {
+                    Choose(oConfiguration.Editor, "cmbBoxPanels", "P2");
+                    if (oConfiguration == oPoint)
+                    {
+                        Choose(oPoint.Editor, "cmbBoxAreas", "P2 area 1");
+                    }
+                    Choose(oConfiguration.Editor, strBox, strItem);
+                    Assert.NotEqual(0, Target(oConfiguration, strID));
+                    Choose(oConfiguration.Editor, "cmbBoxPanels", "P1");
+                    Assert.Equal(0, Target(oConfiguration, strID));
+                }
+                // So is a point when another area is picked.
+                Choose(oPoint.Editor, "cmbBoxAreas", "P1 area 1");
+                Choose(oPoint.Editor, "cmbBoxPoints", "P1 point 2");
+                Choose(oPoint.Editor, "cmbBoxAreas", "P1 area 2");
+                Assert.Equal(0, Target(oPoint, "PointObjectID"));
+
                 Choose(oArea.Editor, "cmbBoxAreas", "P1 area 1");
                 Choose(oArea.Editor, "cmbBoxAreaActionType", "All on Instant");
-                var oDoor = Begin(oTriggers, "IxdalinIntrusionDoorActionConfiguration");
-                Choose(oDoor.Editor, "cmbBoxPanels", "P1");
                 Choose(oDoor.Editor, "cmbBoxDoors", "P1 door 2");
                 Choose(oDoor.Editor, "cmbBoxDoorActionType", "Terminate Unlock Mode");
-                var oOther = Begin(oTriggers, "IxdalinIntrusionOutputActionConfiguration");
-                Choose(oOther.Editor, "cmbBoxPanels", "P1");
                 Choose(oOther.Editor, "cmbBoxOutputs", "P1 output 2");
                 Choose(oOther.Editor, "cmbBoxOutputActionType", "On");
-                var oPoint = Begin(oTriggers, "IxdalinIntrusionPointActionConfiguration");
-                Choose(oPoint.Editor, "cmbBoxPanels", "P1");
                 Choose(oPoint.Editor, "cmbBoxAreas", "P1 area 1");
                 Choose(oPoint.Editor, "cmbBoxPoints", "P1 point 2");
                 Choose(oPoint.Editor, "cmbBoxPointActionType", "Bypass");
@@ -181,6 +210,11 @@ namespace Ixdalin.Tests
             Assert.Equal(DoorModes.Locked, Child<IxdalinIntrusionDoor>(m_oPanel, "DoorNumber", 2).DoorMode);
             Assert.True(Child<IxdalinIntrusionOutput>(m_oPanel, "OutputNumber", 2).IsOn);
             Assert.Equal(PointFaultStates.Bypassed, Child<IxdalinIntrusionPoint>(m_oPanel, "PointNumber", 2).PointFaultState);
+        }
+
+        private static int Target(SoftwareHouse.CrossFire.Common.Interfaces.IActionConfiguration oConfiguration, string strID)
+        {
+            return (int)oConfiguration.ActionObject.GetType().GetProperty(strID).GetValue(oConfiguration.ActionObject);
         }
 
         private static SoftwareHouse.CrossFire.Common.Interfaces.IActionConfiguration Begin(ActionControl oTriggers, string strType)
