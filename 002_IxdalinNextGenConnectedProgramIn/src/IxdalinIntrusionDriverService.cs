@@ -118,10 +118,9 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
                     else
                     {
                         IxdalinIntrusionLogger.Logger.Warn("CrossFireServerComponentFramework is not running. We have to stop.");
-                        // Calling OnStop here does not stop the service through the service
-                        // manager. It only releases resources while the process stays registered
-                        // as started.
-                        this.OnStop();
+                        // Stop releases the resources through OnStop and tells the service manager
+                        // that the service has stopped.
+                        this.Stop();
                     }
                 }
                 catch (Exception e)
@@ -192,7 +191,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
         /// <summary>
         /// The five-minute window is measured from the first loss. Each later loss inside that
         /// window starts a new one-second reconnect timer, and the first loss after the window
-        /// stops everything.
+        /// stops the service.
         /// </summary>
         void ClientServerConnection_LostServerCommunication(object oSender, EventArgs oArgs)
         {
@@ -235,7 +234,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
                     {
                         IxdalinIntrusionLogger.Logger.Error("The server communication hasn't been restored for at least 5 minutes. Stopping service for now.");
 
-                        this.OnStop();
+                        this.Stop();
                     }
                 }
                 catch (Exception e)
@@ -275,14 +274,15 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
                             // window.
                             this.m_oLostCommunication = DateTime.MinValue;
 
-                            /// Dispose off Communication Timer
-                            if(this.m_oCommTimer != null)
+                            this.StartProcess();
+
+                            /// Dispose off Communication Timer once the driver runs; a failed start
+                            /// is retried on the next tick.
+                            if(this.m_bLoaded && this.m_oCommTimer != null)
                             {
                                 this.m_oCommTimer.Dispose();
                                 this.m_oCommTimer = null;
                             }
-
-                            this.StartProcess();
                         }
                     }
                 }
@@ -300,7 +300,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 
         /// <summary>
         /// Polls every 30 seconds. A missing server service is ignored, while one that is present
-        /// but not Running triggers OnStop.
+        /// but not Running stops this service.
         /// </summary>
         private void CheckCrossFireServer(object oState)
         {
@@ -318,7 +318,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
                         {
                             if (service.Status != ServiceControllerStatus.Running)
                             {
-                                this.OnStop();
+                                this.Stop();
                             }
 
                             break;

@@ -35,14 +35,15 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
             }
             catch (Exception e)
             {
-                // A failed start is logged and cleaned up here rather than rethrown. StartProcess
-                // therefore still marks the service as loaded.
+                // A failed start is logged, cleaned up and rethrown, so StartProcess does not mark
+                // the service as loaded.
                 IxdalinIntrusionLogger.Logger.Fatal(
                     string.Format(CultureInfo.InvariantCulture, Resources.STR_GENERIC_EXCEPTION, e.Message),
                     e);
 
                 /// connect error - cannot proceed further.
                 this.Shutdown();
+                throw;
             }
 
             IxdalinIntrusionLogger.Logger.Debug(string.Format(CultureInfo.InvariantCulture, Resources.STR_METHOD_END));

@@ -296,6 +296,15 @@ namespace Ixdalin.Tests
             Assert.False(oArea.BurglaryAlarm || oArea.FireTrouble);
             Assert.Equal("Normal", Child<IxdalinIntrusionPoint>(oPanel, "PointNumber", 1).AlarmType);
 
+            // An area announced again with an alarm on a point gives the point that alarm type.
+            Report(n => new AreaAddedEvent
+            {
+                SessionId = n,
+                AreaNumber = 1,
+                NewAlarmList = new List<Alarm> { new Alarm { AlarmType = AlarmTypes.GasAlarm, ItemType = AlarmEventDetailTypes.Point, ItemNumber = 1 } },
+            });
+            Assert.Equal("GasAlarm", Child<IxdalinIntrusionPoint>(oPanel, "PointNumber", 1).AlarmType);
+
             Assert.True(SimulatedPanels.Report("127.0.0.2", 7700, n => new AreaAlarmStateEvent { SessionId = n, AreaNumber = 1 }));
             Assert.False(Child<IxdalinIntrusionPoint>(oShop, "PointNumber", 2).BurglaryAlarm);
             Assert.Equal(1, Journaled("'P2 point 2' has changed to 'Burglary Alarm status OFF'"));
