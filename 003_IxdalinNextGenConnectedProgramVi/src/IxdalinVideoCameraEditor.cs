@@ -114,6 +114,10 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Client
                 {
                     m_ctlMaintenanceModeCheckBox = this.ParentForm.Controls["checkBoxMaintenanceMode"] as CheckBox;
                     MaintenanceModeUtilities.DisableCheckBox(m_ctlMaintenanceModeCheckBox);
+                    if (m_ctlMaintenanceModeCheckBox != null)
+                    {
+                        m_ctlMaintenanceModeCheckBox.Checked = m_oCamera.MaintenanceMode;
+                    }
                 }
             }
             catch (Exception ex)

@@ -47,7 +47,7 @@ namespace Ixdalin.Tests
             ClientComponentsManager.TheCurrentOperator = new Operator();
         }
 
-        private class NoMaintenanceOperator : Operator
+        internal class NoMaintenanceOperator : Operator
         {
             public override bool CanDo(string strComponent, string strMenuID, ObjectKey oKey) => !strMenuID.StartsWith("MaintenanceMode");
         }

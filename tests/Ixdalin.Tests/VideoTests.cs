@@ -103,6 +103,15 @@ namespace Ixdalin.Tests
             oCamera = Cameras().Single();
             Assert.Equal(("Entrance", "127.0.0.21", 3, 7, true), (oCamera.Name, oCamera.IxdalinCameraIPAddress, oCamera.CameraNumber, oCamera.Number, oCamera.MaintenanceMode));
 
+            // Saved by an operator who may not change it, the camera keeps its maintenance mode.
+            ClientComponentsManager.TheCurrentOperator = new EditorTests.NoMaintenanceOperator();
+            using (var oForm = Open(oCamera))
+            {
+                Assert.True(oForm.Save());
+            }
+            ClientComponentsManager.TheCurrentOperator = new Operator();
+            Assert.True(Find<IxdalinVideoCamera>(oCamera).MaintenanceMode);
+
             using (var oForm = Open(oCamera))
             {
                 Assert.True(oForm.MaintenanceBox.Checked);
