@@ -199,15 +199,13 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
                 catch (ArgumentException excep)
                 {
                     IxdalinIntrusionLogger.Logger.Fatal(string.Format(CultureInfo.InvariantCulture, Resources.STR_GENERIC_EXCEPTION, excep.Message), excep);
-                    // When an ArgumentException or a DataServiceException is raised, the method
-                    // returns before base.Initialize, so the base initialization is skipped for
-                    // this call. Any other exception type propagates to the caller.
-                    return;
+                    // When an ArgumentException or a DataServiceException is raised, it is logged
+                    // and base.Initialize still runs below. Any other exception type propagates
+                    // to the caller.
                 }
                 catch (DataServiceException excep)
                 {
                     IxdalinIntrusionLogger.Logger.Fatal(string.Format(CultureInfo.InvariantCulture, Resources.STR_GENERIC_EXCEPTION, excep.Message), excep);
-                    return;
                 }
             }
 

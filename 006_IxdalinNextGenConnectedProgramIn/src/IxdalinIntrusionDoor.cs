@@ -459,15 +459,12 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
                 catch (ArgumentException ex)
                 {
                     IxdalinIntrusionLogger.Logger.Fatal(string.Format(CultureInfo.InvariantCulture, Resources.STR_GENERIC_EXCEPTION, ex.Message), ex);
-                    // On an argument or data-service error, this returns before base.Initialize,
-                    // so base initialization is skipped. Any other exception type propagates
-                    // unlogged.
-                    return;
+                    // On an argument or data-service error, base.Initialize still runs below. Any
+                    // other exception type propagates unlogged.
                 }
                 catch (DataServiceException ex)
                 {
                     IxdalinIntrusionLogger.Logger.Fatal(string.Format(CultureInfo.InvariantCulture, Resources.STR_GENERIC_EXCEPTION, ex.Message), ex);
-                    return;
                 }
             }
             base.Initialize(loadContainer);

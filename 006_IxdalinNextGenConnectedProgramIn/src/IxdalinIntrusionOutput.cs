@@ -153,14 +153,12 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
                 catch (ArgumentException ex)
                 {
                     IxdalinIntrusionLogger.Logger.Fatal(String.Format(CultureInfo.InvariantCulture, Resources.STR_GENERIC_EXCEPTION, ex.Message), ex);
-                    // On these errors base.Initialize is skipped; any other exception propagates
-                    // out of this method.
-                    return;
+                    // On these errors base.Initialize still runs below; any other exception
+                    // propagates out of this method.
                 }
                 catch (DataServiceException ex)
                 {
                     IxdalinIntrusionLogger.Logger.Fatal(String.Format(CultureInfo.InvariantCulture, Resources.STR_GENERIC_EXCEPTION, ex.Message), ex);
-                    return;
                 }
             }
 

@@ -376,8 +376,8 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
         {
             try
             {
-                // History views skip container loading entirely and return before the base call in
-                // the try block.
+                // History views skip container loading entirely; the base call in the finally block
+                // still runs.
                 if (State == ObjectState.HistoryView)
                 {
                     // During load of an old object - make is look like a template
@@ -479,7 +479,6 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
                         oAIResult.Dispose();
                     }
                 }
-                base.Initialize(bLoadContainer);
             }
             catch (Exception Ex)
             {
@@ -487,9 +486,8 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
             }
             finally
             {
-                // Runs again after the try block's own call on success, so on a normal load
-                // base.Initialize executes twice; it also runs after a logged failure so the base
-                // state is always initialized.
+                // Runs once on every path, also after a logged failure, so the base state is
+                // always initialized.
                 base.Initialize(bLoadContainer);
             }
         }
@@ -593,6 +591,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
                     {
                         this["FolderID"] = folders[0]["ObjectID"];
                     }
+                    folders?.Dispose();
                 }
             }
             catch (Exception Ex)

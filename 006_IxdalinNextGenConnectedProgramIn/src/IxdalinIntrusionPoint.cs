@@ -182,20 +182,16 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
                 catch (ArgumentException exn)
                 {
                     IxdalinIntrusionLogger.Logger.Fatal(string.Format(CultureInfo.InvariantCulture, Resources.STR_GENERIC_EXCEPTION, exn.Message), exn);
-                    // After an ArgumentException the method returns before base initialization
-                    // runs.
-                    return;
                 }
-                catch (DataServiceException)
+                catch (DataServiceException exn)
                 {
-                    // A data service failure is ignored without logging, and base initialization
-                    // is skipped here as well. Any actions added before the failure stay in the
-                    // container.
-                    return;
+                    // A data service failure is logged; any actions added before the failure stay
+                    // in the container.
+                    IxdalinIntrusionLogger.Logger.Fatal(string.Format(CultureInfo.InvariantCulture, Resources.STR_GENERIC_EXCEPTION, exn.Message), exn);
                 }
             }
-            // This is reached when no containers were requested, when there is no key, or when the
-            // load finished without an exception.
+            // This is reached when no containers were requested, when there is no key, or after
+            // the load, also after a logged argument or data service failure.
             base.Initialize(loadContainer);
         }
 

@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using Ixdalin.NextGenConnectedProgram.Intrusion.Object;
 using Ixdalin.Security.Sdk.Enumerations;
 using SoftwareHouse.CrossFire.Common.ClientInterfaceLayer;
@@ -165,6 +167,18 @@ namespace Ixdalin.Tests
 
             Assert.All(children, child => Assert.Null(Store.FindObject(child.GetType(), (int)child["ObjectID"])));
             Assert.NotNull(Store.FindObject(typeof(IxdalinIntrusionArea), otherArea.ObjectID));
+        }
+
+        [Fact]
+        public void ACommandPassesThroughTheDataContractSerializer()
+        {
+            var serializer = new DataContractSerializer(typeof(IxdalinIntrusionPanelCommandType));
+            using (var stream = new MemoryStream())
+            {
+                serializer.WriteObject(stream, IxdalinIntrusionPanelCommandType.DisarmArea);
+                stream.Position = 0;
+                Assert.Equal(IxdalinIntrusionPanelCommandType.DisarmArea, serializer.ReadObject(stream));
+            }
         }
 
         private static T Save<T>(T obj) where T : DataServiceObject
