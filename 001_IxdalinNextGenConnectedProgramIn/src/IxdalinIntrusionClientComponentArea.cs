@@ -108,10 +108,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     // not an area, item stays null and the passed value is kept.
                     foreach (ObjectKey key in this.DataObjectKeys)
                     {
-                        object obj1 = ClientServerConnection.Instance.FindObject(key);
-                        if (obj1 != null)
+                        object oObject = ClientServerConnection.Instance.FindObject(key);
+                        if (oObject != null)
                         {
-                            item = obj1 as IxdalinIntrusionArea;
+                            item = oObject as IxdalinIntrusionArea;
                             break;
                         }
                     }

@@ -93,10 +93,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     // leaves item null and keeps the passed value.
                     foreach (ObjectKey key in this.DataObjectKeys)
                     {
-                        object obj1 = ClientServerConnection.Instance.FindObject(key);
-                        if (obj1 != null)
+                        object oObject = ClientServerConnection.Instance.FindObject(key);
+                        if (oObject != null)
                         {
-                            item = obj1 as IxdalinIntrusionDoor;
+                            item = oObject as IxdalinIntrusionDoor;
                             break;
                         }
                     }

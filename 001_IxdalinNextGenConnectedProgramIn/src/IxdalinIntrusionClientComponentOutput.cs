@@ -89,10 +89,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     // value is kept.
                     foreach (ObjectKey key in this.DataObjectKeys)
                     {
-                        object obj1 = ClientServerConnection.Instance.FindObject(key);
-                        if (obj1 != null)
+                        object oObject = ClientServerConnection.Instance.FindObject(key);
+                        if (oObject != null)
                         {
-                            item = obj1 as IxdalinIntrusionOutput;
+                            item = oObject as IxdalinIntrusionOutput;
                             break;
                         }
                     }

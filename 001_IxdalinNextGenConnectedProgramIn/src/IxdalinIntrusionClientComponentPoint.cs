@@ -90,10 +90,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     // the passed state unchanged.
                     foreach (ObjectKey key in this.DataObjectKeys)
                     {
-                        object obj1 = ClientServerConnection.Instance.FindObject(key);
-                        if (obj1 != null)
+                        object oObject = ClientServerConnection.Instance.FindObject(key);
+                        if (oObject != null)
                         {
-                            item = obj1 as IxdalinIntrusionPoint;
+                            item = oObject as IxdalinIntrusionPoint;
                             break;
                         }
                     }

@@ -64,7 +64,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     // save goes ahead.
                     if (m_oPanel != null)
                     {
-                        TextBox doorNameControll = this.ParentForm.Controls["nameTextBox"] as TextBox;
+                        TextBox doorNameControl = this.ParentForm.Controls["nameTextBox"] as TextBox;
                         bool foundDuplicatedDoor = false;
                         // All doors with the same PanelID are loaded, including the one being
                         // edited, which the door number test below excludes.
@@ -79,7 +79,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                                 // A name clash counts only against a door with a different door
                                 // number, so the door being edited never matches itself;
                                 // comparison is ordinal and case-sensitive.
-                                if (doorNameControll.Text == ixdalinDoor.Name  &&
+                                if (doorNameControl.Text == ixdalinDoor.Name  &&
                                     ixdalinDoor.DoorNumber != Int32.Parse(m_ctlDoorNumberTextBox.Text))
                                 {
                                     foundDuplicatedDoor = true;
@@ -183,14 +183,12 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
 
                 // Get the Behavior for MaintenanceMode on/off
                 IClientComponent clientComponent = ClientComponentsManager.GetComponent(m_oDoor.ClassType);
-                string strMaintModeOnExecutorID = MaintenanceModeOnExecutor.MenuID;
-                string strMaintModeOffExecutorID = MaintenanceModeOffExecutor.MenuID;
                 // The check box is enabled only when the operator may both turn maintenance mode
                 // on and turn it off for this door; either right alone leaves it disabled.
                 if (ClientComponentsManager.TheCurrentOperator.CanDo(clientComponent.GetType().ToString(), 
-                    strMaintModeOnExecutorID, m_oDoor.ObjectKey) &&
+                    MaintenanceModeOnExecutor.MenuID, m_oDoor.ObjectKey) &&
                     ClientComponentsManager.TheCurrentOperator.CanDo(clientComponent.GetType().ToString(), 
-                    strMaintModeOffExecutorID, m_oDoor.ObjectKey))
+                    MaintenanceModeOffExecutor.MenuID, m_oDoor.ObjectKey))
                 {
                     // The maintenance mode check box belongs to the host form, not this control,
                     // so it is looked up by name on ParentForm.
@@ -377,9 +375,9 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
             this.m_ctlDoorNumberTextBox = new System.Windows.Forms.TextBox();
             this.m_ctlDoorTriggersTab = new System.Windows.Forms.TabPage();
             this.m_ctlDoorModeTextBox = new System.Windows.Forms.TextBox();
-            System.Windows.Forms.Label label3 = new System.Windows.Forms.Label();
-            System.Windows.Forms.Label label7 = new System.Windows.Forms.Label();
-            System.Windows.Forms.Label label6 = new System.Windows.Forms.Label();
+            System.Windows.Forms.Label lbl_AssignedToPanel = new System.Windows.Forms.Label();
+            System.Windows.Forms.Label lbl_DoorNumber = new System.Windows.Forms.Label();
+            System.Windows.Forms.Label lbl_DoorMode = new System.Windows.Forms.Label();
             System.Windows.Forms.GroupBox groupBox1;
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.doorBindingSource)).BeginInit();
@@ -423,14 +421,14 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
             this.m_ctlPanelNameTextBox.Size = new System.Drawing.Size(297, 20);
             this.m_ctlPanelNameTextBox.TabIndex = 3;
             // 
-            // label3
+            // lbl_AssignedToPanel
             // 
-            label3.Location = new System.Drawing.Point(6, 55);
-            label3.Name = "lbl_AssignedToPanel";
-            label3.Size = new System.Drawing.Size(85, 15);
-            label3.TabIndex = 2;
-            label3.Text = "Panel Name:";
-            label3.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            lbl_AssignedToPanel.Location = new System.Drawing.Point(6, 55);
+            lbl_AssignedToPanel.Name = "lbl_AssignedToPanel";
+            lbl_AssignedToPanel.Size = new System.Drawing.Size(85, 15);
+            lbl_AssignedToPanel.TabIndex = 2;
+            lbl_AssignedToPanel.Text = "Panel Name:";
+            lbl_AssignedToPanel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // m_ctlDoorNumberTextBox
             // 
@@ -441,14 +439,14 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
             this.m_ctlDoorNumberTextBox.Size = new System.Drawing.Size(100, 20);
             this.m_ctlDoorNumberTextBox.TabIndex = 1;
             // 
-            // label7
+            // lbl_DoorNumber
             // 
-            label7.Location = new System.Drawing.Point(6, 25);
-            label7.Name = "lbl_DoorNumber";
-            label7.Size = new System.Drawing.Size(85, 15);
-            label7.TabIndex = 0;
-            label7.Text = "Door Number:";
-            label7.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            lbl_DoorNumber.Location = new System.Drawing.Point(6, 25);
+            lbl_DoorNumber.Name = "lbl_DoorNumber";
+            lbl_DoorNumber.Size = new System.Drawing.Size(85, 15);
+            lbl_DoorNumber.TabIndex = 0;
+            lbl_DoorNumber.Text = "Door Number:";
+            lbl_DoorNumber.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // m_ctlDoorTriggersTab
             // 
@@ -469,23 +467,23 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
             this.m_ctlDoorModeTextBox.Size = new System.Drawing.Size(100, 20);
             this.m_ctlDoorModeTextBox.TabIndex = 5;
             // 
-            // label6
+            // lbl_DoorMode
             // 
-            label6.Location = new System.Drawing.Point(203, 25);
-            label6.Name = "lbl_DoorMode";
-            label6.Size = new System.Drawing.Size(85, 15);
-            label6.TabIndex = 4;
-            label6.Text = "Door Mode:";
-            label6.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            lbl_DoorMode.Location = new System.Drawing.Point(203, 25);
+            lbl_DoorMode.Name = "lbl_DoorMode";
+            lbl_DoorMode.Size = new System.Drawing.Size(85, 15);
+            lbl_DoorMode.TabIndex = 4;
+            lbl_DoorMode.Text = "Door Mode:";
+            lbl_DoorMode.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // groupBox1
             // 
             groupBox1.Controls.Add(this.m_ctlDoorNumberTextBox);
             groupBox1.Controls.Add(this.m_ctlPanelNameTextBox);
             groupBox1.Controls.Add(this.m_ctlDoorModeTextBox);
-            groupBox1.Controls.Add(label3);
-            groupBox1.Controls.Add(label7);
-            groupBox1.Controls.Add(label6);
+            groupBox1.Controls.Add(lbl_AssignedToPanel);
+            groupBox1.Controls.Add(lbl_DoorNumber);
+            groupBox1.Controls.Add(lbl_DoorMode);
             groupBox1.Location = new System.Drawing.Point(6, 6);
             groupBox1.Name = "groupBox1";
             groupBox1.Size = new System.Drawing.Size(455, 90);

@@ -312,7 +312,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                                      as IxdalinIntrusionArea;
                         // A fresh copy is read from the database only to test its command ID; the
                         // object persisted is always the one passed in, not this copy.
-                        if (objDO != null && objDO.CommandID == 0)
+                        if (objDO != null && objDO.CommandID == (int)IxdalinIntrusionPanelCommandType.None)
                         {
                             // The persist call's return value is not checked for null before its
                             // Fault and Exception are read; any exception this raises is caught
@@ -340,7 +340,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                                      as IxdalinIntrusionPoint;
                         // A missing object is treated like one whose command is still pending and
                         // is checked again after the next sleep.
-                        if (objDO != null && objDO.CommandID == 0)
+                        if (objDO != null && objDO.CommandID == (int)IxdalinIntrusionPanelCommandType.None)
                         {
                             var persistObjectResult = ClientServerConnection.Instance.PersistObject(oParameter, null);
                             if (persistObjectResult.Fault != null)
@@ -363,7 +363,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     {
                         var objDO = ClientServerConnection.Instance.FindObject(((IxdalinIntrusionDoor)oParameter).ObjectKey)
                                      as IxdalinIntrusionDoor;
-                        if (objDO != null && objDO.CommandID == 0)
+                        if (objDO != null && objDO.CommandID == (int)IxdalinIntrusionPanelCommandType.None)
                         {
                             var persistObjectResult = ClientServerConnection.Instance.PersistObject(oParameter, null);
                             if (persistObjectResult.Fault != null)
@@ -386,7 +386,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     {
                         var objDO = ClientServerConnection.Instance.FindObject(((IxdalinIntrusionOutput)oParameter).ObjectKey)
                                      as IxdalinIntrusionOutput;
-                        if (objDO != null && objDO.CommandID == 0)
+                        if (objDO != null && objDO.CommandID == (int)IxdalinIntrusionPanelCommandType.None)
                         {
                             var persistObjectResult = ClientServerConnection.Instance.PersistObject(oParameter, null);
                             if (persistObjectResult.Fault != null)
@@ -409,7 +409,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     {
                         var objDO = ClientServerConnection.Instance.FindObject(((IxdalinIntrusionPanel)oParameter).ObjectKey)
                                      as IxdalinIntrusionPanel;
-                        if (objDO != null && objDO.CommandID == 0)
+                        if (objDO != null && objDO.CommandID == (int)IxdalinIntrusionPanelCommandType.None)
                         {
                             var persistObjectResult = ClientServerConnection.Instance.PersistObject(oParameter, null);
                             if (persistObjectResult.Fault != null)

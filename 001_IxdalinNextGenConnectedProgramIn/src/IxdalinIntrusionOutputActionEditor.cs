@@ -75,14 +75,14 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 this.cmbBoxOutputActionType.Text = oActionExecutor.ActionType;
 
                 //Get the panel list in this system
-                IDataServiceCollection oPannelCollection = (ClientServerConnection.Instance.FindCollection(typeof(IxdalinIntrusionPanel), "") as IDataServiceCollection);
-                if (oPannelCollection != null)
+                IDataServiceCollection oPanelCollection = (ClientServerConnection.Instance.FindCollection(typeof(IxdalinIntrusionPanel), "") as IDataServiceCollection);
+                if (oPanelCollection != null)
                 {
-                    foreach (DataServiceObject pair in oPannelCollection)
+                    foreach (DataServiceObject oDataServiceObject in oPanelCollection)
                     {
                         // This is a direct cast. An item that is not a panel throws and ends the
                         // constructor, leaving the remaining steps undone.
-                        IIxdalinIntrusionPanel oPanel = (IIxdalinIntrusionPanel)pair;
+                        IIxdalinIntrusionPanel oPanel = (IIxdalinIntrusionPanel)oDataServiceObject;
                         cmbBoxPanels.Items.Add(oPanel.Name);                       
                     }
                 }
@@ -98,9 +98,9 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     InitOutputCollection();
                     if (m_oOutputCollection != null)
                     {
-                        foreach (DataServiceObject pair in m_oOutputCollection)
+                        foreach (DataServiceObject oDataServiceObject in m_oOutputCollection)
                         {
-                            IIxdalinIntrusionOutput oIxdalinIntrusionOutput = (IIxdalinIntrusionOutput)pair;
+                            IIxdalinIntrusionOutput oIxdalinIntrusionOutput = (IIxdalinIntrusionOutput)oDataServiceObject;
                             cmbBoxOutputs.Items.Add(oIxdalinIntrusionOutput.Name);
                         }
                     }
@@ -139,9 +139,9 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 InitOutputCollection();
                 if (m_oOutputCollection != null)
                 {
-                    foreach (DataServiceObject pair in m_oOutputCollection)
+                    foreach (DataServiceObject oDataServiceObject in m_oOutputCollection)
                     {
-                        IIxdalinIntrusionOutput oIxdalinIntrusionOutput = (IIxdalinIntrusionOutput)pair;
+                        IIxdalinIntrusionOutput oIxdalinIntrusionOutput = (IIxdalinIntrusionOutput)oDataServiceObject;
                         cmbBoxOutputs.Items.Add(oIxdalinIntrusionOutput.Name);
                     }
                 }
@@ -150,7 +150,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 m_oOutputActionExecutor.OutputObjectID = 0;
                 m_oOutputActionExecutor.OutputNumber = 0;
                 // PanelID is written before PanelName. If no panel matched the name, m_oPanel is
-                // null and this line throws, so neither changes and they stay a pair.
+                // null and this line throws, so neither changes and they stay a oDataServiceObject.
                 m_oOutputActionExecutor.PanelID = m_oPanel.ObjectID;
                 m_oOutputActionExecutor.PanelName = cmbBoxPanels.Text;
             }
@@ -172,9 +172,9 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 InitOutputCollection();
                 if (m_oOutputCollection != null)
                 {
-                    foreach (DataServiceObject pair in m_oOutputCollection)
+                    foreach (DataServiceObject oDataServiceObject in m_oOutputCollection)
                     {
-                        IIxdalinIntrusionOutput oIxdalinIntrusionOutput = (IIxdalinIntrusionOutput)pair;
+                        IIxdalinIntrusionOutput oIxdalinIntrusionOutput = (IIxdalinIntrusionOutput)oDataServiceObject;
                         // Matches by name and stops at the first output with that name, so that
                         // output's ID and number are what the executor keeps.
                         if (this.cmbBoxOutputs.SelectedItem.ToString() == oIxdalinIntrusionOutput.Name)

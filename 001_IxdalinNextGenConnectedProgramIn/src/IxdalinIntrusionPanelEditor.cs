@@ -132,10 +132,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
             System.Windows.Forms.Label lblPanelPort;
             System.Windows.Forms.Label lblPanelPassword;
             System.Windows.Forms.GroupBox grpBoxPanelFeaturesAndStatus;
-            System.Windows.Forms.Label lblBatteryStatus;
+            System.Windows.Forms.Label lbl_PowerSupplyStatus;
             System.Windows.Forms.Label lblAutoProtocolVersion;
             System.Windows.Forms.Label lbl_FirmwareVersion;
-            System.Windows.Forms.Label lbl_PowerSupplyStatus;
+            System.Windows.Forms.Label lblBatteryStatus;
             System.Windows.Forms.GroupBox groupBox1;
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle7 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle8 = new System.Windows.Forms.DataGridViewCellStyle();
@@ -196,10 +196,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
             lblPanelPort = new System.Windows.Forms.Label();
             lblPanelPassword = new System.Windows.Forms.Label();
             grpBoxPanelFeaturesAndStatus = new System.Windows.Forms.GroupBox();
-            lblBatteryStatus = new System.Windows.Forms.Label();
+            lbl_PowerSupplyStatus = new System.Windows.Forms.Label();
             lblAutoProtocolVersion = new System.Windows.Forms.Label();
             lbl_FirmwareVersion = new System.Windows.Forms.Label();
-            lbl_PowerSupplyStatus = new System.Windows.Forms.Label();
+            lblBatteryStatus = new System.Windows.Forms.Label();
             groupBox1 = new System.Windows.Forms.GroupBox();
             groupBox2.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.m_ctlDoorsDataGrid)).BeginInit();
@@ -499,10 +499,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
             // m_ctlPanelInfoGroupBox
             // 
             this.m_ctlPanelInfoGroupBox.Controls.Add(this.m_ctlFirmwareVersionTextBox);
-            this.m_ctlPanelInfoGroupBox.Controls.Add(lblBatteryStatus);
+            this.m_ctlPanelInfoGroupBox.Controls.Add(lbl_PowerSupplyStatus);
             this.m_ctlPanelInfoGroupBox.Controls.Add(this.m_ctlProtocolVersionTextBox);
             this.m_ctlPanelInfoGroupBox.Controls.Add(this.m_ctlBatteryStateTextBox);
-            this.m_ctlPanelInfoGroupBox.Controls.Add(lbl_PowerSupplyStatus);
+            this.m_ctlPanelInfoGroupBox.Controls.Add(lblBatteryStatus);
             this.m_ctlPanelInfoGroupBox.Controls.Add(lblAutoProtocolVersion);
             this.m_ctlPanelInfoGroupBox.Controls.Add(lbl_FirmwareVersion);
             this.m_ctlPanelInfoGroupBox.Controls.Add(this.m_ctlPowerStateTextBox);
@@ -525,14 +525,14 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
             this.m_ctlFirmwareVersionTextBox.TabIndex = 32;
             this.m_ctlFirmwareVersionTextBox.Text = "Unknown";
             // 
-            // lblBatteryStatus
+            // lbl_PowerSupplyStatus
             // 
-            lblBatteryStatus.Location = new System.Drawing.Point(10, 52);
-            lblBatteryStatus.Name = "lbl_PowerSupplyStatus";
-            lblBatteryStatus.Size = new System.Drawing.Size(85, 15);
-            lblBatteryStatus.TabIndex = 25;
-            lblBatteryStatus.Text = "Power State:";
-            lblBatteryStatus.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            lbl_PowerSupplyStatus.Location = new System.Drawing.Point(10, 52);
+            lbl_PowerSupplyStatus.Name = "lbl_PowerSupplyStatus";
+            lbl_PowerSupplyStatus.Size = new System.Drawing.Size(85, 15);
+            lbl_PowerSupplyStatus.TabIndex = 25;
+            lbl_PowerSupplyStatus.Text = "Power State:";
+            lbl_PowerSupplyStatus.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // m_ctlProtocolVersionTextBox
             // 
@@ -573,14 +573,14 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
             lbl_FirmwareVersion.Text = "Firmware:";
             lbl_FirmwareVersion.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
-            // lbl_PowerSupplyStatus
+            // lblBatteryStatus
             // 
-            lbl_PowerSupplyStatus.Location = new System.Drawing.Point(10, 21);
-            lbl_PowerSupplyStatus.Name = "lblBatteryStatus";
-            lbl_PowerSupplyStatus.Size = new System.Drawing.Size(85, 15);
-            lbl_PowerSupplyStatus.TabIndex = 24;
-            lbl_PowerSupplyStatus.Text = "Battery State:";
-            lbl_PowerSupplyStatus.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            lblBatteryStatus.Location = new System.Drawing.Point(10, 21);
+            lblBatteryStatus.Name = "lblBatteryStatus";
+            lblBatteryStatus.Size = new System.Drawing.Size(85, 15);
+            lblBatteryStatus.TabIndex = 24;
+            lblBatteryStatus.Text = "Battery State:";
+            lblBatteryStatus.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // m_ctlPowerStateTextBox
             // 
@@ -974,8 +974,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         {
             get
             {
-                ClientComponentFormBehavior oClientComponentFormBehavior =
-                    new ClientComponentFormBehavior
+                return new ClientComponentFormBehavior
                     {
                         Sizable = true,
                         ShowDefaultControls = true,
@@ -985,8 +984,6 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                         ShowMaintenanceMode = true,
                         Title = "Radionix (Ixdalin) Intrusion Panel Editor"
                     };
-
-                return oClientComponentFormBehavior;
             }
         }
 
@@ -1021,7 +1018,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         /// updates its name when present. If the flag is false, it deletes the row when present.
         /// Afterwards the connection fields are copied onto the panel object.
         /// </summary>
-        public void Saving(object oNotInUse, SaveObjectEventArgs oArgsNotInUse)
+        public void Saving(object oNotInUse, SaveObjectEventArgs oArgs)
         {
             IxdalinIntrusionLogger.Logger.Debug(String.Format(CultureInfo.InvariantCulture, Ixdalin.NextGenConnectedProgram.Intrusion.Client.Properties.Resources.STR_METHOD_BEGIN));
             try
@@ -1032,7 +1029,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     // The save is vetoed once for the IP error flagged in Validating. The flag is
                     // cleared here, so a second save attempt is not blocked unless validation
                     // flags it again.
-                    oArgsNotInUse.CancelArgs.Cancel = true;
+                    oArgs.CancelArgs.Cancel = true;
                     m_bInvalidData = false;
                     return;
                 }
@@ -1043,7 +1040,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     string sWhere = "PanelID = ? AND AreaNumber = ?";
                     // The lookup key is the pair (panel id, entity number). Numbers are unique
                     // only within one panel.
-                    object[] osArgs = new object[] { (m_oPanel as Controller).ObjectID, tuple.Item1.AreaNumber};
+                    object[] osArgs = new object[] { m_oPanel.ObjectID, tuple.Item1.AreaNumber};
                    IxdalinIntrusionArea ixdalinIntrusionArea  = ClientServerConnection.Instance.FindObject(typeof(IxdalinIntrusionArea), sWhere, osArgs) as IxdalinIntrusionArea;
 				   // Item2 is the operator's keep flag from the grid checkbox.
 				   if (tuple.Item2)
@@ -1085,7 +1082,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 foreach (Tuple<IxdalinIntrusionPoint,bool> tuple in m_dicPoints.Values)
                 {
                     string sWhere = "PanelID = ? AND PointNumber = ?";
-                    object[] osArgs = new object[] { (m_oPanel as Controller).ObjectID , tuple.Item1.PointNumber};
+                    object[] osArgs = new object[] { m_oPanel.ObjectID , tuple.Item1.PointNumber};
                     IxdalinIntrusionPoint oPoint = ClientServerConnection.Instance.FindObject(typeof(IxdalinIntrusionPoint), sWhere, osArgs) as IxdalinIntrusionPoint;
 					if (tuple.Item2)
 					{
@@ -1121,7 +1118,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 foreach (Tuple<IxdalinIntrusionDoor,bool> tuple in m_dicDoors.Values)
                 {
                     string sWhere = "PanelID = ? AND DoorNumber = ?";
-                    object[] osArgs = new object[] { (m_oPanel as Controller).ObjectID, tuple.Item1.DoorNumber };
+                    object[] osArgs = new object[] { m_oPanel.ObjectID, tuple.Item1.DoorNumber };
                     IxdalinIntrusionDoor oDoor = ClientServerConnection.Instance.FindObject(typeof(IxdalinIntrusionDoor), sWhere, osArgs) as IxdalinIntrusionDoor;
                     if (tuple.Item2)
                     {
@@ -1159,7 +1156,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 foreach (Tuple<IxdalinIntrusionOutput,bool> tuple in m_dicOutputs.Values)
                 {
                     string sWhere = "PanelID = ? AND OutputNumber = ?";
-                    object[] osArgs = new object[] { (m_oPanel as Controller).ObjectID, ( tuple.Item1).OutputNumber };
+                    object[] osArgs = new object[] { m_oPanel.ObjectID, tuple.Item1.OutputNumber };
                     IxdalinIntrusionOutput oOutput = ClientServerConnection.Instance.FindObject(typeof(IxdalinIntrusionOutput), sWhere, osArgs) as IxdalinIntrusionOutput;
 
 
@@ -1200,9 +1197,9 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 m_oPanel.IpAddress = m_ctlPanelIpAddressTextBox.Text;
                 m_oPanel.Port = (int)m_ctlPanelPort.Value;
                 m_oPanel.UserName = m_ctlPanelUsernameTextBox.Text;
-                (m_oPanel as Controller).MaintenanceMode = m_ctlMaintenanceModeCheckBox.Checked;
+                m_oPanel.MaintenanceMode = m_ctlMaintenanceModeCheckBox.Checked;
                 //reset value, new maintenance mode state already saved to panel
-                m_oPanel.CommandID = 0;
+                m_oPanel.CommandID = (int)IxdalinIntrusionPanelCommandType.None;
 				
 				//For security reason, Panel password should be in BytesArray.
 				Byte[] byPassword = null;
@@ -1226,7 +1223,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
             catch (Exception oError)
             {
                 // A panel left partly updated is not saved.
-                oArgsNotInUse.CancelArgs.Cancel = true;
+                oArgs.CancelArgs.Cancel = true;
                 IxdalinIntrusionLogger.Logger.Fatal(String.Format(CultureInfo.InvariantCulture,
                     Ixdalin.NextGenConnectedProgram.Intrusion.Client.Properties.Resources.STR_GENERIC_EXCEPTION,
                     oError.Message), oError);
@@ -1298,7 +1295,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 }
 
                 string sWhere = "PanelID = ?";
-                object[] osArgs = new object[] {  (m_oPanel as Controller).ObjectID };
+                object[] osArgs = new object[] {  m_oPanel.ObjectID };
                 IDataServiceCollection oCollection = ClientServerConnection.Instance.FindCollection(typeof(IxdalinIntrusionArea), sWhere, osArgs) as IDataServiceCollection;
                 if ((oCollection != null) && (oCollection.Count > 0))
                 {
@@ -1395,8 +1392,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
 
 
                 // Disable the Maintenance checkbox if the current operator rights do not allow them to change Maintenance Mode
-                IClientComponent theComponent;
-                theComponent = ClientComponentsManager.GetComponent(m_oPanel.ClassType);
+                IClientComponent theComponent = ClientComponentsManager.GetComponent(m_oPanel.ClassType);
                 string strComponentName = theComponent.GetType().ToString();
 
                 // Changing maintenance mode requires both the "on" and "off" rights. With either
@@ -1410,7 +1406,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     if (m_ctlMaintenanceModeCheckBox != null)
                     {
                         MaintenanceModeUtilities.EnableCheckBox(m_ctlMaintenanceModeCheckBox);
-                        m_ctlMaintenanceModeCheckBox.Checked = (m_oPanel as Controller).MaintenanceMode;
+                        m_ctlMaintenanceModeCheckBox.Checked = m_oPanel.MaintenanceMode;
                     }
 
                 }
@@ -1420,7 +1416,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                     MaintenanceModeUtilities.DisableCheckBox(m_ctlMaintenanceModeCheckBox);
                     if (m_ctlMaintenanceModeCheckBox != null)
                     {
-                        m_ctlMaintenanceModeCheckBox.Checked = (m_oPanel as Controller).MaintenanceMode;
+                        m_ctlMaintenanceModeCheckBox.Checked = m_oPanel.MaintenanceMode;
                     }
                 }
             }
@@ -1640,10 +1636,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 // create the session manager and automation manager if they do not exist
                 if (m_oSessionManager == null)
                 {
-                    ITransportProviderFactory transportProviderFactory = new TransportProviderFactory();
-                    ICryptographer aesCrypto = new Ixdalin.Cryptography.AesCrypto();
-
-                    m_oSessionManager = new SessionManager(transportProviderFactory, aesCrypto);
+                    m_oSessionManager = new SessionManager(new TransportProviderFactory(), new Ixdalin.Cryptography.AesCrypto());
                     if (m_oSessionManager == null)
                     {
                         throw new NullReferenceException("Failed to create a new Session Manager.");
@@ -1849,7 +1842,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
 						{
                             IxdalinIntrusionArea tempoArea = new IxdalinIntrusionArea();
                             tempoArea.AreaNumber = y.AreaNumber;
-                            tempoArea.CommandID = 0;
+                            tempoArea.CommandID = (int)IxdalinIntrusionPanelCommandType.None;
                             tempoArea.Enabled = true;
                             tempoArea.MaintenanceMode = false;
 
@@ -1880,7 +1873,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
 						{
                             IxdalinIntrusionPoint tempoPoint = new IxdalinIntrusionPoint();
                             tempoPoint.PointNumber = y.PointNumber;
-                            tempoPoint.CommandID = 0;
+                            tempoPoint.CommandID = (int)IxdalinIntrusionPanelCommandType.None;
                             tempoPoint.Enabled = true;
                             tempoPoint.MaintenanceMode = false;
 
@@ -1972,7 +1965,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
 						{
                             IxdalinIntrusionDoor tempoDoor = new IxdalinIntrusionDoor();
                             tempoDoor.DoorNumber = y.DoorNumber;
-                            tempoDoor.CommandID = 0;
+                            tempoDoor.CommandID = (int)IxdalinIntrusionPanelCommandType.None;
                             tempoDoor.Enabled = true;
                             tempoDoor.MaintenanceMode = false;
 
@@ -1996,7 +1989,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
 						{
                             IxdalinIntrusionOutput tempoOutput = new IxdalinIntrusionOutput();
                             tempoOutput.OutputNumber = y.OutputNumber;
-                            tempoOutput.CommandID = 0;
+                            tempoOutput.CommandID = (int)IxdalinIntrusionPanelCommandType.None;
                             tempoOutput.Enabled = true;
                             tempoOutput.MaintenanceMode = false;
 
@@ -2046,19 +2039,19 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
 										}
 									}
 
-									Tuple<EntityTextTypes, int> pointTupple = new Tuple<EntityTextTypes, int>(EntityTextTypes.PointLabel, y.EntityNumber);
+									Tuple<EntityTextTypes, int> pointTuple = new Tuple<EntityTextTypes, int>(EntityTextTypes.PointLabel, y.EntityNumber);
 
 									// This mirrors the PointAreaChangedEvent logic. Whichever of
 									// the two point events arrives second removes the entry.
-									if (m_dicWaitingEntities.ContainsKey(pointTupple))
+									if (m_dicWaitingEntities.ContainsKey(pointTuple))
 									{
-										if (m_dicWaitingEntities[pointTupple])
+										if (m_dicWaitingEntities[pointTuple])
 										{
-											m_dicWaitingEntities.TryRemove(pointTupple, out bDump);
+											m_dicWaitingEntities.TryRemove(pointTuple, out bDump);
 										}
 										else
 										{
-											m_dicWaitingEntities[pointTupple] = true;
+											m_dicWaitingEntities[pointTuple] = true;
 										}
 
 									}
@@ -2958,12 +2951,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         {
             get
             {
-                ICommonTab[] ctabtab = new ICommonTab[]
+                return new ICommonTab[]
                 { 
                     new StateImagesPage()
                 };
-
-                return ctabtab;
             }
         }
 

@@ -92,7 +92,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 this.cmbBoxPointActionType.Text = oPointExecutor.ActionType;
 
                 // An empty criteria with no values fetches every panel.
-                if ((ClientServerConnection.Instance.FindCollection(typeof(IxdalinIntrusionPanel), "", new object[0]) as IDataServiceCollection) is IDataServiceCollection oPanelCollection)
+                if (ClientServerConnection.Instance.FindCollection(typeof(IxdalinIntrusionPanel), "", new object[0]) is IDataServiceCollection oPanelCollection)
                 {
                     foreach (DataServiceObject oDataServiceObject in oPanelCollection)
                     {

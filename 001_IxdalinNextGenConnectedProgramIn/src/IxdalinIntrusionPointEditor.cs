@@ -58,8 +58,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
             }
             catch (Exception excep)
             {                
-                string loggerMessage = String.Format(CultureInfo.InvariantCulture, Resources.STR_GENERIC_EXCEPTION, excep.Message);
-                IxdalinIntrusionLogger.Logger.Fatal(loggerMessage, excep);
+                IxdalinIntrusionLogger.Logger.Fatal(String.Format(CultureInfo.InvariantCulture, Resources.STR_GENERIC_EXCEPTION, excep.Message), excep);
             }
         }
         /////////////////////////////////////////////////////////////////////////////////////////////////////////
@@ -184,8 +183,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
             }
             catch (Exception excep)
             {
-                string loggerMessage = String.Format(CultureInfo.InvariantCulture, Resources.STR_GENERIC_EXCEPTION, excep.Message);
-                IxdalinIntrusionLogger.Logger.Fatal(loggerMessage, excep);
+                IxdalinIntrusionLogger.Logger.Fatal(String.Format(CultureInfo.InvariantCulture, Resources.STR_GENERIC_EXCEPTION, excep.Message), excep);
             }
             IxdalinIntrusionLogger.Logger.Debug(String.Format(CultureInfo.InvariantCulture, Resources.STR_METHOD_END));
         }
@@ -378,8 +376,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
             }
             catch (Exception excep)
             {
-                string loggerMessage = String.Format(CultureInfo.InvariantCulture, Resources.STR_GENERIC_EXCEPTION, excep.Message);
-                IxdalinIntrusionLogger.Logger.Fatal(loggerMessage, excep);
+                IxdalinIntrusionLogger.Logger.Fatal(String.Format(CultureInfo.InvariantCulture, Resources.STR_GENERIC_EXCEPTION, excep.Message), excep);
             }
             IxdalinIntrusionLogger.Logger.Debug(String.Format(CultureInfo.InvariantCulture, Resources.STR_METHOD_END));
         }
@@ -399,8 +396,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
             }
             catch (Exception excep)
             {
-                string loggerMessage = String.Format(CultureInfo.InvariantCulture, Resources.STR_GENERIC_EXCEPTION, excep.Message);
-                IxdalinIntrusionLogger.Logger.Fatal(loggerMessage, excep);
+                IxdalinIntrusionLogger.Logger.Fatal(String.Format(CultureInfo.InvariantCulture, Resources.STR_GENERIC_EXCEPTION, excep.Message), excep);
             }
         }
 

@@ -89,8 +89,6 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 m_oOutputActionCtrl.ValidProperties = m_lstOutputActionCtrlProperties;
 
                 SoftwareHouse.CrossFire.Client.Core.IClientComponent component = SoftwareHouse.CrossFire.Client.Core.ClientComponentsManager.GetComponent(m_oOutput.ClassType);
-                component.GetType().ToString();
-
                 if (SoftwareHouse.CrossFire.Client.Core.ClientComponentsManager.TheCurrentOperator.CanDo(component.GetType().ToString(), SoftwareHouse.CrossFire.Client.ClientComponentsFramework.MaintenanceModeOnExecutor.MenuID, m_oOutput.ObjectKey) &&
                     SoftwareHouse.CrossFire.Client.Core.ClientComponentsManager.TheCurrentOperator.CanDo(component.GetType().ToString(), SoftwareHouse.CrossFire.Client.ClientComponentsFramework.MaintenanceModeOffExecutor.MenuID, m_oOutput.ObjectKey))    
                 {
@@ -216,7 +214,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                 if (m_oPanel != null)
                 {
                     TextBox name = this.ParentForm.Controls["nameTextBox"] as TextBox;
-                    bool isUnique = false;
+                    bool bIsDuplicated = false;
                     string strPredicate = "PanelID = ?";
                     object[] oArguments = new object[] { m_oPanel.ObjectID };
 
@@ -227,12 +225,12 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
                         {
                             if (name.Text == objOutput.Name && objOutput.OutputNumber != Convert.ToInt32(m_ctlOutputNumberTextBox.Text))
                             {
-                                isUnique = true;
+                                bIsDuplicated = true;
                                 break;
                             }
                         }
                     }
-                    if (isUnique == true)
+                    if (bIsDuplicated == true)
                     {
                         System.Windows.Forms.MessageBox.Show("The output name already exists in the system. Please re-enter a unique output name.", "Error: Duplicate Output Name", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         args.SaveOption = SoftwareHouse.CrossFire.Client.Core.SaveOption.Cancel;
@@ -257,12 +255,10 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
         {
             get
             {
-                SoftwareHouse.CrossFire.Client.Core.ICommonTab[] tabs = new SoftwareHouse.CrossFire.Client.Core.ICommonTab[]
+                return new SoftwareHouse.CrossFire.Client.Core.ICommonTab[]
                 {
                     new SoftwareHouse.CrossFire.Client.ClientComponentsFramework.StateImagesPage()
                 };
-
-                return tabs;
             }
         }
 
@@ -303,9 +299,9 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
             this.m_ctlGeneralTab = new System.Windows.Forms.TabPage();
             this.m_ctlOutputTabControl = new System.Windows.Forms.TabControl();
             this.outputBindingSource = new System.Windows.Forms.BindingSource(this.components);
-            System.Windows.Forms.Label m_lblOutputNumberLabel = new System.Windows.Forms.Label();
-            System.Windows.Forms.Label m_lblPanelNameLabel = new System.Windows.Forms.Label();
-            System.Windows.Forms.Label label2 = new System.Windows.Forms.Label();
+            System.Windows.Forms.Label lbl_OutputNumber = new System.Windows.Forms.Label();
+            System.Windows.Forms.Label lbl_PanelName = new System.Windows.Forms.Label();
+            System.Windows.Forms.Label lbl_OutputState = new System.Windows.Forms.Label();
             System.Windows.Forms.GroupBox groupBox1 = new System.Windows.Forms.GroupBox();
             groupBox1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider1)).BeginInit();
@@ -314,40 +310,40 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client
             ((System.ComponentModel.ISupportInitialize)(this.outputBindingSource)).BeginInit();
             this.SuspendLayout();
             // 
-            // m_lblOutputNumberLabel
+            // lbl_OutputNumber
             // 
-            m_lblOutputNumberLabel.Location = new System.Drawing.Point(6, 25);
-            m_lblOutputNumberLabel.Name = "lbl_OutputNumber";
-            m_lblOutputNumberLabel.Size = new System.Drawing.Size(90, 15);
-            m_lblOutputNumberLabel.TabIndex = 0;
-            m_lblOutputNumberLabel.Text = "Output Number:";
-            m_lblOutputNumberLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            lbl_OutputNumber.Location = new System.Drawing.Point(6, 25);
+            lbl_OutputNumber.Name = "lbl_OutputNumber";
+            lbl_OutputNumber.Size = new System.Drawing.Size(90, 15);
+            lbl_OutputNumber.TabIndex = 0;
+            lbl_OutputNumber.Text = "Output Number:";
+            lbl_OutputNumber.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
-            // m_lblPanelNameLabel
+            // lbl_PanelName
             // 
-            m_lblPanelNameLabel.Location = new System.Drawing.Point(6, 58);
-            m_lblPanelNameLabel.Name = "label1";
-            m_lblPanelNameLabel.Size = new System.Drawing.Size(90, 15);
-            m_lblPanelNameLabel.TabIndex = 2;
-            m_lblPanelNameLabel.Text = "Panel Name:";
-            m_lblPanelNameLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            lbl_PanelName.Location = new System.Drawing.Point(6, 58);
+            lbl_PanelName.Name = "label1";
+            lbl_PanelName.Size = new System.Drawing.Size(90, 15);
+            lbl_PanelName.TabIndex = 2;
+            lbl_PanelName.Text = "Panel Name:";
+            lbl_PanelName.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
-            // label2
+            // lbl_OutputState
             // 
-            label2.Location = new System.Drawing.Point(213, 25);
-            label2.Name = "lbl_OutputState";
-            label2.Size = new System.Drawing.Size(75, 15);
-            label2.TabIndex = 4;
-            label2.Text = "Output State:";
-            label2.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            lbl_OutputState.Location = new System.Drawing.Point(213, 25);
+            lbl_OutputState.Name = "lbl_OutputState";
+            lbl_OutputState.Size = new System.Drawing.Size(75, 15);
+            lbl_OutputState.TabIndex = 4;
+            lbl_OutputState.Text = "Output State:";
+            lbl_OutputState.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // groupBox1
             // 
-            groupBox1.Controls.Add(m_lblOutputNumberLabel);
+            groupBox1.Controls.Add(lbl_OutputNumber);
             groupBox1.Controls.Add(this.m_ctlOutputStateTextBox);
-            groupBox1.Controls.Add(m_lblPanelNameLabel);
+            groupBox1.Controls.Add(lbl_PanelName);
             groupBox1.Controls.Add(this.m_ctlPanelNameTextBox);
-            groupBox1.Controls.Add(label2);
+            groupBox1.Controls.Add(lbl_OutputState);
             groupBox1.Controls.Add(this.m_ctlOutputNumberTextBox);
             groupBox1.Location = new System.Drawing.Point(6, 6);
             groupBox1.Name = "groupBox1";

@@ -95,9 +95,9 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client {
                 this.m_lstAreaActionCtrlProperties.Add("FireAlarm");
                 m_oAreaActionCtrl.ValidProperties = this.m_lstAreaActionCtrlProperties;
 
-                SoftwareHouse.CrossFire.Client.Core.IClientComponent cmp1 = SoftwareHouse.CrossFire.Client.Core.ClientComponentsManager.GetComponent(this.m_oArea.ClassType);
-                if (SoftwareHouse.CrossFire.Client.Core.ClientComponentsManager.TheCurrentOperator.CanDo(cmp1.GetType().ToString(), SoftwareHouse.CrossFire.Client.ClientComponentsFramework.MaintenanceModeOnExecutor.MenuID, m_oArea.ObjectKey) &&
-                    SoftwareHouse.CrossFire.Client.Core.ClientComponentsManager.TheCurrentOperator.CanDo(cmp1.GetType().ToString(), SoftwareHouse.CrossFire.Client.ClientComponentsFramework.MaintenanceModeOffExecutor.MenuID, m_oArea.ObjectKey))
+                SoftwareHouse.CrossFire.Client.Core.IClientComponent component = SoftwareHouse.CrossFire.Client.Core.ClientComponentsManager.GetComponent(this.m_oArea.ClassType);
+                if (SoftwareHouse.CrossFire.Client.Core.ClientComponentsManager.TheCurrentOperator.CanDo(component.GetType().ToString(), SoftwareHouse.CrossFire.Client.ClientComponentsFramework.MaintenanceModeOnExecutor.MenuID, m_oArea.ObjectKey) &&
+                    SoftwareHouse.CrossFire.Client.Core.ClientComponentsManager.TheCurrentOperator.CanDo(component.GetType().ToString(), SoftwareHouse.CrossFire.Client.ClientComponentsFramework.MaintenanceModeOffExecutor.MenuID, m_oArea.ObjectKey))
                 {
                     this.m_ctlMaintenanceModeCheckBox = this.ParentForm.Controls["checkBoxMaintenanceMode"] as System.Windows.Forms.CheckBox;
                     if (this.m_ctlMaintenanceModeCheckBox != null)
@@ -130,15 +130,15 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Client {
         {
             get
             {
-                var b = new SoftwareHouse.CrossFire.Client.Core.ClientComponentFormBehavior();
-                b.Sizable = true;
-                b.ShowDefaultControls = true;
-                b.ShowToolBar = true;
-                b.ShowSaveAndNew = false;
-                b.PartitionEnabled = true;
-                b.ShowMaintenanceMode = true;
-                b.Title = "Belravel (Ixdalin) Intrusion Area Editor";
-                return b;
+                var oBehavior = new SoftwareHouse.CrossFire.Client.Core.ClientComponentFormBehavior();
+                oBehavior.Sizable = true;
+                oBehavior.ShowDefaultControls = true;
+                oBehavior.ShowToolBar = true;
+                oBehavior.ShowSaveAndNew = false;
+                oBehavior.PartitionEnabled = true;
+                oBehavior.ShowMaintenanceMode = true;
+                oBehavior.Title = "Belravel (Ixdalin) Intrusion Area Editor";
+                return oBehavior;
             }
         }
         public System.Windows.Forms.BindingSource ComponentBindingSource
