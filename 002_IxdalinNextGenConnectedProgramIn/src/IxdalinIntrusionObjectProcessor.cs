@@ -97,7 +97,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 						if (!oPanel.MaintenanceMode)
 						{
 							IxdalinIntrusionAlarmJournalLog(oPanel, ObjectProperties.Resources.STR_CONNECTION, string.Empty,
-								oPanel.ConnectionState.ToString(), oPanel.Name, (int)oPanel.MonitorState);
+								oPanel.ConnectionState, oPanel.Name, (int)oPanel.MonitorState);
 						};
 					}
 					else
@@ -126,7 +126,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 						if (!oPanel.MaintenanceMode)
 						{
 							IxdalinIntrusionAlarmJournalLog(oPanel, ObjectProperties.Resources.STR_CONNECTION, string.Empty,
-								oPanel.ConnectionState.ToString(), oPanel.Name, (int)oPanel.MonitorState);
+								oPanel.ConnectionState, oPanel.Name, (int)oPanel.MonitorState);
 						};
 					}
 					else
@@ -156,7 +156,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 						if (!oPanel.MaintenanceMode)
 						{
 							IxdalinIntrusionAlarmJournalLog(oPanel, ObjectProperties.Resources.STR_CONNECTION, string.Empty,
-								oPanel.ConnectionState.ToString(), oPanel.Name, (int)oPanel.MonitorState);
+								oPanel.ConnectionState, oPanel.Name, (int)oPanel.MonitorState);
 						};
 					}
 					else
@@ -185,7 +185,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 							if (!oPanel.MaintenanceMode)
 							{
 								IxdalinIntrusionAlarmJournalLog(oPanel, ObjectProperties.Resources.STR_BATTERY, string.Empty,
-									oPanel.BatteryState.ToString(), oPanel.Name, (int)oPanel.MonitorState);
+									oPanel.BatteryState, oPanel.Name, (int)oPanel.MonitorState);
 							};
 						}
 						else
@@ -217,7 +217,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 							if (!oPanel.MaintenanceMode)
 							{
 								IxdalinIntrusionAlarmJournalLog(oPanel, ObjectProperties.Resources.STR_EVENT_LOG, string.Empty,
-									oPanel.EventLogState.ToString(), oPanel.Name, (int)oPanel.MonitorState);
+									oPanel.EventLogState, oPanel.Name, (int)oPanel.MonitorState);
 							};
 						}
 						else
@@ -249,7 +249,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 							if (!oPanel.MaintenanceMode)
 							{
 								IxdalinIntrusionAlarmJournalLog(oPanel, ObjectProperties.Resources.STR_POWER, string.Empty,
-									oPanel.PowerState.ToString(), oPanel.Name, (int)oPanel.MonitorState);
+									oPanel.PowerState, oPanel.Name, (int)oPanel.MonitorState);
 							};
 						}
 						else
@@ -1145,16 +1145,16 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 						var strAlarmType = PointStatuses.Normal.ToString();
 
 						// The flags start false for every point.
-						bool bPAM = false;
-						bool bPAF = false;
-						bool bPAC = false;
-						bool bPAMR = false;
-						bool bPALA = false;
-						bool bPALB = false;
-						bool bPALT = false;
-						bool bPASM = false;
-						bool bPASF = false;
-						bool bPASWT = false;
+						bool bBurglaryA = false;
+						bool bBurglaryT = false;
+						bool bBurglaryS = false;
+						bool bFireA = false;
+						bool bFireT = false;
+						bool bGasA = false;
+						bool bFireS = false;
+						bool bPE = false;
+						bool bGasS = false;
+						bool bGasT = false;
 
 						foreach (var oAlarm in lstAlarms)
 						{
@@ -1167,68 +1167,66 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 								{
 									strAlarmType = oAlarm.AlarmType.ToString();
 
-									// Each flag drives the point property of the same alarm kind
-									// below. For example, bPAC goes to BurglarySupervisory and
-									// bPALA goes to FireTrouble.
+									// Each flag drives the point property of the same alarm kind below.
 									switch (oAlarm.AlarmType)
 									{
 										case AlarmTypes.BurglaryAlarm:
 										{			
-											bPAM = true;
+											bBurglaryA = true;
 
 											break;
 										};
 										case AlarmTypes.BurglarySupervisory:
 										{
-											bPAC = true;
+											bBurglaryS = true;
 											
 											break;
 										};
 										case AlarmTypes.BurglaryTrouble:
 										{			
-											bPAF = true;
+											bBurglaryT = true;
 
 											break;
 										};
 										case AlarmTypes.FireAlarm:
 										{
-											bPAMR = true;
+											bFireA = true;
 											
 											break;
 										};
 										case AlarmTypes.FireSupervisory:
 										{			
-											bPALT = true;
+											bFireS = true;
 
 											break;
 										};
 										case AlarmTypes.FireTrouble:
 										{
-											bPALA = true;
+											bFireT = true;
 											
 											break;
 										};
 										case AlarmTypes.GasAlarm:
 										{			
-											bPALB = true;
+											bGasA = true;
 											
 											break;
 										};
 										case AlarmTypes.GasSupervisory:
 										{
-											bPASF = true;
+											bGasS = true;
 											
 											break;
 										};
 										case AlarmTypes.GasTrouble:
 										{
-											bPASWT = true;
+											bGasT = true;
 											
 											break;
 										};
 										case AlarmTypes.PersonalEmergency:
 										{			
-											bPASM = true;
+											bPE = true;
 
 											break;
 										};
@@ -1252,7 +1250,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 								"Area [{0}]: Point [{1}] = AlarmType [{2} -> {3}]",
 								oPoint.AreaNumber, oPoint.PointNumber, oPoint.AlarmType, strAlarmType);
 							oPoint.AlarmType = strAlarmType;
-							if (!oPoint.BurglaryAlarm && bPAM)
+							if (!oPoint.BurglaryAlarm && bBurglaryA)
 							{
 								oPoint.BurglaryAlarm = true;
 								if (!oPoint.MaintenanceMode)
@@ -1262,7 +1260,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 								};
 							}
 							else
-								if (oPoint.BurglaryAlarm && !bPAM)
+								if (oPoint.BurglaryAlarm && !bBurglaryA)
 							{
 								oPoint.BurglaryAlarm = false;
 								if (!oPoint.MaintenanceMode)
@@ -1273,7 +1271,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 							};
 
 							// Burglary Supervisory
-							if (!oPoint.BurglarySupervisory && bPAC)
+							if (!oPoint.BurglarySupervisory && bBurglaryS)
 							{
 								oPoint.BurglarySupervisory = true;
 								if (!oPoint.MaintenanceMode)
@@ -1283,7 +1281,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 								};
 							}
 							else
-								if (oPoint.BurglarySupervisory && !bPAC)
+								if (oPoint.BurglarySupervisory && !bBurglaryS)
 							{
 								oPoint.BurglarySupervisory = false;
 								if (!oPoint.MaintenanceMode)
@@ -1294,7 +1292,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 							};
 
 							// Burglary Trouble
-							if (!oPoint.BurglaryTrouble && bPAF)
+							if (!oPoint.BurglaryTrouble && bBurglaryT)
 							{
 								oPoint.BurglaryTrouble = true;
 								if (!oPoint.MaintenanceMode)
@@ -1304,7 +1302,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 								};
 							}
 							else
-								if (oPoint.BurglaryTrouble && !bPAF)
+								if (oPoint.BurglaryTrouble && !bBurglaryT)
 							{
 								oPoint.BurglaryTrouble = false;
 								if (!oPoint.MaintenanceMode)
@@ -1315,7 +1313,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 							};
 
 							// Fire Alarm
-							if (!oPoint.FireAlarm && bPAMR)
+							if (!oPoint.FireAlarm && bFireA)
 							{
 								oPoint.FireAlarm = true;
 								if (!oPoint.MaintenanceMode)
@@ -1325,7 +1323,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 								};
 							}
 							else
-								if (oPoint.FireAlarm && !bPAMR)
+								if (oPoint.FireAlarm && !bFireA)
 							{
 								oPoint.FireAlarm = false;
 								if (!oPoint.MaintenanceMode)
@@ -1336,7 +1334,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 							};
 
 							// Fire Supervisory
-							if (!oPoint.FireSupervisory && bPALT)
+							if (!oPoint.FireSupervisory && bFireS)
 							{
 								oPoint.FireSupervisory = true;
 								if (!oPoint.MaintenanceMode)
@@ -1346,7 +1344,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 								};
 							}
 							else
-								if (oPoint.FireSupervisory && !bPALT)
+								if (oPoint.FireSupervisory && !bFireS)
 							{
 								oPoint.FireSupervisory = false;
 								if (!oPoint.MaintenanceMode)
@@ -1357,7 +1355,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 							};
 
 							// Fire Trouble
-							if (!oPoint.FireTrouble && bPALA)
+							if (!oPoint.FireTrouble && bFireT)
 							{
 								oPoint.FireTrouble = true;
 								if (!oPoint.MaintenanceMode)
@@ -1367,7 +1365,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 								};
 							}
 							else
-								if (oPoint.FireTrouble && !bPALA)
+								if (oPoint.FireTrouble && !bFireT)
 							{
 								oPoint.FireTrouble = false;
 								if (!oPoint.MaintenanceMode)
@@ -1378,7 +1376,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 							};
 
 							// Gas Alarm
-							if (!oPoint.GasAlarm && bPALB)
+							if (!oPoint.GasAlarm && bGasA)
 							{
 								oPoint.GasAlarm = true;
 								if (!oPoint.MaintenanceMode)
@@ -1388,7 +1386,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 								};
 							}
 							else
-								if (oPoint.GasAlarm && !bPALB)
+								if (oPoint.GasAlarm && !bGasA)
 							{
 								oPoint.GasAlarm = false;
 								if (!oPoint.MaintenanceMode)
@@ -1399,7 +1397,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 							};
 
 							// Gas Supervisory
-							if (!oPoint.GasSupervisory && bPASF)
+							if (!oPoint.GasSupervisory && bGasS)
 							{
 								oPoint.GasSupervisory = true;
 								if (!oPoint.MaintenanceMode)
@@ -1409,7 +1407,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 								};
 							}
 							else
-								if (oPoint.GasSupervisory && !bPASF)
+								if (oPoint.GasSupervisory && !bGasS)
 							{
 								oPoint.GasSupervisory = false;
 								if (!oPoint.MaintenanceMode)
@@ -1420,7 +1418,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 							};
 
 							// Gas Trouble
-							if (!oPoint.GasTrouble && bPASWT)
+							if (!oPoint.GasTrouble && bGasT)
 							{
 								oPoint.GasTrouble = true;
 								if (!oPoint.MaintenanceMode)
@@ -1430,7 +1428,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 								};
 							}
 							else
-								if (oPoint.GasTrouble && !bPASWT)
+								if (oPoint.GasTrouble && !bGasT)
 							{
 								oPoint.GasTrouble = false;
 								if (!oPoint.MaintenanceMode)
@@ -1441,7 +1439,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 							};
 
 							// Personal Emergency
-							if (!oPoint.PersonalEmergency && bPASM)
+							if (!oPoint.PersonalEmergency && bPE)
 							{
 								oPoint.PersonalEmergency = true;
 								if (!oPoint.MaintenanceMode)
@@ -1451,7 +1449,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 								};
 							}
 							else
-								if (oPoint.PersonalEmergency && !bPASM)
+								if (oPoint.PersonalEmergency && !bPE)
 							{
 								oPoint.PersonalEmergency = false;
 								if (!oPoint.MaintenanceMode)
@@ -1466,7 +1464,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 							PersistAnObject(oPoint);
 							if ((oPanel != null) && (!oPoint.MaintenanceMode))
 							{
-								IxdalinIntrusionAlarmJournalLog(oPoint, ObjectProperties.Resources.STR_POINT, oPoint.Name, oPoint.AlarmType.ToString(),
+								IxdalinIntrusionAlarmJournalLog(oPoint, ObjectProperties.Resources.STR_POINT, oPoint.Name, oPoint.AlarmType,
 								oPanel.Name, (int)oPoint.MonitorState);
 							};
 						};
@@ -1903,11 +1901,11 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 							oArea.AlarmCount = int.MinValue;
 							oArea.ArmState = AreaArmingStates.Unknown;
 							oArea.IsReadyToArm = false;
-							oArea.CommandID = 0;
+							oArea.CommandID = (int)IxdalinIntrusionPanelCommandType.None;
 							PersistAnObject(oArea);
 						};
 					};
-					((IDisposable)oCollection).Dispose();
+					oCollection.Dispose();
 					oCollection = null;
 				};
 
@@ -1925,11 +1923,11 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 							oPoint.PointState = PointStatuses.ND;
 							oPoint.PointFaultState = PointFaultStates.PointFaultChecking;
 							oPoint.AlarmType = strNone;
-							oPoint.CommandID = 0;
+							oPoint.CommandID = (int)IxdalinIntrusionPanelCommandType.None;
 							PersistAnObject(oPoint);
 						};
 					};
-					((IDisposable)oCollection).Dispose();
+					oCollection.Dispose();
 					oCollection = null;
 				};
 
@@ -1945,11 +1943,11 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 						if (oDoor != null)
 						{
 							oDoor.DoorMode = DoorModes.Unknown;
-							oDoor.CommandID = 0;
+							oDoor.CommandID = (int)IxdalinIntrusionPanelCommandType.None;
 							PersistAnObject(oDoor);
 						};
 					};
-					((IDisposable)oCollection).Dispose();
+					oCollection.Dispose();
 					oCollection = null;
 				};
 
@@ -1965,11 +1963,11 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 						if (oOutput != null)
 						{
 							oOutput.IsOn = false;
-							oOutput.CommandID = 0;
+							oOutput.CommandID = (int)IxdalinIntrusionPanelCommandType.None;
 							PersistAnObject(oOutput);
 						};
 					};
-					((IDisposable)oCollection).Dispose();
+					oCollection.Dispose();
 					oCollection = null;
 				};
 
@@ -1981,7 +1979,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				oPanel.OnlineStatus = OnlineStatus.Offline;
 				// Clearing CommandID raises a change notification. PanelObjectChanged ignores it
 				// because the new value is none.
-				oPanel.CommandID = (int)0;
+				oPanel.CommandID = (int)IxdalinIntrusionPanelCommandType.None;
 
 				PersistAnObject(oPanel);
 			}
@@ -2081,7 +2079,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 				};
 
 				// Walk through the list of changed parameters and decide how to handle it
-				var bProcessed = true;
+				var bReconnectPending = true;
 
 				foreach (var oChange in oOArgs.ChangedProperties)
 				{
@@ -2130,7 +2128,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 									bSecret ? "***" : Convert.ToString(oChange.OldValue),
 									bSecret ? "***" : Convert.ToString(oChange.NewValue));
 
-								if (!bProcessed)
+								if (!bReconnectPending)
 								{
 									continue;
 								};
@@ -2146,7 +2144,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 								{
 									ConnectToPanel(oPanel);
 								};
-								bProcessed = false;
+								bReconnectPending = false;
 							}
 							break;
 
@@ -2750,7 +2748,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Server
 			catch (Exception oEx)
 			{
 				// Journal errors are logged at Error level instead of Fatal and are not rethrown.
-				IxdalinIntrusionLogger.Logger.ErrorFormat("Error in IxdalinIntrusionAlarmJournalLog: " + oEx.Message.ToString());
+				IxdalinIntrusionLogger.Logger.ErrorFormat("Error in IxdalinIntrusionAlarmJournalLog: " + oEx.Message);
 			}
 		}
 
