@@ -49,7 +49,7 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Client
             }
             catch (Exception ex)
             {
-                IxdalinVideoLogger.Logger.ErrorFormat("Error in IxdalinVideoCameraImportEditor(). Exception: [{0}]", (object)ex.Message.ToString());
+                IxdalinVideoLogger.Logger.ErrorFormat("Error in IxdalinVideoCameraImportEditor(). Exception: [{0}]", ex.Message);
             }
         }
 
@@ -62,7 +62,7 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Client
             }
             catch (Exception ex)
             {
-                IxdalinVideoLogger.Logger.ErrorFormat("Error in m_ctlSelectAllBtn_Click(). Exception: [{0}]", (object)ex.Message.ToString());
+                IxdalinVideoLogger.Logger.ErrorFormat("Error in m_ctlSelectAllBtn_Click(). Exception: [{0}]", ex.Message);
             }
         }
 
@@ -75,7 +75,7 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Client
             }
             catch (Exception ex)
             {
-                IxdalinVideoLogger.Logger.ErrorFormat("Error in m_ctlDeselectAllBtn_Click(). Exception: [{0}]", (object)ex.Message.ToString());
+                IxdalinVideoLogger.Logger.ErrorFormat("Error in m_ctlDeselectAllBtn_Click(). Exception: [{0}]", ex.Message);
             }
         }
 
@@ -83,10 +83,10 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Client
         {
             try
             {
-                int index1 = 0;
-                int num1 = 0;
-                int num2 = 0;
-                bool flag = false;
+                int index = 0;
+                int nInvalidCount = 0;
+                int nValidCount = 0;
+                bool bSelected = false;
                 // Three rows with rows 1 and 2 ticked in delete mode flag list entries 1 and 2,
                 // giving a count of 2.
                 foreach (ListViewItem listViewItem in this.m_ctlImportedCameraListView.Items)
@@ -97,9 +97,9 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Client
                         {
                             // Tuples are immutable, so the flag is set by replacing the entry at
                             // the row's index.
-                            this.m_lstInvalidCameras[index1] = new Tuple<IIxdalinVideoCamera, bool>(this.m_lstInvalidCameras[index1].Item1, true);
-                            ++num1;
-                            flag = true;
+                            this.m_lstInvalidCameras[index] = new Tuple<IIxdalinVideoCamera, bool>(this.m_lstInvalidCameras[index].Item1, true);
+                            ++nInvalidCount;
+                            bSelected = true;
                         }
                     }
                     else if (listViewItem.Checked)
@@ -107,32 +107,32 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Client
                         // Subitem 2 holds the Number text written by AddCameraToListView. It is
                         // read back to find the dictionary key, even though that column is hidden
                         // in add mode.
-                        int int32 = int.Parse(listViewItem.SubItems[2].Text);
-                        Tuple<IIxdalinVideoCamera, bool> tuple = (Tuple<IIxdalinVideoCamera, bool>)null;
-                        this.m_dicIxdalinVideoCamera.TryGetValue(int32, out tuple);
-                        this.m_dicIxdalinVideoCamera[int32] = new Tuple<IIxdalinVideoCamera, bool>(tuple.Item1, true);
-                        ++num2;
-                        flag = true;
+                        int nNumber = int.Parse(listViewItem.SubItems[2].Text);
+                        Tuple<IIxdalinVideoCamera, bool> tuple = null;
+                        this.m_dicIxdalinVideoCamera.TryGetValue(nNumber, out tuple);
+                        this.m_dicIxdalinVideoCamera[nNumber] = new Tuple<IIxdalinVideoCamera, bool>(tuple.Item1, true);
+                        ++nValidCount;
+                        bSelected = true;
                     }
-                    ++index1;
+                    ++index;
                 }
                 // The server editor gets the collection and count even when nothing was ticked. In
                 // that case every flag is false and the count is 0.
                 if (this.m_bDeleteCameras)
                 {
                     this.m_IxdalinVideoServerEditor.DeleteUserSelectedInvalidCameras(this.m_lstInvalidCameras);
-                    this.m_IxdalinVideoServerEditor.SetSelectedInvalidCameraTotalCount(num1);
+                    this.m_IxdalinVideoServerEditor.SetSelectedInvalidCameraTotalCount(nInvalidCount);
                 }
                 else
                 {
                     this.m_IxdalinVideoServerEditor.ImportUserSelectedCameras(this.m_dicIxdalinVideoCamera);
-                    this.m_IxdalinVideoServerEditor.SetSelectedValidCameraCount(num2);
+                    this.m_IxdalinVideoServerEditor.SetSelectedValidCameraCount(nValidCount);
                 }
                 // With nothing ticked the dialog stays open, so the user can tick cameras and
                 // click again.
-                if (!flag)
+                if (!bSelected)
                 {
-                    int num3 = (int)MessageBox.Show("Atleast one camera must be selected.", "Camera Selection", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show("Atleast one camera must be selected.", "Camera Selection", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
                 else
                 {
@@ -141,7 +141,7 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Client
             }
             catch (Exception ex)
             {
-                IxdalinVideoLogger.Logger.ErrorFormat("Error in m_ctlImportCamerasBtn_Click(). Exception: [{0}]", (object)ex.Message.ToString());
+                IxdalinVideoLogger.Logger.ErrorFormat("Error in m_ctlImportCamerasBtn_Click(). Exception: [{0}]", ex.Message);
             }
         }
 
@@ -153,7 +153,7 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Client
             }
             catch (Exception ex)
             {
-                IxdalinVideoLogger.Logger.ErrorFormat("Error in m_ctlCancelBtn_Click(). Exception: [{0}]", (object)ex.Message.ToString());
+                IxdalinVideoLogger.Logger.ErrorFormat("Error in m_ctlCancelBtn_Click(). Exception: [{0}]", ex.Message);
             }
         }
 
@@ -164,9 +164,9 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Client
                 // Subitem order must stay IP address, CameraNumber, Number, Name. The click
                 // handler reads index 2, and the column headers are laid out in this order.
                 ListViewItem listViewItem = this.m_ctlImportedCameraListView.Items.Add(ixdalinVideoCamera.IxdalinCameraIPAddress);
-                ((ListViewItem.ListViewSubItemCollection)listViewItem.SubItems).Add(((object)ixdalinVideoCamera.CameraNumber).ToString());
-                ((ListViewItem.ListViewSubItemCollection)listViewItem.SubItems).Add(((object)ixdalinVideoCamera.Number).ToString());
-                ((ListViewItem.ListViewSubItemCollection)listViewItem.SubItems).Add(ixdalinVideoCamera.Name);
+                listViewItem.SubItems.Add(ixdalinVideoCamera.CameraNumber.ToString());
+                listViewItem.SubItems.Add(ixdalinVideoCamera.Number.ToString());
+                listViewItem.SubItems.Add(ixdalinVideoCamera.Name);
                 // Each row gets exactly one entry in the collection for the current mode, which
                 // keeps the row order and the entry order aligned.
                 if (this.m_bDeleteCameras)
@@ -176,7 +176,7 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Client
             }
             catch (Exception ex)
             {
-                IxdalinVideoLogger.Logger.ErrorFormat("Error in AddCameraToListView(). Exception: [{0}]", (object)ex.Message.ToString());
+                IxdalinVideoLogger.Logger.ErrorFormat("Error in AddCameraToListView(). Exception: [{0}]", ex.Message);
             }
         }
 
@@ -205,7 +205,7 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Client
             }
             catch (Exception ex)
             {
-                IxdalinVideoLogger.Logger.ErrorFormat("Error in IxdalinVideoCameraImportEditor_Load(). Exception: [{0}]", (object)ex.Message.ToString());
+                IxdalinVideoLogger.Logger.ErrorFormat("Error in IxdalinVideoCameraImportEditor_Load(). Exception: [{0}]", ex.Message);
             }
         }
 
@@ -289,12 +289,12 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Client
             this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(760, 476);
-            this.Controls.Add((Control)this.label_DetectedCameras);
-            this.Controls.Add((Control)this.m_ctlCancelBtn);
-            this.Controls.Add((Control)this.m_ctlImportCamerasBtn);
-            this.Controls.Add((Control)this.m_ctlDeselectAllBtn);
-            this.Controls.Add((Control)this.m_ctlSelectAllBtn);
-            this.Controls.Add((Control)this.m_ctlImportedCameraListView);
+            this.Controls.Add(this.label_DetectedCameras);
+            this.Controls.Add(this.m_ctlCancelBtn);
+            this.Controls.Add(this.m_ctlImportCamerasBtn);
+            this.Controls.Add(this.m_ctlDeselectAllBtn);
+            this.Controls.Add(this.m_ctlSelectAllBtn);
+            this.Controls.Add(this.m_ctlImportedCameraListView);
             this.Name = "IxdalinVideoCameraImportEditor";
             this.Text = "New Cameras Found";
             this.Load += new EventHandler(this.IxdalinVideoCameraImportEditor_Load);

@@ -42,7 +42,7 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Client
             }
             catch (Exception ex)
             {
-                IxdalinVideoLogger.Logger.ErrorFormat("Error in IxdalinVideoCameraNameEditor(). Exception: [{0}]", (object)ex.Message.ToString());
+                IxdalinVideoLogger.Logger.ErrorFormat("Error in IxdalinVideoCameraNameEditor(). Exception: [{0}]", ex.Message);
             }
         }
 
@@ -55,7 +55,7 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Client
             }
             catch (Exception ex)
             {
-                IxdalinVideoLogger.Logger.ErrorFormat("Error in m_ctlSelectAllNamesBtn_Click() while updating camera names. Exception: [{0}]", (object)ex.Message.ToString());
+                IxdalinVideoLogger.Logger.ErrorFormat("Error in m_ctlSelectAllNamesBtn_Click() while updating camera names. Exception: [{0}]", ex.Message);
             }
         }
 
@@ -68,7 +68,7 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Client
             }
             catch (Exception ex)
             {
-                IxdalinVideoLogger.Logger.ErrorFormat("Error in m_ctlDeSelectAllNamesBtn_Click() while updating camera names. Exception: [{0}]", (object)ex.Message.ToString());
+                IxdalinVideoLogger.Logger.ErrorFormat("Error in m_ctlDeSelectAllNamesBtn_Click() while updating camera names. Exception: [{0}]", ex.Message);
             }
         }
 
@@ -77,8 +77,8 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Client
             try
             {
                 int index = 0;
-                int num = 0;
-                bool flag = false;
+                int nCount = 0;
+                bool bSelected = false;
                 foreach (ListViewItem listViewItem in this.m_ctlCameraNamesListView.Items)
                 {
                     if (listViewItem.Checked)
@@ -86,26 +86,26 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Client
                         // Tuples are immutable, so the flag is set by replacing the entry at the
                         // row's index.
                         this.m_lstCameraNames[index] = new Tuple<IIxdalinVideoCamera, bool>(this.m_lstCameraNames[index].Item1, true);
-                        ++num;
-                        flag = true;
+                        ++nCount;
+                        bSelected = true;
                     }
                     ++index;
                 }
                 // The server editor is called only when at least one row is ticked. Otherwise the
                 // dialog stays open with a prompt.
-                if (flag)
+                if (bSelected)
                 {
-                    this.m_oIxdalinVideoServerEditor.UpdateSelectedCameraNames(this.m_lstCameraNames, num);
+                    this.m_oIxdalinVideoServerEditor.UpdateSelectedCameraNames(this.m_lstCameraNames, nCount);
                     this.Close();
                 }
                 else
                 {
-                    int num1 = (int)MessageBox.Show("Atleast one camera must be selected.", "Camera Name Selection", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show("Atleast one camera must be selected.", "Camera Name Selection", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
             catch (Exception ex)
             {
-                IxdalinVideoLogger.Logger.ErrorFormat("Error in m_ctlUpdateCameraNamesBtn_Click() while updating camera names. Exception: [{0}]", (object)ex.Message.ToString());
+                IxdalinVideoLogger.Logger.ErrorFormat("Error in m_ctlUpdateCameraNamesBtn_Click() while updating camera names. Exception: [{0}]", ex.Message);
             }
         }
 
@@ -117,7 +117,7 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Client
             }
             catch (Exception ex)
             {
-                IxdalinVideoLogger.Logger.ErrorFormat("Error in m_ctlCancelUpdateCameraNamesBtn_Click(). Exception: [{0}]", (object)ex.Message.ToString());
+                IxdalinVideoLogger.Logger.ErrorFormat("Error in m_ctlCancelUpdateCameraNamesBtn_Click(). Exception: [{0}]", ex.Message);
             }
         }
 
@@ -128,17 +128,17 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Client
                 // Subitems are IP address, CameraNumber, Number, the existing CCURE name, then the
                 // camera's own Name as the recorder's name.
                 ListViewItem listViewItem = this.m_ctlCameraNamesListView.Items.Add(ixdalinVideoCamera.IxdalinCameraIPAddress);
-                ((ListViewItem.ListViewSubItemCollection)listViewItem.SubItems).Add(((object)ixdalinVideoCamera.CameraNumber).ToString());
-                ((ListViewItem.ListViewSubItemCollection)listViewItem.SubItems).Add(((object)ixdalinVideoCamera.Number).ToString());
-                ((ListViewItem.ListViewSubItemCollection)listViewItem.SubItems).Add(strExistingCameraName);
-                ((ListViewItem.ListViewSubItemCollection)listViewItem.SubItems).Add(ixdalinVideoCamera.Name);
+                listViewItem.SubItems.Add(ixdalinVideoCamera.CameraNumber.ToString());
+                listViewItem.SubItems.Add(ixdalinVideoCamera.Number.ToString());
+                listViewItem.SubItems.Add(strExistingCameraName);
+                listViewItem.SubItems.Add(ixdalinVideoCamera.Name);
                 // Appended after the row is built, so if building the row throws, no list entry is
                 // added.
                 this.m_lstCameraNames.Add(new Tuple<IIxdalinVideoCamera, bool>(ixdalinVideoCamera, false));
             }
             catch (Exception ex)
             {
-                IxdalinVideoLogger.Logger.ErrorFormat("Error in AddCameraNamesToListView(). Exception: [{0}]", (object)ex.Message.ToString());
+                IxdalinVideoLogger.Logger.ErrorFormat("Error in AddCameraNamesToListView(). Exception: [{0}]", ex.Message);
             }
         }
 
@@ -231,12 +231,12 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Client
             this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(1003, 488);
-            this.Controls.Add((Control)this.m_ctlCancelUpdateCameraNamesBtn);
-            this.Controls.Add((Control)this.m_ctlUpdateCameraNamesBtn);
-            this.Controls.Add((Control)this.m_ctlDeSelectAllNamesBtn);
-            this.Controls.Add((Control)this.m_ctlSelectAllNamesBtn);
-            this.Controls.Add((Control)this.m_ctlCameraNamesListView);
-            this.Controls.Add((Control)this.label_DetectedCameraNames);
+            this.Controls.Add(this.m_ctlCancelUpdateCameraNamesBtn);
+            this.Controls.Add(this.m_ctlUpdateCameraNamesBtn);
+            this.Controls.Add(this.m_ctlDeSelectAllNamesBtn);
+            this.Controls.Add(this.m_ctlSelectAllNamesBtn);
+            this.Controls.Add(this.m_ctlCameraNamesListView);
+            this.Controls.Add(this.label_DetectedCameraNames);
             this.Name = "IxdalinVideoCameraNameEditor";
             this.Text = "Update Camera Names";
             this.ResumeLayout(false);

@@ -217,7 +217,7 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Client
         /// </summary>
         private void CompareWithStoredCameras(List<IIxdalinVideoCamera> lstRecorderCameras)
         {
-            List<IxdalinVideoCamera> lstStoredCameras = GetRecorderCameras();
+            List<IxdalinVideoCamera> lstStoredCameras = GetStoredCameras();
             m_nSelectedValidCameraCount = 0;
             m_nSelectedInvalidCameraTotalCount = 0;
             m_nSelectedCameraNameCount = 0;
@@ -399,7 +399,7 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Client
         /// The recorder's cameras: the stored ones of a saved recorder, or those waiting in the
         /// container of a recorder not saved yet.
         /// </summary>
-        private List<IxdalinVideoCamera> GetRecorderCameras()
+        private List<IxdalinVideoCamera> GetStoredCameras()
         {
             if (m_oServer.ObjectKey == null)
             {
@@ -415,7 +415,7 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Client
         /// </summary>
         private IxdalinVideoCamera FindRecorderCamera(int nNumber)
         {
-            return GetRecorderCameras().FirstOrDefault(c => c.Number == nNumber);
+            return GetStoredCameras().FirstOrDefault(c => c.Number == nNumber);
         }
 
         /// <summary>
@@ -447,7 +447,7 @@ namespace Ixdalin.NextGenConnectedProgram.Video.Client
         private void RefreshCameraList()
         {
             m_ctlCamerasListView.Items.Clear();
-            foreach (IxdalinVideoCamera oCamera in GetRecorderCameras().OrderBy(c => c.Number))
+            foreach (IxdalinVideoCamera oCamera in GetStoredCameras().OrderBy(c => c.Number))
             {
                 ListViewItem listViewItem = m_ctlCamerasListView.Items.Add(oCamera.IxdalinCameraIPAddress);
                 listViewItem.SubItems.Add(oCamera.CameraNumber.ToString());
