@@ -61,7 +61,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
                     // failure message is written.
                     return;
                 }
-                else if (oArea.CommandID == 0)
+                else if (oArea.CommandID == (int)IxdalinIntrusionPanelCommandType.None)
                 {
                     // Only this first-try path skips the success log line; the retry path below
                     // logs either way.
@@ -121,7 +121,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
             try
             {
                 IxdalinIntrusionArea oArea = ClientServerConnection.Instance.FindObject(typeof(IxdalinIntrusionArea), m_nAreaObjectID) as IxdalinIntrusionArea;
-                if (oArea != null && oArea.CommandID == 0)
+                if (oArea != null && oArea.CommandID == (int)IxdalinIntrusionPanelCommandType.None)
                 {
                     SetAreaCommandID(oArea);
                     // True means a write was attempted, not that it was stored: SetAreaCommandID
@@ -153,59 +153,59 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
             {
                 if (ActionType == "Arm Away")
                 {
-                    objArea.CommandID = 10;
+                    objArea.CommandID = (int)IxdalinIntrusionPanelCommandType.ArmAwayArea;
                 }
                 else if (ActionType == "Force Away Arm")
                 {
-                    objArea.CommandID = 11;
+                    objArea.CommandID = (int)IxdalinIntrusionPanelCommandType.ForceAwayArmArea;
                 }
                 else if (ActionType == "Disarm")
                 {
-                    objArea.CommandID = 1;
+                    objArea.CommandID = (int)IxdalinIntrusionPanelCommandType.DisarmArea;
                 }
                 else if (ActionType == "All on Instant")
                 {
-                    objArea.CommandID = 2;
+                    objArea.CommandID = (int)IxdalinIntrusionPanelCommandType.AllOnInstantArea;
                 }
                 else if (ActionType == "All on Delay")
                 {
-                    objArea.CommandID = 3;
+                    objArea.CommandID = (int)IxdalinIntrusionPanelCommandType.AllOnDelayArea;
                 }
                 else if (ActionType == "Part on Instant")
                 {
-                    objArea.CommandID = 4;
+                    objArea.CommandID = (int)IxdalinIntrusionPanelCommandType.PartOnInstantArea;
                 }
                 else if (ActionType == "Part on Delay")
                 {
-                    objArea.CommandID = 5;
+                    objArea.CommandID = (int)IxdalinIntrusionPanelCommandType.PartOnDelayArea;
                 }
                 else if (ActionType == "Force All on Delay")
                 {
-                    objArea.CommandID = 6;
+                    objArea.CommandID = (int)IxdalinIntrusionPanelCommandType.ForceAllOnDelayArea;
                 }
                 else if (ActionType == "Force All on Instant")
                 {
-                    objArea.CommandID = 7;
+                    objArea.CommandID = (int)IxdalinIntrusionPanelCommandType.ForceAllOnInstantArea;
                 }
                 else if (ActionType == "Force Part on Delay")
                 {
-                    objArea.CommandID = 8;
+                    objArea.CommandID = (int)IxdalinIntrusionPanelCommandType.ForcePartOnDelayArea;
                 }
                 else if (ActionType == "Force Part on Instant")
                 {
-                    objArea.CommandID = 9;
+                    objArea.CommandID = (int)IxdalinIntrusionPanelCommandType.ForcePartOnInstantArea;
                 }
                 else if (ActionType == "Activate Bells")
                 {
-                    objArea.CommandID = 12;
+                    objArea.CommandID = (int)IxdalinIntrusionPanelCommandType.ActivateBellsInArea;
                 }
                 else if (ActionType == "Silence Bells")
                 {
-                    objArea.CommandID = 13;
+                    objArea.CommandID = (int)IxdalinIntrusionPanelCommandType.SilenceBellsInArea;
                 }
                 else if (ActionType == "Reset Sensors")
                 {
-                    objArea.CommandID = 14;
+                    objArea.CommandID = (int)IxdalinIntrusionPanelCommandType.ResetSensorsInArea;
                 }
 
                 // A failed persist is logged here but not returned, so callers cannot tell it

@@ -64,7 +64,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
                     return;
                 }
 
-                if (oDoor.CommandID == 0)
+                if (oDoor.CommandID == (int)IxdalinIntrusionPanelCommandType.None)
                 {
                     SetDoorCommandID(oDoor);
                     bActionExecuted = true;
@@ -114,7 +114,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
             try
             {
                 IxdalinIntrusionDoor oDoor = ClientServerConnection.Instance.FindObject(typeof(IxdalinIntrusionDoor), m_nDoorObjectID) as IxdalinIntrusionDoor;
-                if (oDoor != null && oDoor.CommandID == 0)
+                if (oDoor != null && oDoor.CommandID == (int)IxdalinIntrusionPanelCommandType.None)
                 {
                     SetDoorCommandID(oDoor);
                     bExit = true;
@@ -140,23 +140,23 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
             {
                 if (ActionType == "Cycle")
                 {
-                    oDoor.CommandID = 17;
+                    oDoor.CommandID = (int)IxdalinIntrusionPanelCommandType.CycleDoor;
                 }
                 else if (ActionType == "Unlock")
                 {
-                    oDoor.CommandID = 18;
+                    oDoor.CommandID = (int)IxdalinIntrusionPanelCommandType.UnlockDoor;
                 }
                 else if (ActionType == "Secure")
                 {
-                    oDoor.CommandID = 20;
+                    oDoor.CommandID = (int)IxdalinIntrusionPanelCommandType.SecureDoor;
                 }
                 else if (ActionType == "Terminate Unlock Mode")
                 {
-                    oDoor.CommandID = 19;
+                    oDoor.CommandID = (int)IxdalinIntrusionPanelCommandType.TerminateDoorUnlockMode;
                 }
                 else if (ActionType == "Terminate Secure Mode")
                 {
-                    oDoor.CommandID = 21;
+                    oDoor.CommandID = (int)IxdalinIntrusionPanelCommandType.TerminateDoorSecureMode;
                 }
 
                 // A fault or exception in the result is only logged, so Execute still reports the

@@ -41,7 +41,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
             {
                 // The local value is never used; the type is always the panel type whatever the
                 // ID.
-                int nObjectID = this.PanelID;
+                int nPanelID = this.PanelID;
                 return typeof(IxdalinIntrusionPanel);
             }
             set
@@ -133,7 +133,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
                     string sWhereClause = "SourceID = ? and SourceType = ?";
                     // The first key value is this output's ObjectID, and the full class name
                     // scopes the match to outputs.
-                    object[] whereValues = { (int)((object[])((ObjectIdentifier)this.ObjectKey).Values)[0], this.ObjectKey.ClassType.FullName };
+                    object[] whereValues = { (int)((ObjectIdentifier)this.ObjectKey).Values[0], this.ObjectKey.ClassType.FullName };
                     CollectionCriteria criteria = new CollectionCriteria(typeof(ActionItem), sWhereClause, whereValues);
                     criteria.RemoteProxyOption = RemoteProxyOption.Client;
                     IDataServiceCollection actionCollection = ClientServerConnection.Instance.FindCollection(criteria) as IDataServiceCollection;
@@ -144,8 +144,8 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
                         // items themselves are fetched.
                         actionCollection.LoadContainerOnEnumeration = false;
 
-                        foreach (ActionItem issionAction in actionCollection)
-                            this.Container.Add(issionAction);
+                        foreach (ActionItem actionItem in actionCollection)
+                            this.Container.Add(actionItem);
 
                         actionCollection.Dispose();
                     }

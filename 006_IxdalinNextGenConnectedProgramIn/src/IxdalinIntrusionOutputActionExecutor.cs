@@ -127,7 +127,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
 
                 // A CommandID of 0 means no command is pending, so the new command can be written
                 // at once without waiting.
-                if (oOutput.CommandID == 0)
+                if (oOutput.CommandID == (int)IxdalinIntrusionPanelCommandType.None)
                 {
                     SetOutputCommandID(oOutput);
                     // This is set to true even if the persist in SetOutputCommandID fails, because
@@ -193,7 +193,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
                                                  typeof(IxdalinIntrusionOutput), OutputObjectID) as IxdalinIntrusionOutput;
                 if (oOutput != null)
                 {
-                    if (oOutput.CommandID == 0)
+                    if (oOutput.CommandID == (int)IxdalinIntrusionPanelCommandType.None)
                     {
                         SetOutputCommandID(oOutput);
                         bIsRetrySettingCommandID = true;
@@ -221,11 +221,11 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
                 // ActionType leaves CommandID unchanged, but the output is still persisted.
                 if (ActionType == "On")
                 {
-                    oOutput.CommandID = 22;
+                    oOutput.CommandID = (int)IxdalinIntrusionPanelCommandType.OutputOn;
                 }
                 else if (ActionType == "Off")
                 {
-                    oOutput.CommandID = 23;
+                    oOutput.CommandID = (int)IxdalinIntrusionPanelCommandType.OutputOff;
                 }
 
                 // The second argument is passed as null. Fault and Exception are checked

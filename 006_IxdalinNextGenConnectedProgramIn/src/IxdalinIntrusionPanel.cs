@@ -458,7 +458,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
                     // Uses the first value of the object key and the key's class name, so action
                     // items are matched by this panel's identity rather than by its type name
                     // alone.
-                    object[] actionItemCriteriaObjkeys = { (int)((object[])((ObjectIdentifier)ObjectKey).Values)[0], ObjectKey.ClassType.FullName };
+                    object[] actionItemCriteriaObjkeys = { (int)((ObjectIdentifier)ObjectKey).Values[0], ObjectKey.ClassType.FullName };
 
                     var actionItemSearchCriteria = new CollectionCriteria(typeof(ActionItem), actionItemCriteria, actionItemCriteriaObjkeys);
                     // Forces a fresh read so action items are not served from a cached copy.

@@ -43,7 +43,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
         /// </summary>
         [PropertyCacheEnabled("PanelID")]
         [NoAuditDetail(NoAuditDetailAttributeOptions.Global)]
-        public Type ParentObjectType { get { int x = PanelID; return typeof(IxdalinIntrusionPanel); } set { } }
+        public Type ParentObjectType { get { int panelID = PanelID; return typeof(IxdalinIntrusionPanel); } set { } }
 
         /// <summary>
         /// Called when creating or updating the object
@@ -139,12 +139,12 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
         }
 
         /// <summary>
-        /// Used to initialize managed data containers when required
+        /// Used to initialize managed data actionItems when required
         /// </summary>
-        /// <param name="loadContainer">Only load containers if requested</param>
+        /// <param name="loadContainer">Only load actionItems if requested</param>
         protected override void Initialize(bool loadContainer)
         {            
-            // Actions are only loaded when the caller asks for containers and the object already
+            // Actions are only loaded when the caller asks for actionItems and the object already
             // has a key. A new, unsaved point has no key and skips this step.
             if (loadContainer && ObjectKey != null)
             {
@@ -163,20 +163,20 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
 
                     // The result is used only if it is an IDataServiceCollection; any other result
                     // leaves the container untouched.
-                    var containers = ClientServerConnection.Instance.FindCollection(criteria) as IDataServiceCollection;
-                    if (containers != null)
+                    var actionItems = ClientServerConnection.Instance.FindCollection(criteria) as IDataServiceCollection;
+                    if (actionItems != null)
                     {
                         // Items are not loaded on enumeration, so only the proxies requested above
                         // are added.
-                        containers.LoadContainerOnEnumeration = false;
-                        foreach (var actionObject in containers)
+                        actionItems.LoadContainerOnEnumeration = false;
+                        foreach (var actionObject in actionItems)
                         {
                             var action = (ActionItem)actionObject;
                             Container.Add(action);
                         }
                         // The collection is disposed only after every action has been added. An
                         // exception thrown while enumerating skips this call.
-                        containers.Dispose();
+                        actionItems.Dispose();
                     }
                 }
                 catch (ArgumentException exn)
@@ -190,7 +190,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
                     IxdalinIntrusionLogger.Logger.Fatal(string.Format(CultureInfo.InvariantCulture, Resources.STR_GENERIC_EXCEPTION, exn.Message), exn);
                 }
             }
-            // This is reached when no containers were requested, when there is no key, or after
+            // This is reached when no actionItems were requested, when there is no key, or after
             // the load, also after a logged argument or data service failure.
             base.Initialize(loadContainer);
         }

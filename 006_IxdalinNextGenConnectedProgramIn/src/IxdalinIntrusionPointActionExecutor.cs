@@ -54,7 +54,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
                 if (objPoint == null)
                     return;
 
-                if (objPoint.CommandID == 0)
+                if (objPoint.CommandID == (int)IxdalinIntrusionPanelCommandType.None)
                 {
                     SetPointCommandID(objPoint);
                     isActionExecuted = true;
@@ -109,7 +109,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
                 var objPoint = ClientServerConnection.Instance.FindObject(typeof(IxdalinIntrusionPoint), m_nPointObjectID) as IxdalinIntrusionPoint;
                 // The command is only written once the pending one has cleared (CommandID back to
                 // 0); otherwise false is returned and the caller tries again.
-                if (objPoint != null && objPoint.CommandID == 0)
+                if (objPoint != null && objPoint.CommandID == (int)IxdalinIntrusionPanelCommandType.None)
                 {
                     SetPointCommandID(objPoint);
                     isActionExecuted = true;
@@ -134,11 +134,11 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
                 // reports success.
                 if (ActionType == "Bypass")
                 {
-                    objPoint.CommandID = 15; //Special code for BYPASS POINT
+                    objPoint.CommandID = (int)IxdalinIntrusionPanelCommandType.BypassPoint; //Special code for BYPASS POINT
                 }
                 else if (ActionType == "Unbypass")
                 {
-                    objPoint.CommandID = 16; //Special code for UNBYPASS POINT
+                    objPoint.CommandID = (int)IxdalinIntrusionPanelCommandType.UnbypassPoint; //Special code for UNBYPASS POINT
                 }
 
                 // Failures come back on the result, as Fault or Exception, rather than being
