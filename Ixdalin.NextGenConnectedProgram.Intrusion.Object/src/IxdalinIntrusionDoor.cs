@@ -302,7 +302,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
 
         /// <summary>
         /// Derived from DoorMode only, not stored. Any mode not listed here falls through to
-        /// Missing, the same result as UnkownMode.
+        /// Missing, the same result as Unknown.
         /// </summary>
         [MonitorState, NoAuditDetail(NoAuditDetailAttributeOptions.EvenIfFetchedWithWhereClause | NoAuditDetailAttributeOptions.EvenIfNotEqual), PropertyCacheEnabled("DoorMode")]
         public DoorMonitorState MonitorState
@@ -325,7 +325,7 @@ namespace Ixdalin.NextGenConnectedProgram.Intrusion.Object
                     case DoorModes.Locked:
                         state = DoorMonitorState.Locked;
                         break;
-                    case DoorModes.UnkownMode:
+                    case DoorModes.Unknown:
                         state = DoorMonitorState.Missing;
                         break;
                     case DoorModes.UnLocked:

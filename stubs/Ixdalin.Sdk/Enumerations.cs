@@ -20,7 +20,6 @@ namespace Ixdalin.Security.Sdk.Enumerations
     public enum DoorModes
     {
         Unknown = 0,
-        UnkownMode = Unknown,
         NoEntryDoorMode,
         Locked,
         UnLocked,

@@ -61,7 +61,7 @@ namespace Ixdalin.Tests
         [InlineData(DoorModes.TimedUnLock, DoorMonitorState.Unlocked)]
         [InlineData(DoorModes.CycleDoor, DoorMonitorState.Cycling)]
         [InlineData(DoorModes.LearnRoute, DoorMonitorState.Learn)]
-        [InlineData(DoorModes.UnkownMode, DoorMonitorState.Missing)]
+        [InlineData(DoorModes.Unknown, DoorMonitorState.Missing)]
         [InlineData(DoorModes.Missing, DoorMonitorState.Missing)]
         [InlineData(null, DoorMonitorState.Inactive)]
         public void DoorMonitorStateFollowsDoorMode(object mode, DoorMonitorState expected)
